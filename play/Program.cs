@@ -1,0 +1,84 @@
+// The player: does Unity's part for the game's scripts. It loads the first scene, runs frames in real time and
+// reads typed commands in place of taps: call <object> <method> [arg], click <object>, wait <seconds>, scene <name>, quit.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+	const float FrameTime = 1f / 30f;
+
+	public static int Main(string[] args)
+	{
+		Scenes.RegisterAll();
+		PlayerLoop.LoadScene(Scenes.First);
+		var lines = new BlockingCollection<string>();
+		new Thread(() =>
+		{
+			string line;
+			while ((line = Console.ReadLine()) != null) lines.Add(line);
+			lines.CompleteAdding();
+		}) { IsBackground = true }.Start();
+
+		var clock = Stopwatch.StartNew();
+		double waitUntil = 0;
+		while (true)
+		{
+			if (clock.Elapsed.TotalSeconds >= waitUntil)
+			{
+				if (lines.IsCompleted) break;
+				if (lines.TryTake(out string line))
+				{
+					string[] words = line.Trim().Split(' ', 4, StringSplitOptions.RemoveEmptyEntries);
+					if (words.Length == 0) continue;
+					if (words[0] == "quit") break;
+					if (words[0] == "wait" && words.Length > 1) waitUntil = clock.Elapsed.TotalSeconds + double.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture);
+					else Command(words);
+				}
+			}
+			PlayerLoop.Frame(FrameTime);
+			Thread.Sleep((int)(FrameTime * 1000));
+		}
+		return 0;
+	}
+
+	/// <summary>Runs one typed command; false when it named nothing that exists.</summary>
+	public static bool Command(string[] words)
+	{
+		switch (words[0])
+		{
+			case "call" when words.Length >= 3:
+				GameObject target = Find(words[1]);
+				if (target == null) return NotFound(words[1]);
+				if (words.Length > 3) target.SendMessage(words[2], words[3]);
+				else target.SendMessage(words[2]);
+				return true;
+			case "click" when words.Length >= 2:
+				GameObject button = Find(words[1]);
+				if (button == null || button.GetComponent<Button>() == null) return NotFound(words[1]);
+				button.GetComponent<Button>().onClick.Invoke();
+				return true;
+			case "scene" when words.Length >= 2:
+				UnityEngine.SceneManagement.SceneManager.LoadScene(string.Join(" ", words.Skip(1)));
+				return true;
+		}
+		Console.WriteLine("Commands: call <object> <method> [arg] | click <object> | wait <seconds> | scene <name> | quit");
+		return false;
+	}
+
+	static bool NotFound(string name)
+	{
+		Console.WriteLine("No active object '" + name + "'");
+		return false;
+	}
+
+	/// <summary>An active object by name or path, also below inactive-free roots.</summary>
+	public static GameObject Find(string name)
+	{
+		return GameObject.Find(name) ?? UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
+	}
+}

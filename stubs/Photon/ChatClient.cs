@@ -1,0 +1,238 @@
+// Stand-in for the old Photon Chat client API (ExitGames.Client.Photon.Chat), talking to the in-process ChatServer.
+using System;
+using System.Collections.Generic;
+using ExitGames.Client.Photon;
+
+namespace ExitGames.Client.Photon.Chat
+{
+	public interface IChatClientListener
+	{
+		void DebugReturn(DebugLevel level, string message);
+		void OnDisconnected();
+		void OnConnected();
+		void OnChatStateChange(ChatState state);
+		void OnGetMessages(string channelName, string[] senders, object[] messages);
+		void OnPrivateMessage(string sender, object message, string channelName);
+		void OnSubscribed(string[] channels, bool[] results);
+		void OnUnsubscribed(string[] channels);
+		void OnStatusUpdate(string user, int status, bool gotMessage, object message);
+	}
+
+	public enum ChatState
+	{
+		Uninitialized,
+		ConnectingToNameServer,
+		Authenticating,
+		ConnectingToFrontEnd,
+		ConnectedToFrontEnd,
+		Disconnected
+	}
+
+	public static class ChatUserStatus
+	{
+		public const int Online = 2;
+	}
+
+	public enum CustomAuthenticationType : byte
+	{
+		Custom = 0
+	}
+
+	public class AuthenticationValues
+	{
+		internal readonly Dictionary<string, string> Parameters = new Dictionary<string, string>();
+
+		public AuthenticationValues(string userId)
+		{
+			UserId = userId;
+		}
+
+		public CustomAuthenticationType AuthType { get; set; }
+
+		public string UserId { get; set; }
+
+		public void AddAuthParameter(string key, string value)
+		{
+			Parameters[key] = value;
+		}
+	}
+
+	public class ChatChannel
+	{
+		public List<object> Messages { get; } = new List<object>();
+
+		internal void Add(object[] messages)
+		{
+			Messages.AddRange(messages);
+		}
+	}
+
+	/// <summary>
+	/// Requests go to the server at once; everything the server sends back (state changes, results,
+	/// messages) waits in a queue that only Service() delivers, one round per call.
+	/// </summary>
+	public class ChatClient
+	{
+		private readonly IChatClientListener listener;
+		private readonly Queue<Action> incoming = new Queue<Action>();
+		private ChatServer server;
+		private ChatState state = ChatState.Uninitialized;
+
+		public ChatClient(IChatClientListener listener, ConnectionProtocol protocol)
+		{
+			this.listener = listener;
+		}
+
+		public string ChatRegion { get; set; }
+
+		public AuthenticationValues AuthValues { get; set; }
+
+		public readonly Dictionary<string, ChatChannel> PublicChannels = new Dictionary<string, ChatChannel>();
+
+		internal string UserId { get { return AuthValues.UserId; } }
+
+		private bool CanChat { get { return state == ChatState.ConnectedToFrontEnd && server != null; } }
+
+		public bool Connect(string appId, string appVersion, AuthenticationValues authValues)
+		{
+			if (authValues != null)
+			{
+				AuthValues = authValues;
+			}
+			if (AuthValues == null || string.IsNullOrEmpty(AuthValues.UserId))
+			{
+				listener.DebugReturn(DebugLevel.ERROR, "Connect needs AuthValues with a non-empty UserId.");
+				return false;
+			}
+			if (server != null)
+			{
+				server.Leave(this);
+				server = null;
+			}
+			PublicChannels.Clear();
+			ChatServer target = ChatServer.For(appId, ChatRegion);
+			incoming.Enqueue(() => SetState(ChatState.ConnectingToNameServer));
+			incoming.Enqueue(() =>
+			{
+				SetState(ChatState.Authenticating);
+				string refusal = target.Authenticate(appId, AuthValues);
+				incoming.Enqueue(refusal == null ? (Action)(() => Join(target)) : () => Drop("Authentication failed: " + refusal));
+			});
+			return true;
+		}
+
+		private void Join(ChatServer target)
+		{
+			SetState(ChatState.ConnectingToFrontEnd);
+			server = target;
+			server.Join(this);
+			SetState(ChatState.ConnectedToFrontEnd);
+			listener.OnConnected();
+		}
+
+		public void Service()
+		{
+			for (int n = incoming.Count; n > 0 && incoming.Count > 0; n--)
+			{
+				incoming.Dequeue()();
+			}
+		}
+
+		public bool Subscribe(string[] channels, int messagesFromHistory)
+		{
+			if (!CanChat)
+			{
+				listener.DebugReturn(DebugLevel.ERROR, "Subscribe called while not connected to front end server.");
+				return false;
+			}
+			string[][] senders = new string[channels.Length][];
+			object[][] messages = new object[channels.Length][];
+			for (int i = 0; i < channels.Length; i++)
+			{
+				server.Subscribe(channels[i], this, messagesFromHistory, out senders[i], out messages[i]);
+			}
+			incoming.Enqueue(() =>
+			{
+				bool[] results = new bool[channels.Length];
+				for (int i = 0; i < channels.Length; i++)
+				{
+					if (!PublicChannels.ContainsKey(channels[i]))
+					{
+						PublicChannels[channels[i]] = new ChatChannel();
+					}
+					results[i] = true;
+				}
+				listener.OnSubscribed(channels, results);
+				for (int i = 0; i < channels.Length; i++)
+				{
+					if (messages[i].Length > 0)
+					{
+						Deliver(channels[i], senders[i], messages[i]);
+					}
+				}
+			});
+			return true;
+		}
+
+		public bool SetOnlineStatus(int status)
+		{
+			if (!CanChat)
+			{
+				listener.DebugReturn(DebugLevel.ERROR, "SetOnlineStatus called while not connected to front end server.");
+				return false;
+			}
+			server.SetStatus(this, status);
+			return true;
+		}
+
+		public bool PublishMessage(string channelName, object message)
+		{
+			if (!CanChat)
+			{
+				listener.DebugReturn(DebugLevel.ERROR, "PublishMessage called while not connected to front end server.");
+				return false;
+			}
+			server.Publish(channelName, UserId, message);
+			return true;
+		}
+
+		// Called by the server: queues a channel's messages for the next Service().
+		internal void Receive(string channel, string sender, object message)
+		{
+			incoming.Enqueue(() => Deliver(channel, new[] { sender }, new[] { message }));
+		}
+
+		// Called by the server when it closes this connection.
+		internal void Disconnect(string reason)
+		{
+			server = null;
+			incoming.Enqueue(() => Drop(reason));
+		}
+
+		private void Deliver(string channel, string[] senders, object[] messages)
+		{
+			ChatChannel target;
+			if (PublicChannels.TryGetValue(channel, out target))
+			{
+				target.Add(messages);
+				listener.OnGetMessages(channel, senders, messages);
+			}
+		}
+
+		private void Drop(string reason)
+		{
+			if (reason != null)
+			{
+				listener.DebugReturn(DebugLevel.ERROR, reason);
+			}
+			SetState(ChatState.Disconnected);
+			listener.OnDisconnected();
+		}
+
+		private void SetState(ChatState next)
+		{
+			state = next;
+			listener.OnChatStateChange(next);
+		}
+	}
+}
