@@ -39,6 +39,7 @@ public static class Scenes
 	{
 		ITimeService time = Services.GameTime;
 		Debug.Log("Services.GameTime: " + (time == null ? "none" : time.GetType().Name + " at speed " + time.Speed));
+		Debug.Log("Screen: " + Screen.width + "x" + Screen.height + (Screen.fullScreen ? " fullscreen" : " windowed"));
 	}
 }
 

@@ -44,6 +44,7 @@ namespace UnityEngine
 			pendingScene = null;
 			Logged.Clear();
 			Time.Reset();
+			Screen.Reset();
 			if (dataFolder != null) Application.SetDataFolder(dataFolder);
 			PlayerPrefs.Reload();
 			SceneManagement.SceneManager.activeSceneName = "";
