@@ -45,7 +45,8 @@ namespace UnityEngine
 			foreach (Component c in source.components.Skip(1))
 			{
 				if (c.destroyed) continue;
-				Component n = go.AddComponent(c.GetType());
+				// A component that another one required may already be there.
+				Component n = go.components.Skip(1).FirstOrDefault(x => x.GetType() == c.GetType() && !map.Values.Contains(x)) ?? go.AddComponent(c.GetType());
 				map[c] = n;
 				if (c is Behaviour b) ((Behaviour)n).enabled = b.enabled;
 			}
