@@ -58,9 +58,11 @@ public static class Program
 				else target.SendMessage(words[2]);
 				return true;
 			case "click" when words.Length >= 2:
-				GameObject button = Find(words[1]);
-				if (button == null || button.GetComponent<Button>() == null) return NotFound(words[1]);
-				button.GetComponent<Button>().onClick.Invoke();
+				Button button = Find(words[1])?.GetComponent<Button>();
+				if (button == null) return NotFound(words[1]);
+				if (!button.interactable || !button.isActiveAndEnabled) { Console.WriteLine(words[1] + " is not interactable"); return false; }
+				try { button.onClick.Invoke(); }
+				catch (Exception e) { UnityEngine.Debug.LogException(e); }
 				return true;
 			case "scene" when words.Length >= 2:
 				UnityEngine.SceneManagement.SceneManager.LoadScene(string.Join(" ", words.Skip(1)));
