@@ -1,5 +1,6 @@
 // The player: does Unity's part for the game's scripts. It loads the first scene, runs frames in real time and
-// reads typed commands in place of taps: call <object> <method> [arg], click <object>, wait <seconds>, scene <name>, quit.
+// reads typed commands in place of taps: call <object> <method> [arg], click <object>, type <object> <text>, wait <seconds>,
+// scene <name>, quit.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -64,11 +65,16 @@ public static class Program
 				try { button.onClick.Invoke(); }
 				catch (Exception e) { UnityEngine.Debug.LogException(e); }
 				return true;
+			case "type" when words.Length >= 3:
+				InputField field = Find(words[1])?.GetComponent<InputField>();
+				if (field == null) return NotFound(words[1]);
+				field.text = string.Join(" ", words.Skip(2));
+				return true;
 			case "scene" when words.Length >= 2:
 				UnityEngine.SceneManagement.SceneManager.LoadScene(string.Join(" ", words.Skip(1)));
 				return true;
 		}
-		Console.WriteLine("Commands: call <object> <method> [arg] | click <object> | wait <seconds> | scene <name> | quit");
+		Console.WriteLine("Commands: call <object> <method> [arg] | click <object> | type <object> <text> | wait <seconds> | scene <name> | quit");
 		return false;
 	}
 

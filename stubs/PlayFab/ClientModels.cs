@@ -107,6 +107,9 @@ namespace PlayFab.ClientModels
 	// Legacy statistics and cloud script
 	public class UpdateUserStatisticsRequest { public Dictionary<string, int> UserStatistics; }
 	public class UpdateUserStatisticsResult { }
+	public class GetLeaderboardAroundCurrentUserRequest { public string StatisticName; public int? MaxResultsCount; }
+	public class GetLeaderboardAroundCurrentUserResult { public List<PlayerLeaderboardEntry> Leaderboard; }
+	public class PlayerLeaderboardEntry { public string PlayFabId; public string DisplayName; public int StatValue; public int Position; }
 	public class RunCloudScriptRequest { public string ActionId; public object Params; public string ParamsEncoded; }
 	public class RunCloudScriptResult { public object Results; public string ResultsEncoded; }
 }

@@ -312,6 +312,27 @@ namespace PlayFab
 			});
 		}
 
+		/// <summary>The players with the statistic, highest first; the window of MaxResultsCount places holds the caller.</summary>
+		public static void GetLeaderboardAroundCurrentUser(GetLeaderboardAroundCurrentUserRequest request, Action<GetLeaderboardAroundCurrentUserResult> resultCallback, Action<PlayFabError> errorCallback)
+		{
+			Answer(resultCallback, errorCallback, () =>
+			{
+				Account me = Title.Me;
+				List<Account> ranked = Title.State.Accounts.Values.Where(a => a.Statistics.ContainsKey(request.StatisticName) || a == me)
+					.OrderByDescending(a => a.Statistics.TryGetValue(request.StatisticName, out int v) ? v : 0).ToList();
+				int count = Math.Max(1, request.MaxResultsCount ?? 10);
+				int first = Math.Max(0, Math.Min(ranked.IndexOf(me) - count / 2, ranked.Count - count));
+				return new GetLeaderboardAroundCurrentUserResult
+				{
+					Leaderboard = ranked.Skip(first).Take(count).Select((a, i) => new PlayerLeaderboardEntry
+					{
+						PlayFabId = a.PlayFabId, DisplayName = a.DisplayName, Position = first + i,
+						StatValue = a.Statistics.TryGetValue(request.StatisticName, out int v) ? v : 0
+					}).ToList()
+				};
+			});
+		}
+
 		/// <summary>
 		/// The title's cloud script handlers: "CurrentTime" answers this machine's UTC time as epoch seconds;
 		/// "TransferAccount" with Params { From, To } (PlayFab ids) copies the user data of From over that of To.

@@ -34,7 +34,11 @@ namespace UnityEngine
 		/// <summary>Forgets every object, timer and scene builder; the next data folder is used for saved state.</summary>
 		public static void Reset(string dataFolder = null)
 		{
-			foreach (GameObject go in objects.ToArray()) go.destroyed = true;
+			foreach (GameObject go in objects.ToArray())
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear();
 			destroyQueue.Clear();
 			invokes.Clear();
