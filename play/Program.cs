@@ -55,7 +55,7 @@ public static class Program
 			case "call" when words.Length >= 3:
 				GameObject target = Find(words[1]);
 				if (target == null) return NotFound(words[1]);
-				if (words.Length > 3) target.SendMessage(words[2], words[3]);
+				if (words.Length > 3) target.SendMessage(words[2], Argument(target, words[2], words[3]));
 				else target.SendMessage(words[2]);
 				return true;
 			case "click" when words.Length >= 2:
@@ -76,6 +76,21 @@ public static class Program
 		}
 		Console.WriteLine("Commands: call <object> <method> [arg] | click <object> | type <object> <text> | wait <seconds> | scene <name> | quit");
 		return false;
+	}
+
+	/// <summary>The typed argument as the method's parameter type (a number, true/false, an enum name), as the inspector would give it.</summary>
+	static object Argument(GameObject target, string method, string text)
+	{
+		foreach (MonoBehaviour mb in target.GetComponents<MonoBehaviour>())
+			for (Type t = mb.GetType(); t != null; t = t.BaseType)
+			{
+				var m = t.GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly)
+					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == 1);
+				if (m == null) continue;
+				Type p = m.GetParameters()[0].ParameterType;
+				return p.IsEnum ? Enum.Parse(p, text, true) : Convert.ChangeType(text, p, System.Globalization.CultureInfo.InvariantCulture);
+			}
+		return text;
 	}
 
 	static bool NotFound(string name)

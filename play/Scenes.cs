@@ -12,6 +12,7 @@ public static class Scenes
 		PlayerLoop.RegisterScene(First, BuildInit);
 		PlayerLoop.RegisterScene(Splash, BuildSplash);
 		PlayerLoop.RegisterScene(Main, BuildMain);
+		PlayerLoop.RegisterScene(MainScene.Admin, MainScene.BuildAdmin);
 	}
 
 	static GameObject Root(string name, params System.Type[] components)
@@ -40,6 +41,7 @@ public static class Scenes
 		ITimeService time = Services.GameTime;
 		Debug.Log("Services.GameTime: " + (time == null ? "none" : time.GetType().Name + " at speed " + time.Speed));
 		Debug.Log("Screen: " + Screen.width + "x" + Screen.height + (Screen.fullScreen ? " fullscreen" : " windowed"));
+		MainScene.Build();
 	}
 }
 

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using PlayFab;
 using PlayFab.ClientModels;
 using BrivaVia;
-using BrivaVia.Skorepina.Account;
  
 
 public class Admin : MonoBehaviour, IPlayFabLoginParticipantUser

@@ -429,7 +429,7 @@ public class ForgeItem : MonoBehaviour
 
             // New inventory entry: the equip ID followed by the fixed values 0, 0 and 20.
             List<ObscuredInt> item = new List<ObscuredInt>();
-            item.Add(equipConfig.Equip_ID);
+            item.Add((int)equipConfig.Equip_ID);
             item.Add(0);
             item.Add(0);
             item.Add(20);

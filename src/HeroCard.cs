@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Networking;
+using System.Runtime.InteropServices;
 using UnityEngine.EventSystems;
 
 
@@ -448,43 +449,43 @@ public class HeroCard : NetworkBehaviour {
     #region Commands
     [Command]
     public void CmdPlayfabID(string id) {
-        this.PlayfabID = id;
+        this.NetworkPlayfabID = id;
     }
     [Command]
     public void CmdSetSpellPower(int value) {
-        this.SpellPower = value;
+        this.NetworkSpellPower = value;
     }
     [Command]
     public void CmdSetDefense(int value) {
-        this.Defense = value;
+        this.NetworkDefense = value;
     }
     [Command]
     public void CmdSetLuck(float value) {
-        this.Luck = value;
+        this.NetworkLuck = value;
     }
     [Command]
     public void CmdSetSpeed(float value) {
-        this.Speed = value;
+        this.NetworkSpeed = value;
     }
     [Command]
     public void CmdSetHealth(int value) {
-        this.Health = value;
+        this.NetworkHealth = value;
     }
     [Command]
     public void CmdSetMaxHealth(int value) {
-        this.HealthMax = value;
+        this.NetworkHealthMax = value;
     }
     [Command]
     public void CmdSetHeroType(int heroType) {
-        this.HeroType = heroType;
+        this.NetworkHeroType = heroType;
     }
     [Command]
     public void CmdSetHeroName(string value) {
-        this.Hero_Name = value;
+        this.NetworkHero_Name = value;
     }
     [Command]
     public void CmdSetMaxMana(int value) {
-        this.ManaMax = value;
+        this.NetworkManaMax = value;
     }
     [Command]
     public void CmdSpawnEnemy(PrefabManager.HERO_TYPE heroType) {
@@ -495,195 +496,195 @@ public class HeroCard : NetworkBehaviour {
                 case PrefabManager.HERO_TYPE.SKELETON:
                     GameObject skeletonInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     HeroCard heroScript = skeletonInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.SKELETON;
-                    heroScript.HealthMax = 10;
-                    heroScript.Health = 10;
-                    heroScript.Speed = 8f;
-                    heroScript.Defense = 0;
-                    heroScript.Luck = 3;
-				    heroScript.SpellPower = 3;
-                    heroScript.Hero_Name = "Skeleton";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.SKELETON;
+                    heroScript.NetworkHealthMax = 10;
+                    heroScript.NetworkHealth = 10;
+                    heroScript.NetworkSpeed = 8f;
+                    heroScript.NetworkDefense = 0;
+                    heroScript.NetworkLuck = 3;
+				    heroScript.NetworkSpellPower = 3;
+                    heroScript.NetworkHero_Name = "Skeleton";
                     NetworkServer.Spawn(skeletonInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.SKELETON_MAGE:
                     GameObject mageInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = mageInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.SKELETON_MAGE;
-                    heroScript.HealthMax = 15;
-                    heroScript.Health = 15;
-                    heroScript.Speed = 7f;
-                    heroScript.Defense = 0;
-                    heroScript.Luck = 3;
-				    heroScript.SpellPower = 4;
-                    heroScript.Hero_Name = "Warlock";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.SKELETON_MAGE;
+                    heroScript.NetworkHealthMax = 15;
+                    heroScript.NetworkHealth = 15;
+                    heroScript.NetworkSpeed = 7f;
+                    heroScript.NetworkDefense = 0;
+                    heroScript.NetworkLuck = 3;
+				    heroScript.NetworkSpellPower = 4;
+                    heroScript.NetworkHero_Name = "Warlock";
                     NetworkServer.Spawn(mageInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.OGRE:
                     GameObject ogreInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = ogreInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.OGRE;
-                    heroScript.HealthMax = 50;
-                    heroScript.Health = 50;
-                    heroScript.Speed = 6f;
-                    heroScript.Defense = 1;
-                    heroScript.Luck = 3;
-				    heroScript.SpellPower = 5;
-                    heroScript.Hero_Name = "Ogre";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.OGRE;
+                    heroScript.NetworkHealthMax = 50;
+                    heroScript.NetworkHealth = 50;
+                    heroScript.NetworkSpeed = 6f;
+                    heroScript.NetworkDefense = 1;
+                    heroScript.NetworkLuck = 3;
+				    heroScript.NetworkSpellPower = 5;
+                    heroScript.NetworkHero_Name = "Ogre";
                     NetworkServer.Spawn(ogreInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.OGRE_BERSERKER:
                     GameObject ogreBerserkerInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = ogreBerserkerInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.OGRE_BERSERKER; 
-                    heroScript.HealthMax = 40;
-                    heroScript.Health = 40;
-                    heroScript.Speed = 9f;
-                    heroScript.Defense = 1;
-                    heroScript.Luck = 6;
-				    heroScript.SpellPower = 6;
-                    heroScript.Hero_Name = "Berserker";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.OGRE_BERSERKER; 
+                    heroScript.NetworkHealthMax = 40;
+                    heroScript.NetworkHealth = 40;
+                    heroScript.NetworkSpeed = 9f;
+                    heroScript.NetworkDefense = 1;
+                    heroScript.NetworkLuck = 6;
+				    heroScript.NetworkSpellPower = 6;
+                    heroScript.NetworkHero_Name = "Berserker";
                     NetworkServer.Spawn(ogreBerserkerInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.SKELETON_WARRIOR:
                     GameObject skeletonWarriorInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = skeletonWarriorInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.SKELETON_WARRIOR;
-                    heroScript.HealthMax = 25;
-                    heroScript.Health = 25;
-                    heroScript.Speed = 9f;
-                    heroScript.Defense = 3;
-                    heroScript.Luck = 4;
-				    heroScript.SpellPower = 7;
-                    heroScript.Hero_Name = "Skull Warrior";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.SKELETON_WARRIOR;
+                    heroScript.NetworkHealthMax = 25;
+                    heroScript.NetworkHealth = 25;
+                    heroScript.NetworkSpeed = 9f;
+                    heroScript.NetworkDefense = 3;
+                    heroScript.NetworkLuck = 4;
+				    heroScript.NetworkSpellPower = 7;
+                    heroScript.NetworkHero_Name = "Skull Warrior";
                     NetworkServer.Spawn(skeletonWarriorInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.KNIGHT_DEATHKNIGH:
                     GameObject deathknightInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = deathknightInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.KNIGHT_DEATHKNIGH;
-                    heroScript.HealthMax = 75;
-                    heroScript.Health = 75;
-                    heroScript.Speed = 8f;
-                    heroScript.Defense = 4;
-                    heroScript.Luck = 6;
-				    heroScript.SpellPower = 8;
-                    heroScript.Hero_Name = "Dark Knight";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.KNIGHT_DEATHKNIGH;
+                    heroScript.NetworkHealthMax = 75;
+                    heroScript.NetworkHealth = 75;
+                    heroScript.NetworkSpeed = 8f;
+                    heroScript.NetworkDefense = 4;
+                    heroScript.NetworkLuck = 6;
+				    heroScript.NetworkSpellPower = 8;
+                    heroScript.NetworkHero_Name = "Dark Knight";
                     NetworkServer.Spawn(deathknightInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.OGRE_BUTCHER:
                     GameObject ogreButcherInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = ogreButcherInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.OGRE_BUTCHER;
-                    heroScript.HealthMax = 125;
-                    heroScript.Health = 125;
-                    heroScript.Speed = 7f;
-                    heroScript.Defense = 6;
-                    heroScript.Luck = 5;
-				    heroScript.SpellPower = 9;
-                    heroScript.Hero_Name = "Butcher";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.OGRE_BUTCHER;
+                    heroScript.NetworkHealthMax = 125;
+                    heroScript.NetworkHealth = 125;
+                    heroScript.NetworkSpeed = 7f;
+                    heroScript.NetworkDefense = 6;
+                    heroScript.NetworkLuck = 5;
+				    heroScript.NetworkSpellPower = 9;
+                    heroScript.NetworkHero_Name = "Butcher";
                     NetworkServer.Spawn(ogreButcherInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.SKELETON_ARCHMAGE:
                     GameObject skeletonArchmageInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = skeletonArchmageInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.SKELETON_ARCHMAGE;
-                    heroScript.HealthMax = 55;
-                    heroScript.Health = 55;
-                    heroScript.Speed = 7f;
-                    heroScript.Defense = 7;
-                    heroScript.Luck = 7.5f;
-				    heroScript.SpellPower = 10;
-                    heroScript.Hero_Name = "Archmage";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.SKELETON_ARCHMAGE;
+                    heroScript.NetworkHealthMax = 55;
+                    heroScript.NetworkHealth = 55;
+                    heroScript.NetworkSpeed = 7f;
+                    heroScript.NetworkDefense = 7;
+                    heroScript.NetworkLuck = 7.5f;
+				    heroScript.NetworkSpellPower = 10;
+                    heroScript.NetworkHero_Name = "Archmage";
                     NetworkServer.Spawn(skeletonArchmageInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.OGRE_OVERLORD:
                     GameObject ogreOverloadInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = ogreOverloadInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.OGRE_OVERLORD;
-                    heroScript.HealthMax = 200;
-                    heroScript.Health = 200;
-                    heroScript.Speed = 6f;
-                    heroScript.Defense = 10;
-                    heroScript.Luck = 6;
-				    heroScript.SpellPower = 11;
-                    heroScript.Hero_Name = "Overlord";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.OGRE_OVERLORD;
+                    heroScript.NetworkHealthMax = 200;
+                    heroScript.NetworkHealth = 200;
+                    heroScript.NetworkSpeed = 6f;
+                    heroScript.NetworkDefense = 10;
+                    heroScript.NetworkLuck = 6;
+				    heroScript.NetworkSpellPower = 11;
+                    heroScript.NetworkHero_Name = "Overlord";
                     NetworkServer.Spawn(ogreOverloadInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.KNIGHT_DEATHLORD:
                     GameObject deathlordInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = deathlordInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.KNIGHT_DEATHLORD;
-                    heroScript.HealthMax = 150;
-                    heroScript.Health = 150;
-                    heroScript.Speed = 9f;
-                    heroScript.Defense = 8;
-                    heroScript.Luck = 7;
-				    heroScript.SpellPower = 12;
-                    heroScript.Hero_Name = "Death Lord";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.KNIGHT_DEATHLORD;
+                    heroScript.NetworkHealthMax = 150;
+                    heroScript.NetworkHealth = 150;
+                    heroScript.NetworkSpeed = 9f;
+                    heroScript.NetworkDefense = 8;
+                    heroScript.NetworkLuck = 7;
+				    heroScript.NetworkSpellPower = 12;
+                    heroScript.NetworkHero_Name = "Death Lord";
                     NetworkServer.Spawn(deathlordInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.SKELETON_WARLORD:
                     GameObject skeletonWarlordInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = skeletonWarlordInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.SKELETON_WARLORD;
-                    heroScript.HealthMax = 60;
-                    heroScript.Health = 60;
-                    heroScript.Speed = 9f;
-                    heroScript.Defense = 9;
-                    heroScript.Luck = 6;
-				    heroScript.SpellPower = 13;
-                    heroScript.Hero_Name = "Skull Warlord";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.SKELETON_WARLORD;
+                    heroScript.NetworkHealthMax = 60;
+                    heroScript.NetworkHealth = 60;
+                    heroScript.NetworkSpeed = 9f;
+                    heroScript.NetworkDefense = 9;
+                    heroScript.NetworkLuck = 6;
+				    heroScript.NetworkSpellPower = 13;
+                    heroScript.NetworkHero_Name = "Skull Warlord";
                     NetworkServer.Spawn(skeletonWarlordInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.OGRE_EXECUTIONER:
                     GameObject ogreExecutionerInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = ogreExecutionerInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.OGRE_EXECUTIONER;
-                    heroScript.HealthMax = 350;
-                    heroScript.Health = 350;
-                    heroScript.Speed = 7f;
-                    heroScript.Defense = 20;
-                    heroScript.Luck = 7;
-				    heroScript.SpellPower = 14;
-                    heroScript.Hero_Name = "Executioner";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.OGRE_EXECUTIONER;
+                    heroScript.NetworkHealthMax = 350;
+                    heroScript.NetworkHealth = 350;
+                    heroScript.NetworkSpeed = 7f;
+                    heroScript.NetworkDefense = 20;
+                    heroScript.NetworkLuck = 7;
+				    heroScript.NetworkSpellPower = 14;
+                    heroScript.NetworkHero_Name = "Executioner";
                     NetworkServer.Spawn(ogreExecutionerInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.SKELETON_NECROMANCER:
                     GameObject skeletonNecromancerInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = skeletonNecromancerInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.SKELETON_NECROMANCER;
-                    heroScript.HealthMax = 135;
-                    heroScript.Health = 135;
-                    heroScript.Speed = 8f;
-                    heroScript.Defense = 13;
-                    heroScript.Luck = 8.5f;
-				    heroScript.SpellPower = 15;
-                    heroScript.Hero_Name = "Necromancer";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.SKELETON_NECROMANCER;
+                    heroScript.NetworkHealthMax = 135;
+                    heroScript.NetworkHealth = 135;
+                    heroScript.NetworkSpeed = 8f;
+                    heroScript.NetworkDefense = 13;
+                    heroScript.NetworkLuck = 8.5f;
+				    heroScript.NetworkSpellPower = 15;
+                    heroScript.NetworkHero_Name = "Necromancer";
                     NetworkServer.Spawn(skeletonNecromancerInstance);
                     break;
                     //BOSS GROUP 1
@@ -691,45 +692,45 @@ public class HeroCard : NetworkBehaviour {
                 case PrefabManager.HERO_TYPE.BOSS_1_NORMAL:
                     GameObject boss1NormalInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = boss1NormalInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.BOSS_1_NORMAL;
-                    heroScript.HealthMax = 500;
-                    heroScript.Health = 500;
-                    heroScript.Speed = 12f;
-                    heroScript.Defense = 10;
-                    heroScript.Luck = 7;
-                    heroScript.SpellPower = 25;
-                    heroScript.Hero_Name = "Ironclad";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.BOSS_1_NORMAL;
+                    heroScript.NetworkHealthMax = 500;
+                    heroScript.NetworkHealth = 500;
+                    heroScript.NetworkSpeed = 12f;
+                    heroScript.NetworkDefense = 10;
+                    heroScript.NetworkLuck = 7;
+                    heroScript.NetworkSpellPower = 25;
+                    heroScript.NetworkHero_Name = "Ironclad";
                     NetworkServer.Spawn(boss1NormalInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.BOSS_1_MEDIUM:
                     GameObject boss1MediumInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = boss1MediumInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.BOSS_1_MEDIUM;
-                    heroScript.HealthMax = 1000;
-                    heroScript.Health = 1000;
-                    heroScript.Speed = 12f;
-                    heroScript.Defense = 20;
-                    heroScript.Luck = 7;
-                    heroScript.SpellPower = 100;
-                    heroScript.Hero_Name = "Reaper";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.BOSS_1_MEDIUM;
+                    heroScript.NetworkHealthMax = 1000;
+                    heroScript.NetworkHealth = 1000;
+                    heroScript.NetworkSpeed = 12f;
+                    heroScript.NetworkDefense = 20;
+                    heroScript.NetworkLuck = 7;
+                    heroScript.NetworkSpellPower = 100;
+                    heroScript.NetworkHero_Name = "Reaper";
                     NetworkServer.Spawn(boss1MediumInstance);
                     break;
 
                 case PrefabManager.HERO_TYPE.BOSS_1_HARD:
                     GameObject boss1HardInstance = GameObject.Instantiate(PrefabManager.instance.HeroPrefab);
                     heroScript = boss1HardInstance.GetComponent<HeroCard>();
-                    heroScript.Owner = 0; //top
-                    heroScript.HeroType = (int)PrefabManager.HERO_TYPE.BOSS_1_HARD;
-                    heroScript.HealthMax = 1750;
-                    heroScript.Health = 1750;
-                    heroScript.Speed = 12f;
-                    heroScript.Defense = 30;
-                    heroScript.Luck = 7;
-                    heroScript.SpellPower = 30;
-                    heroScript.Hero_Name = "Bloodborne";
+                    heroScript.NetworkOwner = 0; //top
+                    heroScript.NetworkHeroType = (int)PrefabManager.HERO_TYPE.BOSS_1_HARD;
+                    heroScript.NetworkHealthMax = 1750;
+                    heroScript.NetworkHealth = 1750;
+                    heroScript.NetworkSpeed = 12f;
+                    heroScript.NetworkDefense = 30;
+                    heroScript.NetworkLuck = 7;
+                    heroScript.NetworkSpellPower = 30;
+                    heroScript.NetworkHero_Name = "Bloodborne";
                     NetworkServer.Spawn(boss1HardInstance);
                     break;
             }
@@ -781,7 +782,7 @@ public class HeroCard : NetworkBehaviour {
             if (buffFamily != HeroBuff.BUFF_FAMILY.NONE) {
                 this.RpcShowBuffEffect(amount, source, target, buffFamily);
             }
-            targetHero.Health = targetHero.Health - amount;
+            targetHero.NetworkHealth = targetHero.Health - amount;
         }
 	}
 
@@ -870,7 +871,7 @@ public class HeroCard : NetworkBehaviour {
                 amount = targetHero.HealthMax - targetHero.Health;
             }
             this.RpcShowSpellEffect(amount, source, target, spellFamily, isCriticalHit);
-            targetHero.Health = targetHero.Health + amount;
+            targetHero.NetworkHealth = targetHero.Health + amount;
         }
 	}
     [Command]
@@ -1567,5 +1568,358 @@ public class HeroCard : NetworkBehaviour {
         return PrefabManager.HERO_RELATIONSHIP.UNKNOWN;
     }
 
+    #endregion
+
+    #region UNET
+    /// <summary>
+    /// The weaver's members that the decompiled files call, in the form HeroBuff has. On a host a setter runs the
+    /// hook first, under syncVarHookGuard, so that a nested assignment to this card only stores; SetSyncVar then
+    /// stores the assigned value. Dirty bits follow the order the SyncVars are declared in.
+    /// </summary>
+    public string NetworkPlayfabID
+    {
+        get { return PlayfabID; }
+        [param: In]
+        set
+        {
+            string newValue = value;
+            ref string @field = ref PlayfabID;
+            uint dirtyBit = 1u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnPlayfabIDChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<string>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkHeroType
+    {
+        get { return HeroType; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref HeroType;
+            uint dirtyBit = 2u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnHeroTypeChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkManaMax
+    {
+        get { return ManaMax; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref ManaMax;
+            uint dirtyBit = 4u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnMaxManaChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkHealthMax
+    {
+        get { return HealthMax; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref HealthMax;
+            uint dirtyBit = 8u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnHealthMaxChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkHealth
+    {
+        get { return Health; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref Health;
+            uint dirtyBit = 16u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnHealthChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkSpellPower
+    {
+        get { return SpellPower; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref SpellPower;
+            uint dirtyBit = 32u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnSpellPowerChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public float NetworkLuck
+    {
+        get { return Luck; }
+        [param: In]
+        set
+        {
+            float newValue = value;
+            ref float @field = ref Luck;
+            uint dirtyBit = 64u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnLuckChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<float>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkDefense
+    {
+        get { return Defense; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref Defense;
+            uint dirtyBit = 128u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnDefenseChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public float NetworkSpeed
+    {
+        get { return Speed; }
+        [param: In]
+        set
+        {
+            float newValue = value;
+            ref float @field = ref Speed;
+            uint dirtyBit = 256u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnSpeedChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<float>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public string NetworkHero_Name
+    {
+        get { return Hero_Name; }
+        [param: In]
+        set
+        {
+            string newValue = value;
+            ref string @field = ref Hero_Name;
+            uint dirtyBit = 512u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnNameChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<string>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkOwner
+    {
+        get { return Owner; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref Owner;
+            uint dirtyBit = 1024u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnOwnerChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    /// <summary>
+    /// On the host a command runs on the server at once. There is no remote server, so without a running server
+    /// the call is dropped with an error.
+    /// </summary>
+    public void CallCmdBuff(NetworkInstanceId source, NetworkInstanceId target, PrefabManager.SPELL_FAMILY spellFamily, HeroBuff.BUFF_TYPE buffType)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdBuff called without a server.");
+            return;
+        }
+        CmdBuff(source, target, spellFamily, buffType);
+    }
+
+    public void CallCmdBuffAll(NetworkInstanceId source, PrefabManager.SPELL_FAMILY spellFamily, HeroBuff.BUFF_TYPE buffType, bool bottomTeam)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdBuffAll called without a server.");
+            return;
+        }
+        CmdBuffAll(source, spellFamily, buffType, bottomTeam);
+    }
+
+    public void CallCmdDestroyRandomBuff(NetworkInstanceId source, NetworkInstanceId target, PrefabManager.SPELL_FAMILY spellFamily, bool isPositiveEffect)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdDestroyRandomBuff called without a server.");
+            return;
+        }
+        CmdDestroyRandomBuff(source, target, spellFamily, isPositiveEffect);
+    }
+
+    public void CallCmdEmote(NetworkInstanceId source, int emoteNum)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdEmote called without a server.");
+            return;
+        }
+        CmdEmote(source, emoteNum);
+    }
+
+    public void CallCmdHeal(int amount, NetworkInstanceId source, NetworkInstanceId target, PrefabManager.SPELL_FAMILY spellFamily)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdHeal called without a server.");
+            return;
+        }
+        CmdHeal(amount, source, target, spellFamily);
+    }
+
+    public void CallCmdHealAll(int amount, NetworkInstanceId source, PrefabManager.SPELL_FAMILY spellFamily, bool healBottomTeam)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdHealAll called without a server.");
+            return;
+        }
+        CmdHealAll(amount, source, spellFamily, healBottomTeam);
+    }
+
+    public void CallCmdSpawnEnemy(PrefabManager.HERO_TYPE heroType)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdSpawnEnemy called without a server.");
+            return;
+        }
+        CmdSpawnEnemy(heroType);
+    }
+
+    public void CallCmdTakeDamage(int amount, NetworkInstanceId source, NetworkInstanceId target, PrefabManager.SPELL_FAMILY spellFamily, HeroBuff.BUFF_FAMILY buffFamily)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdTakeDamage called without a server.");
+            return;
+        }
+        CmdTakeDamage(amount, source, target, spellFamily, buffFamily);
+    }
+
+    public void CallCmdTakeDamageToAll(int amount, NetworkInstanceId source, PrefabManager.SPELL_FAMILY spellFamily, HeroBuff.BUFF_FAMILY buffFamily, bool damageBottomTeam)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdTakeDamageToAll called without a server.");
+            return;
+        }
+        CmdTakeDamageToAll(amount, source, spellFamily, buffFamily, damageBottomTeam);
+    }
+
+    public void CallCmdTakeDefense(int amount, NetworkInstanceId target)
+    {
+        if (!base.isServer)
+        {
+            Debug.LogError("Command function CmdTakeDefense called without a server.");
+            return;
+        }
+        CmdTakeDefense(amount, target);
+    }
+
+    /// <summary>
+    /// A client RPC is sent only by a running server. On the host it reaches the local client, the only one, at once.
+    /// </summary>
+    public void CallRpcBuffEnded(HeroBuff.BUFF_TYPE buffType)
+    {
+        if (!NetworkServer.active)
+        {
+            Debug.LogError("RPC Function RpcBuffEnded called on client.");
+            return;
+        }
+        RpcBuffEnded(buffType);
+    }
+
+    public void CallRpcGameOver(bool Victory)
+    {
+        if (!NetworkServer.active)
+        {
+            Debug.LogError("RPC Function RpcGameOver called on client.");
+            return;
+        }
+        RpcGameOver(Victory);
+    }
+
+    public void CallRpcGiveManaToken(NetworkInstanceId target)
+    {
+        if (!NetworkServer.active)
+        {
+            Debug.LogError("RPC Function RpcGiveManaToken called on client.");
+            return;
+        }
+        RpcGiveManaToken(target);
+    }
     #endregion
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Networking;
+using System.Runtime.InteropServices;
 using UnityEngine.UI;
 
 public class HeroStatus : NetworkBehaviour
@@ -156,43 +157,43 @@ public class HeroStatus : NetworkBehaviour
     public void CmdPlayfabID(string id)
     {
         Debug.Log("PlayfabbID: " + id);
-        playfabID = id;
+        NetworkplayfabID = id;
     }
 
     [Command]
     public void CmdSetHeroType(int heroType)
     {
-        heroType_INT = heroType;
+        NetworkheroType_INT = heroType;
     }
 
     [Command]
     public void CmdSetPlayerName(string playName)
     {
-        playerName = playName;
+        NetworkplayerName = playName;
     }
 
     [Command]
     public void CmdSetEquipedWeapon(int weaponID)
     {
-        equipedWeapon = weaponID;
+        NetworkequipedWeapon = weaponID;
     }
 
     [Command]
     public void CmdSetEquipedBody(int bodyID)
     {
-        equipedBody = bodyID;
+        NetworkequipedBody = bodyID;
     }
 
     [Command]
     public void CmdSetEquipedHead(int headID)
     {
-        equipedHead = headID;
+        NetworkequipedHead = headID;
     }
 
     [Command]
     public void CmdSetEquipedBoots(int bootsID)
     {
-        equipedBoots = bootsID;
+        NetworkequipedBoots = bootsID;
     }
 
     private void Start()
@@ -534,4 +535,157 @@ public class HeroStatus : NetworkBehaviour
             }
         }
     }
+
+    #region UNET
+    /// <summary>
+    /// The weaver's members that the decompiled files call or that make a hook fire, in the form HeroBuff has. On a
+    /// host a setter runs the hook first, under syncVarHookGuard, then SetSyncVar stores the assigned value. Dirty
+    /// bits follow the order the SyncVars are declared in.
+    /// </summary>
+    public int NetworkheroType_INT
+    {
+        get { return heroType_INT; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref heroType_INT;
+            uint dirtyBit = 1u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnHeroTypeChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public string NetworkplayfabID
+    {
+        get { return playfabID; }
+        [param: In]
+        set
+        {
+            string newValue = value;
+            ref string @field = ref playfabID;
+            uint dirtyBit = 4u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnPlayfabIDChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<string>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkequipedWeapon
+    {
+        get { return equipedWeapon; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref equipedWeapon;
+            uint dirtyBit = 8u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnEquipedWeapon(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkequipedBody
+    {
+        get { return equipedBody; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref equipedBody;
+            uint dirtyBit = 16u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnEquipedBody(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkequipedHead
+    {
+        get { return equipedHead; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref equipedHead;
+            uint dirtyBit = 32u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnEquipedHead(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public int NetworkequipedBoots
+    {
+        get { return equipedBoots; }
+        [param: In]
+        set
+        {
+            int newValue = value;
+            ref int @field = ref equipedBoots;
+            uint dirtyBit = 64u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnEquipedBoots(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    public string NetworkplayerName
+    {
+        get { return playerName; }
+        [param: In]
+        set
+        {
+            string newValue = value;
+            ref string @field = ref playerName;
+            uint dirtyBit = 128u;
+            if (NetworkServer.localClientActive && !base.syncVarHookGuard)
+            {
+                base.syncVarHookGuard = true;
+                OnPlayerNameChanged(value);
+                base.syncVarHookGuard = false;
+            }
+            base.SetSyncVar<string>(newValue, ref @field, dirtyBit);
+        }
+    }
+
+    /// <summary>
+    /// A client RPC is sent only by a running server. On the host it reaches the local client, the only one, at once.
+    /// </summary>
+    public void CallRpcFloorCleared()
+    {
+        if (!NetworkServer.active)
+        {
+            Debug.LogError("RPC Function RpcFloorCleared called on client.");
+            return;
+        }
+        RpcFloorCleared();
+    }
+    #endregion
 }

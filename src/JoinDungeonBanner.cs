@@ -4,7 +4,7 @@ using PlayFab.ClientModels;
 using PlayFab.Internal;
 using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
-using BrivaVia.Skorepina;
+using static BrivaVia.Skorepina;
 using System;
 
 public class JoinDungeonBanner : MonoBehaviour

@@ -1,4 +1,4 @@
-using BrivaVia.Skorepina;
+using static BrivaVia.Skorepina;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

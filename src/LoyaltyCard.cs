@@ -1,6 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
-using BrivaVia.Skorepina;
-using BrivaVia.Skorepina.Currency;
+using static BrivaVia.Skorepina;
+using static BrivaVia.Skorepina.Currency;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-using BrivaVia.Skorepina.Currency;
+using static BrivaVia.Skorepina.Currency;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -95,7 +95,7 @@ public class PF_ListWithProps
     /// Returns the first entry whose value at index equals propValue, or null; every entry needs
     /// more than index values or item[index] throws.
     /// </summary>
-    public List<CodeStage.AntiCheat.ObscuredTypes.ObscuredInt> GetPropsForItem(int propValue, int index)
+    public List<CodeStage.AntiCheat.ObscuredTypes.ObscuredInt> GetPropsForItem(int propValue, int index = 0)
     {
         foreach (List<CodeStage.AntiCheat.ObscuredTypes.ObscuredInt> item in Items_list)
         {

@@ -52,6 +52,14 @@ public class PrefabManager : MonoBehaviour
         FRIENDLY_MINION = 3,
     }
     /// <summary>
+    /// The two sides of a fight, as the values of HeroCard.OWNER: ints, because HeroCard.Owner is an int.
+    /// </summary>
+    public static class TEAM_OWNER
+    {
+        public const int TEAM_1 = (int)HeroCard.OWNER.TEAM_TOP;
+        public const int TEAM_2 = (int)HeroCard.OWNER.TEAM_BOTTOM;
+    }
+    /// <summary>
     /// STARTER is -1, so COMMON starts at 0 and the rest count up from there. PRIMAL has no case in
     /// GetRarityName or GetColorByRarity, so it falls through to the default branch in both.
     /// </summary>

@@ -1,8 +1,8 @@
-using BrivaVia.CurrencyManager;
+using static BrivaVia.CurrencyManager;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using BrivaVia.Lantelin;
+using static BrivaVia.Lantelin;
 
 /// <summary>
 /// Shows one price with its currency icon and marks it red when the player holds less of that

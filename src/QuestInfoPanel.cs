@@ -1,4 +1,4 @@
-using BrivaVia.Lantelin;
+using static BrivaVia.Lantelin;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-using BrivaVia.Lantelin;
+using static BrivaVia.Lantelin;
 using System.Collections.Generic;
 using System;
 using UnityEngine;

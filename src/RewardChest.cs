@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using UnityEngine.UI;
 using System.Collections;
-using BrivaVia.Lantelin;
+using static BrivaVia.Lantelin;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class RewardChest : MonoBehaviour 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using BrivaVia;
-using BrivaVia.Lantelin;
+using static BrivaVia.Lantelin;
 using Currency = BrivaVia.Lantelin.Currency;
 using UnityEngine.UI;
 

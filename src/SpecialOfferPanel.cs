@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using BrivaVia.Lantelin;
+using static BrivaVia.Lantelin;
 
 public class SpecialOfferPanel : MonoBehaviour {
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using BrivaVia.Skorepina.Saver;
+using static BrivaVia.Skorepina.Saver;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class Stat_Bool : MonoBehaviour

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.Networking;
-using BrivaVia.Lantelin;
+using static BrivaVia.Lantelin;
 using BrivaVia.Spellguard;
 using UnityEngine.Analytics;
 

@@ -3,7 +3,7 @@ using UnityEngine.Purchasing;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using BrivaVia;
-using BrivaVia.Lantelin;
+using static BrivaVia.Lantelin;
 using MiniJSON;
 
 

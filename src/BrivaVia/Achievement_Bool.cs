@@ -2,7 +2,6 @@ namespace BrivaVia
 {
     using System;
     using CodeStage.AntiCheat.ObscuredTypes;
-    using Lantelin;
     using UnityEngine;
 
     /// <summary>

@@ -1,6 +1,5 @@
 namespace BrivaVia
 {
-    using Lantelin;
     using UnityEngine;
     using UnityEngine.UI;
 

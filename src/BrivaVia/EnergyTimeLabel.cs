@@ -1,7 +1,6 @@
 namespace BrivaVia
 {
     using System.Collections;
-    using Lantelin;
     using UnityEngine;
     using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 using System;
-using BrivaVia.Skorepina;
+using static BrivaVia.Skorepina;
 
 namespace BrivaVia
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using BrivaVia.Skorepina;
+using static BrivaVia.Skorepina;
 
 namespace BrivaVia
 {
