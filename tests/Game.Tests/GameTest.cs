@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,14 @@ public abstract class GameTest : IDisposable
 	{
 		PlayerLoop.Reset(DataFolder);
 		Scenes.RegisterAll();
+	}
+
+	/// <summary>Loads the main scene and runs frames until the game has logged in and loaded the player.</summary>
+	protected static void StartMainScene()
+	{
+		PlayerLoop.LoadScene(Scenes.Main);
+		for (int i = 0; i < 600 && !PlayerLoop.Logged.Any(l => l.Contains("logged in and loaded")); i++) PlayerLoop.Frame(1f / 30f);
+		Assert.Contains(PlayerLoop.Logged, l => l.Contains("logged in and loaded"));
 	}
 
 	/// <summary>Runs frames of a thirtieth of a second until the game time has passed.</summary>

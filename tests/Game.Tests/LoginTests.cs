@@ -1,0 +1,11 @@
+using Xunit;
+
+public class LoginTests : GameTest
+{
+	[Fact]
+	public void NewAccountLogsIn()
+	{
+		StartMainScene();
+		Assert.NotNull(PlayerManagerCM.instance);
+	}
+}
