@@ -154,8 +154,18 @@ public static class MainScene
 		Tap(gui.ProfileWindow.gameObject, "EditNameDone", gui.ProfileWindow.EditNameFinished);
 		gui.ChestInfoWindow = Hidden(Go(screens, "ChestInfoWindow", typeof(ChestInfo))).GetComponent<ChestInfo>();
 		ChestInfo chest = gui.ChestInfoWindow;
-		Tap(chest.gameObject, "StartUnlocking", chest.ButtonStartUnlockingClicked);
-		Tap(chest.gameObject, "QuickUnlock", chest.ButtonQuickUnlockClicked);
+		// Each action sits on the panel ShowWindow shows for the chest's state: start unlocking; open for gems while it unlocks
+		// (with the lock-picks); open for gems while another chest unlocks.
+		chest.StartUnlock_GO = Go(chest.gameObject, "StartUnlock");
+		Tap(chest.StartUnlock_GO, "StartUnlocking", chest.ButtonStartUnlockingClicked);
+		chest.OpenForGems_GO = Go(chest.gameObject, "OpenForGems");
+		chest.OpenForGemsAmount_Text = Add<Text>(chest.OpenForGems_GO, "OpenForGemsAmount");
+		chest.TimeLeft_Text = Add<Text>(chest.OpenForGems_GO, "TimeLeft");
+		Tap(chest.OpenForGems_GO, "QuickUnlock", chest.ButtonQuickUnlockClicked);
+		for (int i = 1; i <= 3; i++) typeof(ChestInfo).GetField("Picklock_Place_" + i).SetValue(chest, Go(chest.OpenForGems_GO, "Picklock_Place_" + i));
+		chest.OpenForGems_SomeOtherChestAlreadyInProgress_GO = Go(chest.gameObject, "OpenForGemsOtherUnlocking");
+		chest.OpenForGems_SomeOtherChestAlreadyInProgress_Text = Add<Text>(chest.OpenForGems_SomeOtherChestAlreadyInProgress_GO, "OpenForGemsOtherUnlockingAmount");
+		Tap(chest.OpenForGems_SomeOtherChestAlreadyInProgress_GO, "QuickUnlock", chest.ButtonQuickUnlockClicked);
 		Tap(chest.gameObject, "TrashChest", chest.TrashChestClicked);
 		Tap(chest.gameObject, "ChestInfo_Back", chest.HideChestInfo);
 		GameObject goodies = Hidden(Go(screens, "GoodiesWindow"));
@@ -163,6 +173,8 @@ public static class MainScene
 		gui.TodayDailyReward = BuildDailyReward(goodies);
 		gui.LuckyPickWindow = BuildLuckyPick(goodies);
 		gui.TreasureRewardsWindow = Window<TreasureRewards>(screens, "TreasureRewardsWindow", menu);
+		var bronzeChest = Add<TreasureChest>(gui.TreasureRewardsWindow.gameObject, "BronzeChest");
+		Tap(bronzeChest.gameObject, bronzeChest.GiveReward);
 		gui.DungeonWheelWindow = BuildDungeonWheel(screens);
 		gui.SpellDescription = Hidden(Go(screens, "SpellDescription", typeof(SpellDescriptionScreen))).GetComponent<SpellDescriptionScreen>();
 		SpellDescriptionScreen spell = gui.SpellDescription;
@@ -171,7 +183,8 @@ public static class MainScene
 		spell.WorseRarity_Button = Tap(spell.gameObject, "WorseRarity", spell.WorseRarityButtonClicked);
 		Tap(spell.gameObject, "MoreInfo", spell.MoreButtonClicked);
 		Shows(spell.gameObject, "SpellDescription_Back", null, spell.gameObject);
-		gui.PromptWindow = Hidden(Go(screens, "PromptWindow", typeof(PromptPanel))).GetComponent<PromptPanel>();
+		// The prompt sits above the screens: the battle (which hides UI_Screens) asks through it too.
+		gui.PromptWindow = Hidden(Go(gui.CanvasFront_GO, "PromptWindow", typeof(PromptPanel))).GetComponent<PromptPanel>();
 		GameObject prompt = gui.PromptWindow.gameObject;
 		gui.PromptWindow.Ok_Button = Shows(prompt, "PromptOk", null, prompt);
 		gui.PromptWindow.Cancel_Button = Shows(prompt, "PromptCancel", null, prompt);
@@ -198,6 +211,7 @@ public static class MainScene
 		BuildSpellbook(spells, tutorial, screens, menu);
 		BuildBattle(gui, combat, tutorial);
 		BuildMainMenu(gui, prefabs, tutorial, equip, chat, hub, inventory);
+		BuildTooltipsAndMute(equip, gui.MainMenu_Screen);
 		BuildPrefabs(prefabs, menu);
 		BuildTutorials(tutorial);
 		BuildEffects(gui, utils);
@@ -277,6 +291,13 @@ public static class MainScene
 		prefabs.DollPlace_MM_GO = Go(gui.MM_Doll_GO, "DollPlace_MM");
 		gui.PlayerName_MM_Text = Add<Text>(menu, "PlayerName_MM");
 		gui.PlayerClass_MM_Text = Add<Text>(menu, "PlayerClass_MM");
+		foreach (string balance in new[] { "Gold", "Gems" })
+		{
+			var label = Add<CurrencyLabel>(menu, balance + "_MM");
+			label.text = label.gameObject.AddComponent<Text>();
+			label.gold = balance == "Gold";
+			label.gems = balance == "Gems";
+		}
 		foreach (string marker in new[] { "Important_Armory", "Important_Forge", "Important_Spellbook", "Important_TreasureChests", "Important_Goodies" })
 			typeof(GUIManagerCM).GetField(marker).SetValue(gui, Hidden(Go(menu, marker)));
 		gui.SaleBanner_GO = Hidden(Go(menu, "SaleBanner"));
@@ -287,7 +308,11 @@ public static class MainScene
 		foreach (string card in new[] { "LoyaltyCard_Month", "LoyaltyCard_Season", "LoyaltyCard_Annual" })
 		{
 			var loyalty = Add<LoyaltyCard>(menu, card);
-			loyalty.ClaimReward_Button = Tap(loyalty.gameObject, card + "_Claim", loyalty.ClaimReward);
+			// The card's panel, shown only while the card is active, holds its labels and claim button.
+			loyalty.Parent_GO = Go(loyalty.gameObject, card + "_Panel");
+			loyalty.TimeLeft_Text = Add<Text>(loyalty.Parent_GO, card + "_TimeLeft");
+			loyalty.Reward_Text = Add<Text>(loyalty.Parent_GO, card + "_Reward");
+			loyalty.ClaimReward_Button = Tap(loyalty.Parent_GO, card + "_Claim", loyalty.ClaimReward);
 			typeof(GUIManagerCM).GetField(card).SetValue(gui, loyalty);
 		}
 
@@ -300,7 +325,7 @@ public static class MainScene
 		tutorial.MM_Forge = Tap(menu, "Forge", gui.ForgeButtonClicked);
 		tutorial.MM_Equipment = Tap(menu, "Equipment", equip.ShowInventoryScreen);
 		tutorial.MM_Shop = Tap(menu, "Shop", gui.ShopButtonClicked);
-		tutorial.MM_Spellbook = Shows(menu, "Spellbook", Screen("SpellbookScreen"), menu);
+		tutorial.MM_Spellbook = Shows(menu, "Spellbook", Screen("SpellbookScreen"), menu, UnityEngine.Object.FindObjectOfType<SpellManager>().InitSpellManager);
 		tutorial.MM_Profile = Tap(menu, "Profile", gui.CharacterChangeWindow.ShowProfileScreen);
 		tutorial.MM_Goodies = Shows(menu, "Goodies", Screen("GoodiesWindow"), menu);
 		tutorial.MM_Treasures = Shows(menu, "Treasures", gui.TreasureRewardsWindow.gameObject, menu);
@@ -314,6 +339,21 @@ public static class MainScene
 		Tap(menu, "EditProfile", gui.ProfileWindow.ShowProfileScreen);
 		Shows(menu, "Social", gui.SocialWindow.gameObject, null, gui.SocialWindow.CheckData);
 		Shows(menu, "RedeemCode", inventory.RedeemPanel.gameObject, menu);
+	}
+
+	/// <summary>Tooltip callers on the armory's stats and on the menu's currencies, and the menu's mute toggle.</summary>
+	static void BuildTooltipsAndMute(EquipManager equip, GameObject menu)
+	{
+		foreach (GUIManagerCM.TOOLTIP_KEY key in Enum.GetValues(typeof(GUIManagerCM.TOOLTIP_KEY)))
+		{
+			if (!key.ToString().StartsWith("INVENTORY_") && !key.ToString().StartsWith("MM_")) continue;
+			var caller = Add<TooltipCaller>(key.ToString().StartsWith("MM_") ? menu : equip.PlayerStats_GO, "Tooltip_" + key);
+			caller.Key = key;
+			Tap(caller.gameObject, caller.ShowTooltip);
+		}
+		var mute = Add<MuteButton>(menu, "Mute");
+		mute.toggleButton = mute.gameObject.AddComponent<Toggle>();
+		UnityEventTools.AddVoidPersistentListener(mute.toggleButton.onValueChanged, mute.MuteToggle);
 	}
 
 	static MultiplayerScreen BuildMultiplayerWindow(GameObject screens, GameObject menu)
@@ -339,6 +379,8 @@ public static class MainScene
 			banner.MinPower = b.min;
 			banner.MaxPower = b.max;
 			banner.Join_Button = Tap(banner.gameObject, "Join_" + b.type, banner.JoinButtonClicked);
+			// A boss banner shows only once its hours are set up (while boss dungeons are enabled).
+			if (b.field.StartsWith("Boss")) Hidden(banner.gameObject);
 			typeof(MultiplayerScreen).GetField(b.field).SetValue(window, banner);
 		}
 		Own(window, nameof(MultiplayerScreen.PlayerStatusPanel));
@@ -405,6 +447,23 @@ public static class MainScene
 		social.messageLinkButton = Tap(social.messagePanel, "MessageLink", social.MessageLinkTapped).gameObject;
 		social.messageGotItButton = Tap(social.messagePanel, "MessageGotIt", social.MessageGotItTapped).gameObject;
 		social.messageCancelButton = Tap(social.messagePanel, "MessageCancel", social.MessageCancelTapped).gameObject;
+		// The panels' labels sit on the panels, so they show only while their panel does.
+		social.gameName = Add<Text>(social.gamePanel, "NewGameName");
+		social.gameDescription = Add<Text>(social.gamePanel, "NewGameDescription");
+		social.messageSubject = Add<Text>(social.messagePanel, "MessageSubject");
+		social.messageBody = Add<Text>(social.messagePanel, "MessageBody");
+		social.messageGotItButtonReward = Go(social.messageGotItButton, "MessageGotItReward");
+		social.messageGotItButtonRewardPrice = Add<Text>(social.messageGotItButtonReward, "MessageGotItRewardPrice");
+		// The studio's links: one button per link, as SocialButton's ticks choose.
+		foreach (string link in new[] { "Twitter", "Facebook", "Web", "MoreGames" })
+		{
+			var button = Add<SocialButton>(root, "Social" + link);
+			button.twitter = link == "Twitter";
+			button.facebook = link == "Facebook";
+			button.web = link == "Web";
+			button.moreGames = link == "MoreGames";
+			Tap(button.gameObject, button.Tapped);
+		}
 		Shows(root, "SocialWindow_Back", null, root);
 		return social;
 	}
@@ -431,7 +490,8 @@ public static class MainScene
 	static void BuildArmory(GUIManagerCM gui, EquipManager equip, TutorialManager tutorial, GameObject screens, GameObject menu)
 	{
 		GameObject armory = gui.InventoryScreen = Hidden(Go(screens, "InventoryScreen"));
-		tutorial.Armory_Back = Shows(armory, "Armory_Back", menu, armory);
+		// Leaving the armory saves the equipped items (EquipClicked itself does not save).
+		tutorial.Armory_Back = Shows(armory, "Armory_Back", menu, armory, equip.SaveEquip);
 		equip.DollMarker_GO = Go(armory, "DollMarker");
 		equip.PlayerName_Text = Add<Text>(armory, "ArmoryPlayerName");
 		equip.EquipmentStats = Add<EquipPlayerStats>(armory, "EquipmentStats");
@@ -506,15 +566,31 @@ public static class MainScene
 		void Later(PlayMakerFSM fsm, string evt, Action call) { fsm.OnEvent(evt, () => PlayerLoop.RunNextFrame(call)); }
 		void BackFromBattle() { gui.Battle_Screen.SetActive(false); gui.UI_Screens.SetActive(true); }
 		gui.Effects_Flow = Fsm("Effects_Flow");
-		Later(gui.Effects_Flow, "ShowRewards", gui.ShowRewardsEffect);
+		// The reward pop-up shows the rows the game switched on (here: a log line), then hides them and asks for the next one.
+		string[] rewardRows = { "Spell", "Recipe", "Gold_Exp", "Gems", "Meat", "Iron", "Coal", "Silver", "Ruby", "Valor", "WoodenChest", "IronChest", "SilverChest", "GoldenChest", "MythrilChest" };
+		HutongGames.PlayMaker.FsmVariables rewards = gui.Effects_Flow.FsmVariables;
+		string RewardRow(string row)
+		{
+			int spell = rewards.FindFsmInt("Spell_Reward_SPELL_TYPE").Value, recipe = rewards.FindFsmInt("Recipe_EQUIP_TYPE").Value;
+			if (row == "Spell") { gui.SetSpellIconInReward(spell); return rewards.FindFsmString("Spell_Reward_ShardAmount").Value + " " + (PrefabManager.SPELL_TYPE)spell + " spell"; }
+			if (row == "Recipe") { gui.SetRecipeIconInReward(recipe); return rewards.FindFsmString("RecipeName").Value + " recipe"; }
+			if (row == "Gold_Exp") return rewards.FindFsmString("GoldAmount").Value + " Gold, " + rewards.FindFsmString("ExpAmount").Value + " Exp";
+			return rewards.FindFsmString(row + "Amount").Value + (row.EndsWith("Chest") ? "" : " " + row);
+		}
+		gui.Effects_Flow.OnEvent("ShowRewards", () => Debug.Log("Reward: " + string.Join(", ", rewardRows.Where(r => rewards.FindFsmBool(r + "_Reward_Active").Value).Select(RewardRow))));
+		Later(gui.Effects_Flow, "ShowRewards", () => { foreach (string r in rewardRows) rewards.FindFsmBool(r + "_Reward_Active").Value = false; gui.ShowRewardsEffect(); });
 		gui.NewDayEffects_FSM = Fsm("NewDayEffects_FSM");
 		gui.VictoryEffect_FSM = Fsm("VictoryEffect_FSM");
 		Later(gui.VictoryEffect_FSM, "Victory", () => { BackFromBattle(); utils.PlayerEndsEncounter(true); });
 		Later(gui.VictoryEffect_FSM, "Defeat", () => { BackFromBattle(); utils.PlayerEndsEncounter(false); });
 		Later(gui.VictoryEffect_FSM, "DungeonOver", () => { BackFromBattle(); utils.PlayerEndsDungeon(); });
 		gui.Messages_FSM = Fsm("Messages_FSM");
-		Later(gui.Messages_FSM, "ShowLargeMessage", gui.MessageHid_FSMCallback);
-		Later(gui.Messages_FSM, "ShowSmallMessage", gui.MessageHid_FSMCallback);
+		// The message banner shows its text (here: a log line) and hides again.
+		foreach (string size in new[] { "Large", "Small" })
+		{
+			gui.Messages_FSM.OnEvent("Show" + size + "Message", () => Debug.Log("Message: " + gui.Messages_FSM.FsmVariables.FindFsmString(size + "MessageText").Value));
+			Later(gui.Messages_FSM, "Show" + size + "Message", gui.MessageHid_FSMCallback);
+		}
 		gui.RewardImage = Add<Image>(effects, "RewardImage");
 		gui.Reward_Rarity_Image = Add<Image>(effects, "Reward_Rarity_Image");
 	}
@@ -571,8 +647,13 @@ public static class MainScene
 		GameObject rarities = Go(family.gameObject, "Spells");
 		foreach (string rarity in new[] { "Common", "Uncommon", "Rare", "Epic", "Legendary" })
 			typeof(SpellBookFamily).GetField("Spell_" + rarity).SetValue(family, SimpleSpell(rarities, "Spell_" + rarity));
-		family.Task_Objective = Add<Objective>(family.gameObject, "Task_Objective");
-		family.LearnSpell_Button = Tap(family.gameObject, "LearnSpell", family.LearnSpellClicked);
+		// An unowned family shows its kill task, and the learn button once the task is done.
+		family.TaskList_GO = Hidden(Go(family.gameObject, "TaskList"));
+		family.Objective_GO = Go(family.TaskList_GO, "Objective");
+		family.Task_Objective = Add<Objective>(family.Objective_GO, "Task_Objective");
+		family.UnlockSpell_GO = Go(family.TaskList_GO, "UnlockSpell");
+		family.LearnSpell_Button = Tap(family.UnlockSpell_GO, "LearnSpell", family.LearnSpellClicked);
+		family.Help_Button = family.Spell_Common.transform.Find("Spell_Common_Help").GetComponent<Button>();
 		prefabs.SpellbookSpellPrefab = familyRow;
 
 		// Effects that PlayMaker graphs animate: they carry the graph's variables.
@@ -591,13 +672,14 @@ public static class MainScene
 		prefabs.PriceEntry_Prefab = Prefab("PriceEntry", typeof(PriceEntry));
 		prefabs.StatsEntry_Prefab = Prefab("StatEntry", typeof(StatEntry));
 		prefabs.StatsEntryTitle_Prefab = Prefab("StatEntryTitle", typeof(StatEntryTitle));
-		prefabs.TooltipPrefab = Prefab("Tooltip", typeof(Tooltip));
+		prefabs.TooltipPrefab = Prefab("Tooltip", typeof(Tooltip), typeof(TooltipGraph));
+		Tap(prefabs.TooltipPrefab, prefabs.TooltipPrefab.GetComponent<TooltipGraph>().Close);
 		prefabs.EquipButton_Prefab = EquipPiece(null, "EquipButton").gameObject;
 		var forgeItem = PrefabOf<ForgeItem>("ForgeItem");
 		Tap(forgeItem.gameObject, "ForgeButton", forgeItem.ForgeButtonClicked);
 		prefabs.ForgeItemPrefab = forgeItem.gameObject;
 		var forgeSet = PrefabOf<ForgeSetItem>("ForgeSetItem");
-		Tap(forgeSet.gameObject, forgeSet.ButtonClicked);
+		forgeSet.Item_Button = Tap(forgeSet.gameObject, forgeSet.ButtonClicked);
 		prefabs.ForgeSetEntryPrefab = forgeSet.gameObject;
 		prefabs.InspectPanel_Prefab = InspectPanel();
 		prefabs.MonsterHuntEntry_Prefab = Prefab("MonsterHuntEntry", typeof(MonsterHuntEntry));
@@ -666,16 +748,7 @@ public static class MainScene
 	{
 		var forge = PrefabOf<Forge>("ForgeScreen");
 		Tap(forge.gameObject, "Forge_Back", forge.Close_Clicked);
-		// The recipe catalogue: every item of each hero by rarity, tier 0 (the starter set) aside.
-		foreach (PrefabManager.EQUIP_ID id in Enum.GetValues(typeof(PrefabManager.EQUIP_ID)))
-		{
-			if (id == PrefabManager.EQUIP_ID.NONE || id.ToString().EndsWith("_0")) continue;
-			var config = new Equip_Config(id);
-			string hero = config.Hero_type == HERO.WARRIOR ? "Warrior" : config.Hero_type == HERO.MAGE ? "Mage" : config.Hero_type == HERO.PRIEST ? "Priest" : null;
-			string rarity = config.Rarity.ToString().Substring(0, 1) + config.Rarity.ToString().Substring(1).ToLowerInvariant();
-			FieldInfo list = hero == null ? null : typeof(Forge).GetField(hero + "EquipAll_" + rarity);
-			if (list != null) ((List<PrefabManager.EQUIP_ID>)list.GetValue(forge)).Add(id);
-		}
+		// The recipe catalogue is filled by Forge.SetupItems itself.
 		return forge.gameObject;
 	}
 
@@ -709,6 +782,8 @@ public static class MainScene
 			var offer = Add<BazaarOffer>(bazaar.gameObject, "BazaarOffer_" + i);
 			offer.BazaarPlaceNumber = i;
 			offer.BuyButton = Tap(offer.gameObject, "BazaarBuy_" + i, offer.BuyButtonClicked);
+			// The greyed-out look of an unaffordable or bought offer (its refresh also locks the buy button).
+			offer.DisabledEffectItemsList.Add(Add<_2dxFX_GrayScale>(offer.gameObject, "BazaarOfferGray_" + i));
 			bazaar.BazaarOffers.Add(offer);
 		}
 		Tap(bazaar.gameObject, "Bazaar_Back", bazaar.BackButton_Clicked);
@@ -741,7 +816,8 @@ public static class MainScene
 			var encounter = button.AddComponent<EncounterGenerator>();
 			encounter.EncounterButtonID = i;
 			encounter.Encounter_Button = Tap(button, encounter.EncounterButtonClicked);
-			encounter.PossibleEnemies = enemies;
+			// The tutorial's fight (encounter 1) is against skeletons: its kill opens the first spell family to learn (tutorial step 13).
+			encounter.PossibleEnemies = i == 1 ? new List<HERO> { HERO.SKELETON } : enemies;
 			encounter.MinEnemiesAllowed = 1;
 			encounter.MaxEnemiesAllowed = 2 + i / 4;
 			encounter.AllowedStatAlternation = new List<PrefabManager.STAT_TYPE> { PrefabManager.STAT_TYPE.HEALTH, PrefabManager.STAT_TYPE.DEFENSE };
@@ -755,6 +831,7 @@ public static class MainScene
 			sp.Encounters_All.Add(encounter);
 		}
 		var refresh = Add<RefreshChapterButton>(chapter, "RefreshChapter");
+		refresh.RegenerationCost = 500;
 		refresh.EncountersToRegenerate = new List<EncounterGenerator>(sp.Encounters_All);
 		Tap(refresh.gameObject, refresh.ButtonClicked);
 
@@ -771,7 +848,7 @@ public static class MainScene
 			giver.EnemyCount = new List<int> { 3 * i };
 			giver.RewardType = new List<REWARD> { REWARD.VC_GOLD };
 			giver.RewardAmount = new List<int> { 200 * i };
-			giver.Questgiver_Button = Tap(button, giver.QuestGiverClicked);
+			giver.Questgiver_Button = Tap(button, Call(button, quest.gameObject, "SetActive", true), giver.QuestGiverClicked);
 			typeof(SingleplayerManager).GetField("Chapter1_QuestGiver" + i).SetValue(sp, giver.Questgiver_Button);
 			sp.QuestGiversList.Add(giver);
 		}

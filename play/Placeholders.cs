@@ -45,7 +45,7 @@ public static class Placeholders
 		if (type == typeof(GameObject)) return Child(name, owner, null, inPrefab);
 		if (typeof(Component).IsAssignableFrom(type))
 		{
-			if (type.Assembly == game) return inPrefab ? null : UnityEngine.Object.FindObjectOfType(type);
+			if (type.Assembly == game) return inPrefab ? null : SameScene(UnityEngine.Object.FindObjectsOfType(type), owner);
 			if (type.IsAbstract) return null;
 			return type == typeof(Transform) || type == typeof(RectTransform) ? Child(name, owner, null, inPrefab).transform : Child(name, owner, type, inPrefab).GetComponent(type);
 		}
@@ -57,6 +57,12 @@ public static class Placeholders
 			return made;
 		}
 		return null;
+	}
+
+	/// <summary>A scene's field can only point at an object of the same scene.</summary>
+	static UnityEngine.Object SameScene(UnityEngine.Object[] found, GameObject owner)
+	{
+		return found.Cast<Component>().FirstOrDefault(c => c.gameObject.scene.name == owner.scene.name);
 	}
 
 	static GameObject Child(string name, GameObject owner, Type component, bool inPrefab)

@@ -1,5 +1,5 @@
 // The player: does Unity's part for the game's scripts. It loads the first scene, runs frames in real time and
-// reads typed commands in place of taps: call <object> <method> [arg], click <object>, type <object> <text>, wait <seconds>,
+// reads typed commands in place of taps (<object> is a name, a path, or name#n for the n-th of that name): call <object> <method> [arg], click <object>, type <object> <text>, show <object>, wait <seconds>,
 // scene <name>, quit.
 using System;
 using System.Collections.Concurrent;
@@ -60,6 +60,8 @@ public static class Program
 				return true;
 			case "click" when words.Length >= 2:
 				Button button = Find(words[1])?.GetComponent<Button>();
+				Toggle toggle = Find(words[1])?.GetComponent<Toggle>();
+				if (button == null && toggle != null && toggle.interactable && toggle.isActiveAndEnabled) { toggle.isOn = !toggle.isOn; return true; }
 				if (button == null) return NotFound(words[1]);
 				if (!button.interactable || !button.isActiveAndEnabled) { Console.WriteLine(words[1] + " is not interactable"); return false; }
 				try { button.onClick.Invoke(); }
@@ -73,8 +75,14 @@ public static class Program
 			case "scene" when words.Length >= 2:
 				UnityEngine.SceneManagement.SceneManager.LoadScene(string.Join(" ", words.Skip(1)));
 				return true;
+			case "show" when words.Length >= 2:
+				GameObject shown = Find(words[1]);
+				if (shown == null) return NotFound(words[1]);
+				foreach (Text text in shown.GetComponentsInChildren<Text>().Where(t => t.text != "")) Console.WriteLine(text.name + ": " + text.text);
+				foreach (Toggle t in shown.GetComponentsInChildren<Toggle>()) Console.WriteLine(t.name + ": " + (t.isOn ? "on" : "off"));
+				return true;
 		}
-		Console.WriteLine("Commands: call <object> <method> [arg] | click <object> | type <object> <text> | wait <seconds> | scene <name> | quit");
+		Console.WriteLine("Commands: call <object> <method> [arg] | click <object> | type <object> <text> | show <object> | wait <seconds> | scene <name> | quit");
 		return false;
 	}
 
@@ -99,9 +107,12 @@ public static class Program
 		return false;
 	}
 
-	/// <summary>An active object by name or path, also below inactive-free roots.</summary>
+	/// <summary>An active object by name or path, also below inactive-free roots; name#n is the n-th active object of that name (list rows share a name).</summary>
 	public static GameObject Find(string name)
 	{
+		int hash = name.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out int n))
+			return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name == name.Substring(0, hash)).Skip(n - 1).FirstOrDefault();
 		return GameObject.Find(name) ?? UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
 	}
 }

@@ -130,7 +130,7 @@ public class EquipPlayerStats : MonoBehaviour
     }
 
     /// <summary>
-    /// Sums the six pieces' Health, the player alternation for HEALTH, per-slot boosts (third prop
+    /// Sums the six pieces' Health, the player and perk alternations for HEALTH, per-slot boosts (third prop
     /// entry times Health_Upgrade), and HealthBase. Example: base 100, pieces 20 in total, one
     /// boost of 2 x 5, alternation -10 gives 120.
     /// </summary>
@@ -147,6 +147,7 @@ public class EquipPlayerStats : MonoBehaviour
         (int)EquipManager.instance.Ring_Equiped_Piece.EquipConfig.Health +
         (int)EquipManager.instance.Amulet_Equiped_Piece.EquipConfig.Health +
         PlayerManagerCM.instance.GetStatAlternation(PrefabManager.STAT_TYPE.HEALTH) +
+        MonsterHunt.GetPerkStatAlternation(PrefabManager.STAT_TYPE.HEALTH) +
         //HEALTH BOOSTS
         (int)PlayerManagerCM.instance.PlayerEquip_CurrentHero.GetPropsForItem((int)EquipManager.instance.Body_Equiped_Piece.EquipConfig.Equip_ID)[2] * (int)EquipManager.instance.Body_Equiped_Piece.EquipConfig.Health_Upgrade +
         (int)PlayerManagerCM.instance.PlayerEquip_CurrentHero.GetPropsForItem((int)EquipManager.instance.Boots_Equiped_Piece.EquipConfig.Equip_ID)[2] * (int)EquipManager.instance.Boots_Equiped_Piece.EquipConfig.Health_Upgrade +
@@ -180,6 +181,7 @@ public class EquipPlayerStats : MonoBehaviour
         (int)EquipManager.instance.Ring_Equiped_Piece.EquipConfig.Mana +
         (int)EquipManager.instance.Amulet_Equiped_Piece.EquipConfig.Mana +
         PlayerManagerCM.instance.GetStatAlternation(PrefabManager.STAT_TYPE.MANA) +
+        MonsterHunt.GetPerkStatAlternation(PrefabManager.STAT_TYPE.MANA) +
         //MANA BOOSTS
         (int)PlayerManagerCM.instance.PlayerEquip_CurrentHero.GetPropsForItem((int)EquipManager.instance.Body_Equiped_Piece.EquipConfig.Equip_ID)[2] * (int)EquipManager.instance.Body_Equiped_Piece.EquipConfig.Mana_Upgrade +
         (int)PlayerManagerCM.instance.PlayerEquip_CurrentHero.GetPropsForItem((int)EquipManager.instance.Boots_Equiped_Piece.EquipConfig.Equip_ID)[2] * (int)EquipManager.instance.Boots_Equiped_Piece.EquipConfig.Mana_Upgrade +

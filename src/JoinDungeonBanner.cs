@@ -55,7 +55,7 @@ public class JoinDungeonBanner : MonoBehaviour
             else
             {
                 DateTime dateToFinish = DateofDay.AddHours(-1 * ((Opened_To - 1) - HourOfTheDay));
-                dateToFinish = dateToFinish.AddMinutes(-1 * (60 - MinuteOfTheDay));
+                dateToFinish = dateToFinish.AddMinutes(-1 * (59 - MinuteOfTheDay));
                 dateToFinish = dateToFinish.AddSeconds(-1 * (60 - SecondOfTheDay));
 
                 TimeSpan TimeLeft_hard = ServerTime.GetSoftServerTime().Subtract(dateToFinish);

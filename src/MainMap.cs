@@ -19,11 +19,15 @@ public class MainMap : MonoBehaviour
     public List<int> ChapterMinPower = new List<int>();
 
     /// <summary>
-    /// Builds every encounter of the map from the player's stored encounters.
+    /// Builds every encounter of the map from the player's stored encounters, then uploads the three
+    /// lists, as a chapter refresh does, so the encounters rolled here are the ones loaded next time.
     /// </summary>
     public void InitMap()
     {
         GUIManagerCM.instance.SinglePlayerMapWindow.LoadEncountersFromStrings();
+        PlayfabManagerCM.instance.SaveDataToPlayfab("Singleplayer_Encounters_Info", PlayerManagerCM.instance.Singleplayer_Encounters_Info.Items_string);
+        PlayfabManagerCM.instance.SaveDataToPlayfab("Singleplayer_Encounters_Rewards", PlayerManagerCM.instance.Singleplayer_Encounters_Rewards.Items_string);
+        PlayfabManagerCM.instance.SaveDataToPlayfab("Singleplayer_Encounters_Enemies", PlayerManagerCM.instance.Singleplayer_Encounters_Enemies.Items_string);
         RefreshChapterUnlocks();
     }
 

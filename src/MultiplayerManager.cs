@@ -104,6 +104,7 @@ public class MultiplayerManager : NetworkManager
                 }
             }
         }
+        Debug.Log("MultiplayerManager - players in open parties: " + string.Join(", ", players));
         GUIManagerCM.instance.MultiplayerWindow.SetNumberOfPlayersAndParties(players[0], players[1], players[2], players[3], players[4], players[5]);
     }
 

@@ -147,7 +147,8 @@ public class PlayerManagerCM : MonoBehaviour
 		Bazaar_Offers.Items_string = Read("Bazaar_Offers", offers);
 		BazaarOffersAlreadyRefreshed = int.Parse(Read("BazaarOffersAlreadyRefreshed", "0"));
 
-		NumberOfFreeChapterRefreshesAvailable = int.Parse(Read("NumberOfFreeChapterRefreshesAvailable", "0"));
+		// A new player gets one free chapter re-roll (RefreshChapterButton uses it before charging gold).
+		NumberOfFreeChapterRefreshesAvailable = int.Parse(Read("NumberOfFreeChapterRefreshesAvailable", "1"));
 		DayOfClaimedPerk = int.Parse(Read("DayOfClaimedPerk", "0"));
 		LoyaltyCardExpireDate_Monthly = long.Parse(Read("LoyaltyCardExpireDate_Monthly", "-1"));
 		LoyaltyCardExpireDate_Season = long.Parse(Read("LoyaltyCardExpireDate_Season", "-1"));
@@ -306,13 +307,19 @@ public class PlayerManagerCM : MonoBehaviour
 
 	/// <summary>
 	/// Sum of the map's blessings and curses on a stat, as the map labels show them: explored
-	/// encounters, shrines only once finished (a finished curse has its amount zeroed).
+	/// encounters, shrines only once finished (a finished curse has its amount zeroed). The
+	/// IMUNE_TO_CURSES hunt perk ("Your heroes are imune to curses", HuntPerk) leaves curses out.
 	/// </summary>
 	public int GetStatAlternation(PrefabManager.STAT_TYPE statType)
 	{
+		bool immuneToCurses = MonsterHunt.HasPlayerPerkActivated() && MonsterHunt.GetTodaysPerk() == HuntPerk.PERK_TYPE.IMUNE_TO_CURSES;
 		int total = 0;
 		foreach (EncounterData encounter in EncounterDataList)
 		{
+			if (immuneToCurses && encounter.EncounterType == EncounterGenerator.ENCOUNER_TYPE.CURSE)
+			{
+				continue;
+			}
 			if (encounter.Encounter_Explored && encounter.EncounterType != EncounterGenerator.ENCOUNER_TYPE.SHRINE && encounter.StatAlternation_Type == statType)
 			{
 				total += encounter.StatAlternation_Amount;
@@ -521,7 +528,8 @@ public class PlayerManagerCM : MonoBehaviour
 					List<Equip_Config> recipes = GetAvailableRecipesToBeAcquired((PrefabManager.RARITY)(rewardType - EncounterReward.REWARD_TYPE.ITEM_COMMON), HeroType);
 					if (recipes.Count == 0)
 					{
-						// Same swap UtilsManager.GetRewardByPower makes when no recipe is left.
+						// Gold instead, as UtilsManager.GetRewardByPower swaps a recipe when none is left
+						// (its 300 is the swapped reward's probability; the amount here is a guess).
 						GiveReward(EncounterReward.REWARD_TYPE.VC_GOLD, 300);
 						continue;
 					}

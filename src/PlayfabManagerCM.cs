@@ -13,7 +13,7 @@ using BrivaVia;
 public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
 {
     /// <summary>
-    /// Loader overlay; saves made with showSavingScreen keep it up until PlayFab answers.
+    /// Loader overlay that screens show while they wait for a server answer (RewardChest).
     /// </summary>
     public GameObject SavingScreen;
 
@@ -25,7 +25,6 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
     private Dictionary<string, UserDataRecord> userData = new Dictionary<string, UserDataRecord>();
     private Dictionary<string, string> titleData = new Dictionary<string, string>();
     private UserAccountInfo accountInfo;
-    private int savesShowingScreen;
 
     private static PlayfabManagerCM _instance;
     public static PlayfabManagerCM instance
@@ -154,7 +153,12 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
         }
         if (Skorepina.Account.LinkerFacebook != null)
         {
-            Skorepina.Account.LinkerFacebook.IsFacebookLinked(linked => GUIManagerCM.instance.ShowFBLinkButtons(!linked));
+            AccountLinker_Facebook linker = Skorepina.Account.LinkerFacebook;
+            linker.OnLinkSuccessEvent -= FacebookLinked;
+            linker.OnLinkSuccessEvent += FacebookLinked;
+            linker.OnAlreadyLinkedEvent -= FacebookLinked;
+            linker.OnAlreadyLinkedEvent += FacebookLinked;
+            linker.IsFacebookLinked(linked => GUIManagerCM.instance.ShowFBLinkButtons(!linked));
         }
         TutorialManager.instance.LaunchTutorial();
         SpecialOffersManager.instance.CheckForAvailableOffers();
@@ -184,6 +188,14 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
     }
 
     /// <summary>
+    /// A linked Facebook account (new or found already linked) hides the link buttons.
+    /// </summary>
+    void FacebookLinked()
+    {
+        GUIManagerCM.instance.ShowFBLinkButtons(false);
+    }
+
+    /// <summary>
     /// A new game day moves the daily reward path on and resets the once-a-day goodies.
     /// </summary>
     void NewGameDayStarted()
@@ -191,6 +203,7 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
         Lantelin.SignUp.DailyRewardPath.SetNextDay();
 
         PlayerManagerCM.instance.LuckyPick_Claimed = PlayerManagerCM.ToggleValue.NO;
+        GUIManagerCM.instance.LuckyPickWindow.RefreshLuckyPickButtons();
         PlayerManagerCM.instance.BazaarOffersAlreadyRefreshed = 0;
         Dictionary<string, string> changes = new Dictionary<string, string>();
         changes.Add("LuckyPick_Claimed", PlayerManagerCM.instance.LuckyPick_Claimed.ToString());
@@ -216,13 +229,14 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
     #region SAVING
 
     /// <summary>
-    /// Writes one user-data key. With showSavingScreen the loader stays up until PlayFab answers.
+    /// Writes one user-data key. The callers' flag (true for claims, chests and the hero choice, false
+    /// for spend-then-save) says nothing the code can act on, so it is not used.
     /// </summary>
-    public void SaveDataToPlayfab(string key, string value, bool showSavingScreen = false)
+    public void SaveDataToPlayfab(string key, string value, bool flag = false)
     {
         Dictionary<string, string> data = new Dictionary<string, string>();
         data.Add(key, value);
-        SaveData(data, showSavingScreen);
+        SaveDataToPlayfabBundle(data);
     }
 
     /// <summary>
@@ -230,30 +244,10 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
     /// </summary>
     public void SaveDataToPlayfabBundle(Dictionary<string, string> changes)
     {
-        SaveData(changes, false);
-    }
-
-    void SaveData(Dictionary<string, string> data, bool showSavingScreen)
-    {
-        if (showSavingScreen)
-        {
-            SetSavingScreen(1);
-        }
         UpdateUserDataRequest request = new UpdateUserDataRequest();
-        request.Data = data;
+        request.Data = changes;
         request.Permission = UserDataPermission.Public;
-        PlayFabClientAPI.UpdateUserData(request,
-            result => { if (showSavingScreen) SetSavingScreen(-1); },
-            error => { if (showSavingScreen) SetSavingScreen(-1); OnPlayFabError(error); });
-    }
-
-    void SetSavingScreen(int change)
-    {
-        savesShowingScreen += change;
-        if (SavingScreen != null)
-        {
-            SavingScreen.SetActive(savesShowingScreen > 0);
-        }
+        PlayFabClientAPI.UpdateUserData(request, result => { }, OnPlayFabError);
     }
 
     #endregion

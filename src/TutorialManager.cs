@@ -580,6 +580,9 @@ public class TutorialManager : MonoBehaviour
 
         Enable_MM_All(true);
         Enable_Map_All(true);
+        Enable_Armory_All(true);
+        Enable_Battle_All(true);
+        Enable_Spellbook_All(true);
 
         Destroy(LastSpawnedTutorial);
 

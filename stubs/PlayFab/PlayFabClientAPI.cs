@@ -33,7 +33,10 @@ namespace PlayFab
 		public static bool IsClientLoggedIn() { return Title.LoggedIn; }
 
 		/// <summary>Stand-in only (tests): forgets the loaded state and the log-in; the data folder's file is read again on the next call.</summary>
-		internal static void ForgetState() { Title.Forget(); }
+		internal static void ForgetState() { Title.Forget(); ServerClockAhead = TimeSpan.Zero; }
+
+		/// <summary>Stand-in only (tests): how far the title's clock runs ahead of this machine's, i.e. time passed on the server.</summary>
+		internal static TimeSpan ServerClockAhead;
 
 		// ---- Log-in and accounts
 
@@ -334,7 +337,7 @@ namespace PlayFab
 		}
 
 		/// <summary>
-		/// The title's cloud script handlers: "CurrentTime" answers this machine's UTC time as epoch seconds;
+		/// The title's cloud script handlers: "CurrentTime" answers this machine's UTC time (plus ServerClockAhead) as epoch seconds;
 		/// "TransferAccount" with Params { From, To } (PlayFab ids) copies the user data of From over that of To.
 		/// </summary>
 		public static void RunCloudScript(RunCloudScriptRequest request, Action<RunCloudScriptResult> resultCallback, Action<PlayFabError> errorCallback)
@@ -345,7 +348,7 @@ namespace PlayFab
 				switch (request.ActionId)
 				{
 					case "CurrentTime":
-						long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+						long now = DateTimeOffset.UtcNow.Add(ServerClockAhead).ToUnixTimeSeconds();
 						return new RunCloudScriptResult { Results = now, ResultsEncoded = now.ToString(CultureInfo.InvariantCulture) };
 					case "TransferAccount":
 						JsonElement args = Parse(request.ParamsEncoded ?? JsonSerializer.Serialize(request.Params, Title.Json));
