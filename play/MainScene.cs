@@ -127,13 +127,12 @@ public static class MainScene
 		gui.Inaps.productIds = new[] { "70gems", "360gems", "750gems", "1550gems", "4000gems", "8200gems", "loyalty_month", "loyalty_season", "loyalty_annual", "rareoffer", "epicoffer", "legendaryoffer", "4000gems_bonus" }
 			.Select(id => "com.brivavia.cm." + id).ToArray();
 
-		Hub hub = BuildHub();
+		GameObject hub = BuildHub();
 
 		GameObject canvas = Go(null, "Canvas");
 		GameObject screens = gui.UI_Screens = Go(canvas, "UI_Screens");
 		gui.Battle_Screen = Hidden(Go(canvas, "Battle_Screen"));
 		gui.CanvasFront_GO = tutorial.Front_Canvas = Go(canvas, "CanvasFront");
-		prefabs.TopCanvas = Go(canvas, "TopCanvas");
 		gui.Login_Screen = Go(screens, "Login_Screen");
 		gui.Login_UpdateNeeded_GO = Hidden(Go(screens, "Login_UpdateNeeded"));
 		gui.Login_Banned_GO = Hidden(Go(screens, "Login_Banned"));
@@ -142,8 +141,7 @@ public static class MainScene
 
 		// Windows opened from the main menu.
 		gui.MultiplayerWindow = BuildMultiplayerWindow(screens, menu);
-		gui.CharacterChangeWindow = Window<CharacterChangeScreen>(screens, "CharacterChangeWindow", menu);
-		CharacterChangeScreen heroes = gui.CharacterChangeWindow;
+		CharacterChangeScreen heroes = gui.CharacterChangeWindow = Window<CharacterChangeScreen>(screens, "CharacterChangeWindow", menu);
 		Tap(heroes.gameObject, "ChooseWarrior", heroes.HeroChoosenWarrior);
 		heroes.Mage_Choose_Button = Tap(heroes.gameObject, "ChooseMage", heroes.HeroChoosenMage);
 		heroes.Priest_Choose_Button = Tap(heroes.gameObject, "ChoosePriest", heroes.HeroChoosenPriest);
@@ -152,8 +150,7 @@ public static class MainScene
 		gui.ProfileWindow = Window<PlayerProfile>(screens, "ProfileWindow", menu);
 		Tap(gui.ProfileWindow.gameObject, "EditName", gui.ProfileWindow.EditNameClicked);
 		Tap(gui.ProfileWindow.gameObject, "EditNameDone", gui.ProfileWindow.EditNameFinished);
-		gui.ChestInfoWindow = Hidden(Go(screens, "ChestInfoWindow", typeof(ChestInfo))).GetComponent<ChestInfo>();
-		ChestInfo chest = gui.ChestInfoWindow;
+		ChestInfo chest = gui.ChestInfoWindow = Hidden(Go(screens, "ChestInfoWindow", typeof(ChestInfo))).GetComponent<ChestInfo>();
 		// Each action sits on the panel ShowWindow shows for the chest's state: start unlocking; open for gems while it unlocks
 		// (with the lock-picks); open for gems while another chest unlocks.
 		chest.StartUnlock_GO = Go(chest.gameObject, "StartUnlock");
@@ -176,8 +173,7 @@ public static class MainScene
 		var bronzeChest = Add<TreasureChest>(gui.TreasureRewardsWindow.gameObject, "BronzeChest");
 		Tap(bronzeChest.gameObject, bronzeChest.GiveReward);
 		gui.DungeonWheelWindow = BuildDungeonWheel(screens);
-		gui.SpellDescription = Hidden(Go(screens, "SpellDescription", typeof(SpellDescriptionScreen))).GetComponent<SpellDescriptionScreen>();
-		SpellDescriptionScreen spell = gui.SpellDescription;
+		SpellDescriptionScreen spell = gui.SpellDescription = Hidden(Go(screens, "SpellDescription", typeof(SpellDescriptionScreen))).GetComponent<SpellDescriptionScreen>();
 		spell.Evolve_Button = Tap(spell.gameObject, "Evolve", spell.EvolveButtonClicked);
 		spell.BetterRarity_Button = Tap(spell.gameObject, "BetterRarity", spell.BetterRarityButtonClicked);
 		spell.WorseRarity_Button = Tap(spell.gameObject, "WorseRarity", spell.WorseRarityButtonClicked);
@@ -189,7 +185,7 @@ public static class MainScene
 		gui.PromptWindow.Ok_Button = Shows(prompt, "PromptOk", null, prompt);
 		gui.PromptWindow.Cancel_Button = Shows(prompt, "PromptCancel", null, prompt);
 		gui.RateMeWindow = Hidden(Go(screens, "RateMeWindow"));
-		Shows(gui.RateMeWindow, "RateNow", null, gui.RateMeWindow, hub.RateMe.OpenRateMe);
+		Shows(gui.RateMeWindow, "RateNow", null, gui.RateMeWindow, hub.GetComponentInChildren<RateMe>().OpenRateMe);
 		Shows(gui.RateMeWindow, "RateLater", null, gui.RateMeWindow);
 		gui.SocialWindow = BuildSocialWindow(screens, menu);
 		chat.ChatWindow = BuildChatWindow(screens);
@@ -224,7 +220,7 @@ public static class MainScene
 		gui.ReadyCheckPlayerStatuses_Group = Go(gui.ReadyCheck_Panel, "ReadyCheckPlayerStatuses_Group");
 		prefabs.PlayerStatuses_GO = Go(party, "PlayerStatuses");
 
-		Fill(managers, hub.gameObject, canvas);
+		Fill(managers, hub, canvas);
 	}
 
 	/// <summary>A window that starts hidden, with a back button to the main menu.</summary>
@@ -236,18 +232,9 @@ public static class MainScene
 	}
 
 	/// <summary>The hub's components, each on its own active object as the hub looks them up.</summary>
-	class Hub
+	static GameObject BuildHub()
 	{
-		public GameObject gameObject;
-		public RateMe RateMe;
-		public AccountLinker_Facebook Facebook;
-		public SocialManager Social;
-	}
-
-	static Hub BuildHub()
-	{
-		var hub = new Hub { gameObject = Go(null, "Hub") };
-		GameObject root = hub.gameObject;
+		GameObject root = Go(null, "Hub");
 		var currencies = Add<CurrencyManager>(root, "CurrencyManager");
 		string[] names = { "Gold", "Gems", "Food", "Coal", "Iron", "Silver", "Ruby" };
 		string[] codes = { "GO", "GE", "FO", "CO", "IR", "SI", "RU" };
@@ -261,30 +248,25 @@ public static class MainScene
 		Add<PlayFabServerTime>(root, "PlayFabServerTime");
 		Add<DailyRewardPath>(root, "DailyRewardPath");
 		Add<NextGameDayPlayFabChecker_Hours>(root, "GameDayClock");
-		hub.RateMe = Add<RateMe>(root, "RateMe");
-		var account = Add<PlayFabAccount>(root, "PlayFabAccount");
-		account.Login = account.gameObject.AddComponent<PlayFabLogin>();
-		account.LinkerFacebook = hub.Facebook = account.gameObject.AddComponent<AccountLinker_Facebook>();
+		Add<RateMe>(root, "RateMe");
+		Go(root, "PlayFabAccount", typeof(PlayFabAccount), typeof(PlayFabLogin), typeof(AccountLinker_Facebook));
 		Add<VersionDetection>(root, "VersionDetection");
 		Add<SoftBanDetection>(root, "SoftBanDetection");
 		Add<MultipleLoginDetection>(root, "MultipleLoginDetection");
 		Add<AchievementManager>(root, "AchievementManager");
 
 		// Studio content: the promotion of another game and the messages, read from stubs/www.
-		hub.Social = Add<SocialManager>(root, "SocialManager");
-		SocialServer server = hub.Social.Server = Add<SocialServer>(hub.Social.gameObject, "SocialServer");
-		server.NewGame = Add<NewGame>(server.gameObject, "NewGame");
-		server.NewGame.masterUrl = WebFile("NewGame/master.txt");
+		SocialServer server = Add<SocialServer>(Add<SocialManager>(root, "SocialManager").gameObject, "SocialServer");
+		Add<NewGame>(server.gameObject, "NewGame").masterUrl = WebFile("NewGame/master.txt");
 		server.MessageReceiver = Add<MessageReceiver>(server.gameObject, "MessageReceiver");
 		var messenger = Add<Messenger>(server.MessageReceiver.gameObject, "Messenger");
 		messenger.messageUrl = WebFile("Messaging/message_all.txt");
 		server.MessageReceiver.Messengers = new[] { messenger };
-		server.CustomData = Add<CustomData>(server.gameObject, "CustomData");
-		server.CodeRedeemer = Add<CodeRedeemer>(server.gameObject, "CodeRedeemer");
-		return hub;
+		Add<CodeRedeemer>(server.gameObject, "CodeRedeemer");
+		return root;
 	}
 
-	static void BuildMainMenu(GUIManagerCM gui, PrefabManager prefabs, TutorialManager tutorial, EquipManager equip, ChatClientPhotonManager chat, Hub hub, InventoryManager inventory)
+	static void BuildMainMenu(GUIManagerCM gui, PrefabManager prefabs, TutorialManager tutorial, EquipManager equip, ChatClientPhotonManager chat, GameObject hub, InventoryManager inventory)
 	{
 		GameObject menu = gui.MainMenu_Screen;
 		gui.MM_Doll_GO = Go(menu, "MM_Doll");
@@ -300,7 +282,6 @@ public static class MainScene
 		}
 		foreach (string marker in new[] { "Important_Armory", "Important_Forge", "Important_Spellbook", "Important_TreasureChests", "Important_Goodies" })
 			typeof(GUIManagerCM).GetField(marker).SetValue(gui, Hidden(Go(menu, marker)));
-		gui.SaleBanner_GO = Hidden(Go(menu, "SaleBanner"));
 		gui.News_GO = Hidden(Go(menu, "News"));
 		gui.News_Header_Text = Add<Text>(gui.News_GO, "News_Header");
 		gui.News_Body_Text = Add<Text>(gui.News_GO, "News_Body");
@@ -320,8 +301,6 @@ public static class MainScene
 		GameObject Screen(string name) { return screens.Find(name).gameObject; }
 		tutorial.MM_Explore = Tap(menu, "Explore", gui.MM_ExploreButtonClicked);
 		tutorial.MM_DungeonCoop = gui.DungeonCoop_Button = Tap(menu, "DungeonCoop", gui.MultiplayerWindow.ShowMultiplayerScreen);
-		gui.DungeonCoopOfflineLabel_GO = Hidden(Go(menu, "DungeonCoopOffline"));
-		gui.MoreHeroesNeeded_GO = Hidden(Go(menu, "MoreHeroesNeeded"));
 		tutorial.MM_Forge = Tap(menu, "Forge", gui.ForgeButtonClicked);
 		tutorial.MM_Equipment = Tap(menu, "Equipment", equip.ShowInventoryScreen);
 		tutorial.MM_Shop = Tap(menu, "Shop", gui.ShopButtonClicked);
@@ -329,7 +308,7 @@ public static class MainScene
 		tutorial.MM_Profile = Tap(menu, "Profile", gui.CharacterChangeWindow.ShowProfileScreen);
 		tutorial.MM_Goodies = Shows(menu, "Goodies", Screen("GoodiesWindow"), menu);
 		tutorial.MM_Treasures = Shows(menu, "Treasures", gui.TreasureRewardsWindow.gameObject, menu);
-		tutorial.MM_LinkFB = Tap(menu, "LinkFB", hub.Facebook.LinkFacebook);
+		tutorial.MM_LinkFB = Tap(menu, "LinkFB", hub.GetComponentInChildren<AccountLinker_Facebook>().LinkFacebook);
 		gui.LinkFB_Buttons = new List<GameObject> { tutorial.MM_LinkFB.gameObject };
 		tutorial.MM_AddGold = Tap(menu, "AddGold", gui.ShopButtonClicked);
 		tutorial.MM_AddGems = Tap(menu, "AddGems", gui.ShopButtonClicked);
@@ -358,7 +337,7 @@ public static class MainScene
 
 	static MultiplayerScreen BuildMultiplayerWindow(GameObject screens, GameObject menu)
 	{
-		var window = Hidden(Go(screens, "MultiplayerWindow", typeof(MultiplayerScreen))).GetComponent<MultiplayerScreen>();
+		var window = Window<MultiplayerScreen>(screens, "MultiplayerWindow", menu);
 		// Power ranges of the dungeon difficulties (inspector values).
 		window.MinPower_Normal = 0; window.MaxPower_Normal = 150;
 		window.MinPower_Medium = 100; window.MaxPower_Medium = 400;
@@ -384,7 +363,6 @@ public static class MainScene
 			typeof(MultiplayerScreen).GetField(b.field).SetValue(window, banner);
 		}
 		Own(window, nameof(MultiplayerScreen.PlayerStatusPanel));
-		Shows(window.gameObject, "MultiplayerWindow_Back", menu, window.gameObject);
 		return window;
 	}
 
@@ -533,20 +511,17 @@ public static class MainScene
 		GameObject book = Hidden(Go(screens, "SpellbookScreen"));
 		spells.DeckSize_Text = Add<Text>(book, "DeckSize");
 		spells.ActiveSpellList_GO = Go(book, "ActiveSpellList");
-		spells.ScrollRect_Spells = Add<ScrollRect>(book, "ScrollRect_Spells");
-		spells.SpellList_GO = Go(spells.ScrollRect_Spells.gameObject, "SpellList");
+		spells.SpellList_GO = Go(book, "SpellList");
 		tutorial.Spellbook_Back = Shows(book, "Spellbook_Back", menu, book, spells.LeavingSpellbookScreen);
 	}
 
 	static void BuildBattle(GUIManagerCM gui, CombatManager combat, TutorialManager tutorial)
 	{
-		GameObject battle = gui.Battle_Screen;
-		combat.BattleCanvas_GO = battle;
+		GameObject battle = combat.BattleCanvas_GO = gui.Battle_Screen;
 		combat.LevelProgress = Add<LevelProgress>(battle, "LevelProgress");
 		combat.LevelProgress.StageDotPrefab = Prefab("StageDot", typeof(StageDot));
 		combat.SpellDrawTimer = Add<SpellDrawTimer>(battle, "SpellDrawTimer");
-		combat.DeathWindow = Hidden(Go(battle, "DeathWindow", typeof(DeathPanel))).GetComponent<DeathPanel>();
-		DeathPanel death = combat.DeathWindow;
+		DeathPanel death = combat.DeathWindow = Hidden(Go(battle, "DeathWindow", typeof(DeathPanel))).GetComponent<DeathPanel>();
 		Tap(death.gameObject, "DeathSkip", death.SkipClicked);
 		Tap(death.gameObject, "DeathRevive", death.ReviveClicked);
 		Tap(death.gameObject, "DeathAd", death.AdClicked);
@@ -554,8 +529,6 @@ public static class MainScene
 		combat.HeroesPanel_Player_GO = Go(battle, "HeroesPanel_Player");
 		combat.HeroesPanel_Enemy_GO = Go(battle, "HeroesPanel_Enemy");
 		combat.SpellPanel_GO = Go(battle, "SpellPanel");
-		combat.SpellPanelPlaces_GO = Go(battle, "SpellPanelPlaces");
-		combat.EmojiPanel_GO = Go(battle, "EmojiPanel");
 	}
 
 	static void BuildEffects(GUIManagerCM gui, UtilsManager utils)
@@ -579,7 +552,6 @@ public static class MainScene
 		}
 		gui.Effects_Flow.OnEvent("ShowRewards", () => Debug.Log("Reward: " + string.Join(", ", rewardRows.Where(r => rewards.FindFsmBool(r + "_Reward_Active").Value).Select(RewardRow))));
 		Later(gui.Effects_Flow, "ShowRewards", () => { foreach (string r in rewardRows) rewards.FindFsmBool(r + "_Reward_Active").Value = false; gui.ShowRewardsEffect(); });
-		gui.NewDayEffects_FSM = Fsm("NewDayEffects_FSM");
 		gui.VictoryEffect_FSM = Fsm("VictoryEffect_FSM");
 		Later(gui.VictoryEffect_FSM, "Victory", () => { BackFromBattle(); utils.PlayerEndsEncounter(true); });
 		Later(gui.VictoryEffect_FSM, "Defeat", () => { BackFromBattle(); utils.PlayerEndsEncounter(false); });
@@ -591,8 +563,6 @@ public static class MainScene
 			gui.Messages_FSM.OnEvent("Show" + size + "Message", () => Debug.Log("Message: " + gui.Messages_FSM.FsmVariables.FindFsmString(size + "MessageText").Value));
 			Later(gui.Messages_FSM, "Show" + size + "Message", gui.MessageHid_FSMCallback);
 		}
-		gui.RewardImage = Add<Image>(effects, "RewardImage");
-		gui.Reward_Rarity_Image = Add<Image>(effects, "Reward_Rarity_Image");
 	}
 
 	static void BuildTutorials(TutorialManager tutorial)
@@ -612,16 +582,13 @@ public static class MainScene
 	{
 		// Network objects: the player's status, the hero and monster cards, the buffs.
 		var status = PrefabOf<HeroStatus>("PlayerStatus");
-		status.gameObject.AddComponent<UnityEngine.Networking.NetworkIdentity>();
 		GameObject ready = Go(status.gameObject, "ReadyCheckEntry");
 		status.StatusReady_Button = Tap(ready, "StatusReady", status.ReadyButtonClicked);
 		status.ReadyStatus_Text = Add<Text>(ready, "ReadyStatus");
 		status.PlayerNameReadyCheck_Text = Add<Text>(ready, "PlayerNameReadyCheck");
-		status.ReadyButtonClassType_Image = Add<Image>(ready, "ReadyButtonClassType");
 		prefabs.PlayerStatusPrefab = status.gameObject;
 
 		var card = PrefabOf<HeroCard>("HeroCard");
-		card.gameObject.AddComponent<UnityEngine.Networking.NetworkIdentity>();
 		card.HealthProgress_Image = Add<Image>(Go(Go(card.gameObject, "HealthPanel"), "HealthBar"), "HealthProgress");
 		card.Select_Button = Tap(card.gameObject, "Select", card.SelectButtonClicked);
 		card.BuffList_GO = Go(Go(card.gameObject, "BuffPanel"), "BuffList");
@@ -629,7 +596,6 @@ public static class MainScene
 		prefabs.HeroPrefab = card.gameObject;
 
 		var buff = PrefabOf<HeroBuff>("HeroBuff");
-		buff.gameObject.AddComponent<UnityEngine.Networking.NetworkIdentity>();
 		buff.Select_Button = Tap(buff.gameObject, "BuffSelect", buff.BuffClicked);
 		prefabs.HeroBuff_Prefab = buff.gameObject;
 
@@ -638,7 +604,6 @@ public static class MainScene
 		handSpell.Spell_Button = handSpell.SpellButton = Tap(handSpell.gameObject, "CastSpell", handSpell.ButtonClicked);
 		SpellTexts(handSpell);
 		prefabs.SpellPrefab = handSpell.gameObject;
-		prefabs.SpellPlacePrefab = Prefab("SpellPlace");
 		prefabs.TokenPrefab = Prefab("Token", typeof(Token));
 		prefabs.TokenPlacePrefab = Prefab("TokenPlace", typeof(TokenPlace));
 		prefabs.SpellSimplePrefab = SimpleSpell(null, "HeroSpellSimple").gameObject;
@@ -803,8 +768,6 @@ public static class MainScene
 		map.ChapterMinPower.Add(0);
 		sp.Map_Back = Tap(map.gameObject, "Map_Back", sp.BackButtonClicked);
 		sp.Map_Chapter_1 = Shows(map.gameObject, "Map_Chapter_1", chapter, null);
-		for (int i = 2; i <= 6; i++) typeof(SingleplayerManager).GetField("Map_Chapter_" + i).SetValue(sp, Tap(map.gameObject, "Map_Chapter_" + i));
-		sp.Map_Unlock = Tap(map.gameObject, "Map_Unlock");
 		sp.Map_ElvenWoods = Shows(map.gameObject, "Map_ElvenWoods", chapter, null);
 		sp.Chapter1_Back = Tap(chapter, "Chapter1_Back", map.ShowMainMap);
 
@@ -856,7 +819,6 @@ public static class MainScene
 		EncounterPanel panel = sp.EncounterWindow = Hidden(Go(root, "EncounterWindow", typeof(EncounterPanel))).GetComponent<EncounterPanel>();
 		sp.EncounterFight_Back = Tap(panel.gameObject, "Fight", sp.FightButton_Clicked);
 		sp.Encounter_Back = Shows(panel.gameObject, "Encounter_Back", null, panel.gameObject);
-		sp.RefreshEncounters_Back = Tap(refresh.gameObject, "RefreshEncounters_Back");
 		return root;
 	}
 
@@ -865,9 +827,6 @@ public static class MainScene
 	{
 		GameObject root = Go(null, "AdminTool");
 		var admin = Add<Admin>(root, "Admin");
-		admin.Transfer_From = Add<InputField>(admin.gameObject, "Transfer_From");
-		admin.Transfer_To = Add<InputField>(admin.gameObject, "Transfer_To");
-		admin.Inspect_Input = Add<InputField>(admin.gameObject, "Inspect_Input");
 		Tap(admin.gameObject, "Transfer", admin.TransferAccountClicked);
 		Tap(admin.gameObject, "Inspect", admin.InspectClicked);
 		var prefabs = Add<PrefabManager>(root, "PrefabManager");
@@ -875,8 +834,7 @@ public static class MainScene
 		Add<EquipManager>(root, "EquipManager");
 		// The inspect window reads other players through PlayfabManagerCM; disabled, it does not log the game in.
 		Add<PlayfabManagerCM>(root, "PlayfabManagerCM").enabled = false;
-		var account = Add<PlayFabAccount>(root, "PlayFabAccount");
-		account.Login = account.gameObject.AddComponent<PlayFabLogin>();
+		Go(root, "PlayFabAccount", typeof(PlayFabAccount), typeof(PlayFabLogin));
 		Add<PlayFabServerTime>(root, "PlayFabServerTime");
 		Add<VersionDetection>(root, "VersionDetection");
 		Add<SoftBanDetection>(root, "SoftBanDetection");

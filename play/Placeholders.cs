@@ -19,10 +19,8 @@ public static class Placeholders
 	{
 		foreach (GameObject root in roots)
 			foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true).Where(m => m.GetType().Assembly == game).ToArray())
-				FillObject(mb, mb.gameObject, IsPrefab(root));
+				FillObject(mb, mb.gameObject, root.IsAsset);
 	}
-
-	static bool IsPrefab(GameObject go) { return go.IsAsset; }
 
 	static void FillObject(object target, GameObject owner, bool inPrefab)
 	{
@@ -42,12 +40,12 @@ public static class Placeholders
 		if (type == typeof(string)) return "";
 		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
 		if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
-		if (type == typeof(GameObject)) return Child(name, owner, null, inPrefab);
+		if (type == typeof(GameObject)) return Child(name, owner, null);
 		if (typeof(Component).IsAssignableFrom(type))
 		{
 			if (type.Assembly == game) return inPrefab ? null : SameScene(UnityEngine.Object.FindObjectsOfType(type), owner);
 			if (type.IsAbstract) return null;
-			return type == typeof(Transform) || type == typeof(RectTransform) ? Child(name, owner, null, inPrefab).transform : Child(name, owner, type, inPrefab).GetComponent(type);
+			return type == typeof(Transform) || type == typeof(RectTransform) ? Child(name, owner, null).transform : Child(name, owner, type).GetComponent(type);
 		}
 		if (typeof(UnityEngine.Object).IsAssignableFrom(type)) return type.IsAbstract ? null : Activator.CreateInstance(type, true);
 		if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null && type.Assembly == game)
@@ -65,7 +63,7 @@ public static class Placeholders
 		return found.Cast<Component>().FirstOrDefault(c => c.gameObject.scene.name == owner.scene.name);
 	}
 
-	static GameObject Child(string name, GameObject owner, Type component, bool inPrefab)
+	static GameObject Child(string name, GameObject owner, Type component)
 	{
 		Type[] components = component == null ? Type.EmptyTypes : new[] { component };
 		if (name.Contains("Prefab")) return PlayerLoop.Prefab(name, components);

@@ -15,25 +15,20 @@ public static class Scenes
 		PlayerLoop.RegisterScene(MainScene.Admin, MainScene.BuildAdmin);
 	}
 
-	static GameObject Root(string name, params System.Type[] components)
-	{
-		return new GameObject(name, components);
-	}
-
 	static void BuildInit()
 	{
-		Root("Services", typeof(ServicesInitializer));
-		Root("InitSceneManager", typeof(InitSceneManager));
-		Root("Settings", typeof(Settings), typeof(DontDestroyOnLoad));
-		Root("GraphicsSettings", typeof(GraphicsSettings), typeof(GraphicsSettingsInitializer), typeof(DontDestroyOnLoad));
-		Root("AudioSettingsLoader", typeof(AudioSettingsLoader), typeof(DontDestroyOnLoad));
+		new GameObject("Services", typeof(ServicesInitializer));
+		new GameObject("InitSceneManager", typeof(InitSceneManager));
+		new GameObject("Settings", typeof(Settings), typeof(DontDestroyOnLoad));
+		new GameObject("GraphicsSettings", typeof(GraphicsSettings), typeof(GraphicsSettingsInitializer), typeof(DontDestroyOnLoad));
+		new GameObject("AudioSettingsLoader", typeof(AudioSettingsLoader), typeof(DontDestroyOnLoad));
 		GameObject immortals = PlayerLoop.Prefab("Immortals", typeof(Immortals), typeof(DontDestroyOnLoad));
-		Root("ImmortalSpawner", typeof(ImmortalSpawner)).GetComponent<ImmortalSpawner>().immortalsPrefab = immortals;
+		new GameObject("ImmortalSpawner", typeof(ImmortalSpawner)).GetComponent<ImmortalSpawner>().immortalsPrefab = immortals;
 	}
 
 	static void BuildSplash()
 	{
-		Root("LoadLevel", typeof(LoadLevelScript), typeof(SplashAnimation)).GetComponent<LoadLevelScript>().levelToLoad = Main;
+		new GameObject("LoadLevel", typeof(LoadLevelScript), typeof(SplashAnimation)).GetComponent<LoadLevelScript>().levelToLoad = Main;
 	}
 
 	static void BuildMain()

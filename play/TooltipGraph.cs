@@ -9,7 +9,6 @@ public class TooltipGraph : MonoBehaviour
 	void Awake()
 	{
 		Tooltip tip = GetComponent<Tooltip>();
-		if (tip.Tooltip_FSM == null) return;
 		tip.Tooltip_FSM.OnEvent("Show", () => Pop(tip));
 		tip.Tooltip_FSM.OnEvent("ShowPupup", () => { Pop(tip); Destroy(gameObject, speechSeconds); });
 	}

@@ -18,11 +18,6 @@ public class MonsterHunt : MonoBehaviour
     public GameObject Entries_GO;
     public Text EnemyToHunt_Text;
 
-    /// <summary>
-    /// Leaderboard places shown around the player.
-    /// </summary>
-    public int EntriesShown = 10;
-
     private int myRank = -1;
 
     #region TODAY
@@ -198,7 +193,7 @@ public class MonsterHunt : MonoBehaviour
         Perk.PerkType = GetTodaysPerk();
         MyPosition_MonsterHunt.Rank_Text.text = "-";
         SetupPerkAvailability();
-        GetTodaysLeaderboard(EntriesShown, LeaderboardReceived);
+        GetTodaysLeaderboard(10, LeaderboardReceived);
     }
 
     /// <summary>
@@ -207,10 +202,6 @@ public class MonsterHunt : MonoBehaviour
     /// </summary>
     void LeaderboardReceived(List<PlayerLeaderboardEntry> leaderboard)
     {
-        if (this == null)
-        {
-            return;
-        }
         PrefabManager.instance.DestroyAllChildren(Entries_GO.transform);
         foreach (PlayerLeaderboardEntry entry in leaderboard)
         {

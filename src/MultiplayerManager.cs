@@ -97,11 +97,7 @@ public class MultiplayerManager : NetworkManager
         {
             foreach (MatchInfoSnapshot match in matches)
             {
-                EncounterGenerator.ENCOUNER_TYPE type;
-                if (Enum.TryParse(match.name, out type) && (int)type >= first && (int)type - first < players.Length)
-                {
-                    players[(int)type - first] += match.currentSize;
-                }
+                players[(int)Enum.Parse(typeof(EncounterGenerator.ENCOUNER_TYPE), match.name) - first] += match.currentSize;
             }
         }
         Debug.Log("MultiplayerManager - players in open parties: " + string.Join(", ", players));

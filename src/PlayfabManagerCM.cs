@@ -49,11 +49,8 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
     public void Login()
     {
         PlayFabLogin login = Skorepina.Account.Login;
-        login.OnLoginSuccessEvent -= LoginSuccess;
         login.OnLoginSuccessEvent += LoginSuccess;
-        login.OnLoginFailEvent -= LoginFailed;
         login.OnLoginFailEvent += LoginFailed;
-        login.OnAccountBannedEvent -= LoginBanned;
         login.OnAccountBannedEvent += LoginBanned;
         login.AddLoginParticipantUser(this);
         login.Login();
@@ -151,32 +148,18 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
         {
             gui.ShowNews(result.News[0]);
         }
-        if (Skorepina.Account.LinkerFacebook != null)
-        {
-            AccountLinker_Facebook linker = Skorepina.Account.LinkerFacebook;
-            linker.OnLinkSuccessEvent -= FacebookLinked;
-            linker.OnLinkSuccessEvent += FacebookLinked;
-            linker.OnAlreadyLinkedEvent -= FacebookLinked;
-            linker.OnAlreadyLinkedEvent += FacebookLinked;
-            linker.IsFacebookLinked(linked => GUIManagerCM.instance.ShowFBLinkButtons(!linked));
-        }
+        AccountLinker_Facebook linker = Skorepina.Account.LinkerFacebook;
+        linker.OnLinkSuccessEvent += FacebookLinked;
+        linker.OnAlreadyLinkedEvent += FacebookLinked;
+        linker.IsFacebookLinked(linked => GUIManagerCM.instance.ShowFBLinkButtons(!linked));
         TutorialManager.instance.LaunchTutorial();
         SpecialOffersManager.instance.CheckForAvailableOffers();
         gui.TodayDailyReward.SetupDailyRewards();
         gui.LuckyPickWindow.SetupLuckySpin();
 
-        MultipleLoginDetection loginDetection = FindObjectOfType<MultipleLoginDetection>();
-        if (loginDetection != null)
-        {
-            loginDetection.MarkPlayerAsLoggedIn();
-        }
-        VersionDetection versionDetection = FindObjectOfType<VersionDetection>();
-        if (versionDetection != null)
-        {
-            versionDetection.UploadCurrentVersion();
-        }
+        FindObjectOfType<MultipleLoginDetection>().MarkPlayerAsLoggedIn();
+        FindObjectOfType<VersionDetection>().UploadCurrentVersion();
         NextGameDayPlayFabChecker_Hours.OngoingChecker gameDay = Lantelin.NextTimeChecker.GameDayClock.Checker;
-        gameDay.NewGameDayStartedEvent -= NewGameDayStarted;
         gameDay.NewGameDayStartedEvent += NewGameDayStarted;
         gameDay.StartOngoingCheck();
 
@@ -217,10 +200,7 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
     void GetPhotonToken()
     {
         GetPhotonAuthenticationTokenRequest request = new GetPhotonAuthenticationTokenRequest();
-        if (ChatClientPhotonManager.instance != null)
-        {
-            request.PhotonApplicationId = ChatClientPhotonManager.instance.PhotonAppID;
-        }
+        request.PhotonApplicationId = ChatClientPhotonManager.instance.PhotonAppID;
         PlayFabClientAPI.GetPhotonAuthenticationToken(request, result => PhotonAuthToken = result.PhotonCustomAuthenticationToken, OnPlayFabError);
     }
 

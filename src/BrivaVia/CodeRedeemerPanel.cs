@@ -10,16 +10,12 @@ namespace BrivaVia
 	public class CodeRedeemerPanel : MonoBehaviour
 	{
 		public InputField CodeInput;
-		public CodeRedeemer Redeemer;
 
 		public event Action<int, int> OnCodeReward;
 
 		public void RedeemButtonClicked()
 		{
-			if (Redeemer == null)
-				Redeemer = FindObjectOfType<CodeRedeemer>();
-
-			Redeemer.Redeem(CodeInput.text, CodeRedeemed, CodeFailed);
+			FindObjectOfType<CodeRedeemer>().Redeem(CodeInput.text, CodeRedeemed, CodeFailed);
 		}
 
 		private void CodeRedeemed(int type, int amount)

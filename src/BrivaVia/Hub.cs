@@ -136,15 +136,13 @@ namespace BrivaVia
 	/// </summary>
 	internal static class HubTransfer
 	{
-		public const string CloudScriptActionId = "TransferAccount";
-
 		public static event Action AccountTransferredSuccess;
 		public static event Action AccountTransferredFailed;
 
 		public static void TransferAccountFromTo(string fromPlayFabId, string toPlayFabId)
 		{
 			RunCloudScriptRequest request = new RunCloudScriptRequest();
-			request.ActionId = CloudScriptActionId;
+			request.ActionId = "TransferAccount";
 			request.Params = new Dictionary<string, object> { { "From", fromPlayFabId }, { "To", toPlayFabId } };
 
 			PlayFabClientAPI.RunCloudScript(request, TransferSuccess, TransferFail);

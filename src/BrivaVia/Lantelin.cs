@@ -4,15 +4,10 @@ namespace BrivaVia
 {
 	/// <summary>
 	/// The framework hub under the name Lantelin. Skorepina is the same hub under its other name: both
-	/// forward to Hub, so they have the same members and serve the same objects.
+	/// forward to Hub and serve the same objects; each has the members called through its name.
 	/// </summary>
 	public static class Lantelin
 	{
-		/// <summary>
-		/// Raised on each TriggerIsBusy call; the busy calls are not always paired, so listeners take
-		/// the last value rather than counting.
-		/// </summary>
-		public static event Action<bool> IsBusy { add { Hub.IsBusy += value; } remove { Hub.IsBusy -= value; } }
 		public static event Action PlayFabError { add { Hub.PlayFabError += value; } remove { Hub.PlayFabError -= value; } }
 
 		public static void TriggerIsBusy(bool busy) { Hub.TriggerIsBusy(busy); }
@@ -20,8 +15,6 @@ namespace BrivaVia
 
 		public static PlayFabServerTime ServerTime { get { return Hub.ServerTime; } }
 		public static BrivaVia.RateMe RateMe { get { return Hub.RateMe; } }
-		public static SocialManager Social { get { return Hub.Social; } }
-		public static PlayFabAccount Account { get { return Hub.Account; } }
 
 		public static class Currency
 		{
@@ -84,24 +77,9 @@ namespace BrivaVia
 			public static void SaveOffers() { Hub.Root.SaveOffers(); }
 		}
 
-		public static class TransferAccount
-		{
-			public static event Action AccountTransferredSuccess { add { HubTransfer.AccountTransferredSuccess += value; } remove { HubTransfer.AccountTransferredSuccess -= value; } }
-			public static event Action AccountTransferredFailed { add { HubTransfer.AccountTransferredFailed += value; } remove { HubTransfer.AccountTransferredFailed -= value; } }
-
-			public static void TransferAccountFromTo(string from, string to) { HubTransfer.TransferAccountFromTo(from, to); }
-		}
-
 		public static class Saver
 		{
 			public static class Lantelin
-			{
-				public static void Save<T>(T value, string key) { HubSaver.Save(value, key); }
-				public static T Load<T>(string key) { return HubSaver.Load<T>(key); }
-				public static bool Exists(string key) { return HubSaver.Exists(key); }
-			}
-
-			public static class Skorepina
 			{
 				public static void Save<T>(T value, string key) { HubSaver.Save(value, key); }
 				public static T Load<T>(string key) { return HubSaver.Load<T>(key); }

@@ -37,7 +37,7 @@ namespace Facebook.Unity
 	{
 		private sealed class LoginResult : ILoginResult
 		{
-			public string Error { get; set; }
+			public string Error { get; }
 		}
 
 		public static bool IsLoggedIn
@@ -53,7 +53,6 @@ namespace Facebook.Unity
 				string[] session = ReadSession();
 				string userId = session != null ? session[0] : RandomNumberGenerator.GetInt32(100000000, int.MaxValue).ToString();
 				string token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
-				Directory.CreateDirectory(UnityEngine.Application.persistentDataPath);
 				File.WriteAllLines(SessionPath, new[] { userId, token });
 				UnityEngine.Debug.Log("Facebook: logged in as local user " + userId + " (" + string.Join(", ", permissions) + ")");
 				if (callback != null)

@@ -1,7 +1,6 @@
 // Stand-in for the old Photon Chat client API (ExitGames.Client.Photon.Chat), talking to the in-process ChatServer.
 using System;
 using System.Collections.Generic;
-using ExitGames.Client.Photon;
 
 namespace ExitGames.Client.Photon.Chat
 {
@@ -21,9 +20,6 @@ namespace ExitGames.Client.Photon.Chat
 	public enum ChatState
 	{
 		Uninitialized,
-		ConnectingToNameServer,
-		Authenticating,
-		ConnectingToFrontEnd,
 		ConnectedToFrontEnd,
 		Disconnected
 	}
@@ -104,26 +100,18 @@ namespace ExitGames.Client.Photon.Chat
 				listener.DebugReturn(DebugLevel.ERROR, "Connect needs AuthValues with a non-empty UserId.");
 				return false;
 			}
-			if (server != null)
-			{
-				server.Leave(this);
-				server = null;
-			}
-			PublicChannels.Clear();
 			ChatServer target = ChatServer.For(appId, ChatRegion);
-			incoming.Enqueue(() => SetState(ChatState.ConnectingToNameServer));
 			incoming.Enqueue(() =>
 			{
-				SetState(ChatState.Authenticating);
 				string refusal = target.Authenticate(appId, AuthValues);
-				incoming.Enqueue(refusal == null ? (Action)(() => Join(target)) : () => Drop("Authentication failed: " + refusal));
+				if (refusal == null) Join(target);
+				else Drop("Authentication failed: " + refusal);
 			});
 			return true;
 		}
 
 		private void Join(ChatServer target)
 		{
-			SetState(ChatState.ConnectingToFrontEnd);
 			server = target;
 			server.Join(this);
 			SetState(ChatState.ConnectedToFrontEnd);
@@ -181,7 +169,6 @@ namespace ExitGames.Client.Photon.Chat
 				listener.DebugReturn(DebugLevel.ERROR, "SetOnlineStatus called while not connected to front end server.");
 				return false;
 			}
-			server.SetStatus(this, status);
 			return true;
 		}
 

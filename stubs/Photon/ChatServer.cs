@@ -14,7 +14,6 @@ namespace ExitGames.Client.Photon
 		private readonly List<ChatClient> clients = new List<ChatClient>();
 		private readonly Dictionary<string, List<ChatClient>> subscribers = new Dictionary<string, List<ChatClient>>();
 		private readonly Dictionary<string, List<KeyValuePair<string, object>>> history = new Dictionary<string, List<KeyValuePair<string, object>>>();
-		private readonly Dictionary<ChatClient, int> statuses = new Dictionary<ChatClient, int>();
 
 		internal static ChatServer For(string appId, string region)
 		{
@@ -45,7 +44,7 @@ namespace ExitGames.Client.Photon
 			string token;
 			auth.Parameters.TryGetValue("username", out username);
 			auth.Parameters.TryGetValue("token", out token);
-			if (username != auth.UserId || !PlayFab.PlayFabClientAPI.IsPhotonToken(username, token))
+			if (username != auth.UserId || !PlayFab.Internal.Title.IsPhotonToken(username, token))
 			{
 				return "the username and token were not accepted";
 			}
@@ -69,7 +68,6 @@ namespace ExitGames.Client.Photon
 		internal void Leave(ChatClient client)
 		{
 			clients.Remove(client);
-			statuses.Remove(client);
 			foreach (List<ChatClient> list in subscribers.Values)
 			{
 				list.Remove(client);
@@ -100,11 +98,6 @@ namespace ExitGames.Client.Photon
 				senders[i] = kept[total - take + i].Key;
 				messages[i] = kept[total - take + i].Value;
 			}
-		}
-
-		internal void SetStatus(ChatClient client, int status)
-		{
-			statuses[client] = status;
 		}
 
 		/// <summary>Keeps the message and sends it to every subscriber of the channel, the sender included.</summary>

@@ -9,7 +9,6 @@ namespace PlayFab.ClientModels
 	public class UserDataRecord
 	{
 		public string Value;
-		public DateTime LastUpdated;
 		public UserDataPermission? Permission;
 	}
 
@@ -27,18 +26,16 @@ namespace PlayFab.ClientModels
 	public class TitleNewsItem
 	{
 		public DateTime Timestamp;
-		public string NewsId;
 		public string Title;
 		public string Body;
 	}
 
 	public class UserTitleInfo { public string DisplayName; }
-	public class UserFacebookInfo { public string FacebookId; }
+	public class UserFacebookInfo { }
 
 	public class UserAccountInfo
 	{
 		public string PlayFabId;
-		public string Username;
 		public UserTitleInfo TitleInfo;
 		public UserFacebookInfo FacebookInfo;
 	}
@@ -46,11 +43,8 @@ namespace PlayFab.ClientModels
 	// Log-in and accounts
 	public class LoginWithCustomIDRequest { public string CustomId; public bool? CreateAccount; }
 	public class LoginWithAndroidDeviceIDRequest { public string AndroidDeviceId; public bool? CreateAccount; }
-	public class LoginWithPlayFabRequest { public string Username; public string Password; }
-	public class LoginResult { public string PlayFabId; public string SessionTicket; public bool NewlyCreated; }
-	public class RegisterPlayFabUserRequest { public string Username; public string Email; public string Password; }
-	public class RegisterPlayFabUserResult { public string PlayFabId; public string SessionTicket; public string Username; }
-	public class GetAccountInfoRequest { public string PlayFabId; public string Username; public string TitleDisplayName; }
+	public class LoginResult { public string PlayFabId; }
+	public class GetAccountInfoRequest { }
 	public class GetAccountInfoResult { public UserAccountInfo AccountInfo; }
 	public class UpdateUserTitleDisplayNameRequest { public string DisplayName; }
 	public class UpdateUserTitleDisplayNameResult { public string DisplayName; }
@@ -68,17 +62,11 @@ namespace PlayFab.ClientModels
 	{
 		public string PlayFabId;
 		public bool GetAccountInfo;
-		public bool GetInventory;
-		public bool GetVirtualCurrency;
 		public bool GetUserData;
-		public List<string> UserDataKeys;
 	}
 	public class GetUserCombinedInfoResult
 	{
-		public string PlayFabId;
 		public UserAccountInfo AccountInfo;
-		public List<ItemInstance> Inventory;
-		public Dictionary<string, int> VirtualCurrency;
 		public Dictionary<string, UserDataRecord> Data;
 	}
 	public class GetTitleDataRequest { public List<string> Keys; }
@@ -95,12 +83,7 @@ namespace PlayFab.ClientModels
 	public class ConsumeItemRequest { public string ItemInstanceId; public int ConsumeCount; }
 	public class ConsumeItemResult { public string ItemInstanceId; public int RemainingUses; }
 	public class UnlockContainerItemRequest { public string ContainerItemId; }
-	public class UnlockContainerItemResult
-	{
-		public string UnlockedItemInstanceId;
-		public List<ItemInstance> GrantedItems;
-		public Dictionary<string, uint> VirtualCurrency;
-	}
+	public class UnlockContainerItemResult { }
 	public class ValidateGooglePlayPurchaseRequest { public string ReceiptJson; public string Signature; }
 	public class ValidateGooglePlayPurchaseResult { }
 
@@ -110,6 +93,6 @@ namespace PlayFab.ClientModels
 	public class GetLeaderboardAroundCurrentUserRequest { public string StatisticName; public int? MaxResultsCount; }
 	public class GetLeaderboardAroundCurrentUserResult { public List<PlayerLeaderboardEntry> Leaderboard; }
 	public class PlayerLeaderboardEntry { public string PlayFabId; public string DisplayName; public int StatValue; public int Position; }
-	public class RunCloudScriptRequest { public string ActionId; public object Params; public string ParamsEncoded; }
-	public class RunCloudScriptResult { public object Results; public string ResultsEncoded; }
+	public class RunCloudScriptRequest { public string ActionId; public object Params; }
+	public class RunCloudScriptResult { public string ResultsEncoded; }
 }

@@ -30,8 +30,6 @@ namespace PlayFab
 			});
 		}
 
-		public static bool IsClientLoggedIn() { return Title.LoggedIn; }
-
 		/// <summary>Stand-in only (tests): forgets the loaded state and the log-in; the data folder's file is read again on the next call.</summary>
 		internal static void ForgetState() { Title.Forget(); ServerClockAhead = TimeSpan.Zero; }
 
@@ -45,11 +43,11 @@ namespace PlayFab
 			Title.Require(id, kind);
 			string login = kind + ":" + id;
 			Account a = Title.Where(x => x.Logins.Contains(login));
-			if (a != null) return Title.SignIn(a, false);
+			if (a != null) return Title.SignIn(a);
 			if (createAccount != true) throw new PlayFabException(PlayFabErrorCode.AccountNotFound, "User not found");
 			a = Title.Create();
 			a.Logins.Add(login);
-			return Title.SignIn(a, true);
+			return Title.SignIn(a);
 		}
 
 		public static void LoginWithCustomID(LoginWithCustomIDRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback)
@@ -62,53 +60,10 @@ namespace PlayFab
 			Answer(resultCallback, errorCallback, () => LogInWith("AndroidDeviceId", request.AndroidDeviceId, request.CreateAccount));
 		}
 
-		public static void LoginWithPlayFab(LoginWithPlayFabRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback)
-		{
-			Answer(resultCallback, errorCallback, () =>
-			{
-				Title.Require(request.Username, "Username");
-				Title.Require(request.Password, "Password");
-				Account a = Title.Where(x => string.Equals(x.Username, request.Username, StringComparison.OrdinalIgnoreCase))
-					?? throw new PlayFabException(PlayFabErrorCode.AccountNotFound, "User not found");
-				if (a.PasswordHash != Title.Hash(a, request.Password)) throw new PlayFabException(PlayFabErrorCode.InvalidUsernameOrPassword, "Invalid username or password");
-				return Title.SignIn(a, false);
-			});
-		}
-
-		public static void RegisterPlayFabUser(RegisterPlayFabUserRequest request, Action<RegisterPlayFabUserResult> resultCallback, Action<PlayFabError> errorCallback)
-		{
-			Answer(resultCallback, errorCallback, () =>
-			{
-				string name = request.Username, mail = request.Email, pass = request.Password;
-				if (name == null || name.Length < 3 || name.Length > 20 || !name.All(char.IsLetterOrDigit))
-					throw new PlayFabException(PlayFabErrorCode.InvalidParams, "Username must be 3 to 20 letters or digits.", "Username");
-				if (pass == null || pass.Length < 6 || pass.Length > 100)
-					throw new PlayFabException(PlayFabErrorCode.InvalidParams, "Password must be 6 to 100 characters.", "Password");
-				if (mail != null && !mail.Contains('@')) throw new PlayFabException(PlayFabErrorCode.InvalidParams, "Email address is not valid.", "Email");
-				if (Title.Where(x => string.Equals(x.Username, name, StringComparison.OrdinalIgnoreCase)) != null)
-					throw new PlayFabException(PlayFabErrorCode.UsernameNotAvailable, "Username not available");
-				if (mail != null && Title.Where(x => string.Equals(x.Email, mail, StringComparison.OrdinalIgnoreCase)) != null)
-					throw new PlayFabException(PlayFabErrorCode.EmailAddressNotAvailable, "Email address not available");
-				Account a = Title.Create();
-				a.Username = name;
-				a.Email = mail;
-				a.PasswordHash = Title.Hash(a, pass);
-				LoginResult login = Title.SignIn(a, true);
-				return new RegisterPlayFabUserResult { PlayFabId = a.PlayFabId, SessionTicket = login.SessionTicket, Username = name };
-			});
-		}
-
+		/// <summary>The logged-in player's account.</summary>
 		public static void GetAccountInfo(GetAccountInfoRequest request, Action<GetAccountInfoResult> resultCallback, Action<PlayFabError> errorCallback)
 		{
-			Answer(resultCallback, errorCallback, () =>
-			{
-				Account a = Title.Me;
-				if (request.PlayFabId != null) a = Title.Find(request.PlayFabId);
-				else if (request.Username != null) a = Title.Where(x => string.Equals(x.Username, request.Username, StringComparison.OrdinalIgnoreCase));
-				else if (request.TitleDisplayName != null) a = Title.Where(x => string.Equals(x.DisplayName, request.TitleDisplayName, StringComparison.OrdinalIgnoreCase));
-				if (a == null) throw new PlayFabException(PlayFabErrorCode.AccountNotFound, "User not found");
-				return new GetAccountInfoResult { AccountInfo = Title.Info(a) };
-			});
+			Answer(resultCallback, errorCallback, () => new GetAccountInfoResult { AccountInfo = Title.Info(Title.Me) });
 		}
 
 		public static void UpdateUserTitleDisplayName(UpdateUserTitleDisplayNameRequest request, Action<UpdateUserTitleDisplayNameResult> resultCallback, Action<PlayFabError> errorCallback)
@@ -151,9 +106,6 @@ namespace PlayFab
 			});
 		}
 
-		/// <summary>For the Photon stand-in's custom authentication: true for the last token issued to that player.</summary>
-		internal static bool IsPhotonToken(string playFabId, string token) { return Title.IsPhotonToken(playFabId, token); }
-
 		// ---- User data, title data, news
 
 		public static void GetUserData(GetUserDataRequest request, Action<GetUserDataResult> resultCallback, Action<PlayFabError> errorCallback)
@@ -174,7 +126,7 @@ namespace PlayFab
 					foreach (KeyValuePair<string, string> d in request.Data)
 					{
 						if (d.Value == null) me.Data.Remove(d.Key);
-						else me.Data[d.Key] = new UserDataRecord { Value = d.Value, LastUpdated = DateTime.UtcNow, Permission = request.Permission ?? UserDataPermission.Private };
+						else me.Data[d.Key] = new UserDataRecord { Value = d.Value, Permission = request.Permission ?? UserDataPermission.Private };
 					}
 				return new UpdateUserDataResult();
 			});
@@ -188,11 +140,8 @@ namespace PlayFab
 				Account me = Title.Me, a = request.PlayFabId == null ? me : Title.Find(request.PlayFabId);
 				return new GetUserCombinedInfoResult
 				{
-					PlayFabId = a.PlayFabId,
 					AccountInfo = request.GetAccountInfo ? Title.Info(a) : null,
-					Data = request.GetUserData ? Title.DataOf(a, request.UserDataKeys, a != me) : null,
-					Inventory = request.GetInventory && a == me ? me.Inventory.Select(i => i.Copy()).ToList() : null,
-					VirtualCurrency = request.GetVirtualCurrency && a == me ? Title.Balances(me) : null,
+					Data = request.GetUserData ? Title.DataOf(a, null, a != me) : null,
 				};
 			});
 		}
@@ -217,7 +166,7 @@ namespace PlayFab
 				return new GetTitleNewsResult
 				{
 					News = Title.Config.News.OrderByDescending(n => n.Timestamp).Take(request.Count ?? 10)
-						.Select(n => new TitleNewsItem { Timestamp = n.Timestamp, NewsId = n.NewsId, Title = n.Title, Body = n.Body }).ToList()
+						.Select(n => new TitleNewsItem { Timestamp = n.Timestamp, Title = n.Title, Body = n.Body }).ToList()
 				};
 			});
 		}
@@ -270,18 +219,9 @@ namespace PlayFab
 					?? throw new PlayFabException(PlayFabErrorCode.ContainerNotOwned, "The player owns no " + container.ItemId);
 				owned.RemainingUses -= 1;
 				if (owned.RemainingUses == null || owned.RemainingUses <= 0) me.Inventory.Remove(owned);
-				UnlockContainerItemResult result = new UnlockContainerItemResult
-				{
-					UnlockedItemInstanceId = owned.ItemInstanceId,
-					GrantedItems = (container.ContainerItems ?? new List<string>()).Select(id => Title.Grant(me, id).Copy()).ToList(),
-					VirtualCurrency = new Dictionary<string, uint>(),
-				};
-				foreach (KeyValuePair<string, int> vc in container.ContainerCurrencies ?? new Dictionary<string, int>())
-				{
-					Title.Modify(me, vc.Key, vc.Value, false);
-					result.VirtualCurrency[vc.Key] = (uint)vc.Value;
-				}
-				return result;
+				foreach (string id in container.ContainerItems ?? new List<string>()) Title.Grant(me, id);
+				foreach (KeyValuePair<string, int> vc in container.ContainerCurrencies ?? new Dictionary<string, int>()) Title.Modify(me, vc.Key, vc.Value, false);
+				return new UnlockContainerItemResult();
 			});
 		}
 
@@ -349,14 +289,14 @@ namespace PlayFab
 				{
 					case "CurrentTime":
 						long now = DateTimeOffset.UtcNow.Add(ServerClockAhead).ToUnixTimeSeconds();
-						return new RunCloudScriptResult { Results = now, ResultsEncoded = now.ToString(CultureInfo.InvariantCulture) };
+						return new RunCloudScriptResult { ResultsEncoded = now.ToString(CultureInfo.InvariantCulture) };
 					case "TransferAccount":
-						JsonElement args = Parse(request.ParamsEncoded ?? JsonSerializer.Serialize(request.Params, Title.Json));
+						JsonElement args = Parse(JsonSerializer.Serialize(request.Params, Title.Json));
 						string fromId = Property(args, "From"), toId = Property(args, "To");
 						Account from = Title.Lookup(fromId), to = Title.Lookup(toId);
 						if (from == null || to == null) throw new PlayFabException(PlayFabErrorCode.JavascriptException, "TransferAccount: no player " + (from == null ? fromId : toId));
 						to.Data = from.Data.ToDictionary(d => d.Key, d => Title.Copy(d.Value));
-						return new RunCloudScriptResult { Results = true, ResultsEncoded = "true" };
+						return new RunCloudScriptResult { ResultsEncoded = "true" };
 					default:
 						throw new PlayFabException(PlayFabErrorCode.JavascriptException, "No cloud script handler named " + request.ActionId);
 				}

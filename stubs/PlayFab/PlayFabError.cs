@@ -1,7 +1,6 @@
-// Stand-in for the old PlayFab SDK's PlayFabError and PlayFabErrorCode (the codes the game names or casts to, and the ones the stand-in title answers).
+// Stand-in for the old PlayFab SDK's PlayFabError and PlayFabErrorCode (the codes the game names, and the ones the stand-in title answers).
 using System;
 using System.Collections.Generic;
-using System.Text;
 
 namespace PlayFab
 {
@@ -11,7 +10,6 @@ namespace PlayFab
 		InvalidParams = 1000,
 		AccountNotFound = 1001,
 		AccountBanned = 1002,
-		InvalidUsernameOrPassword = 1003,
 		EmailAddressNotAvailable = 1006,
 		InvalidUsername = 1007,
 		InvalidPassword = 1008,
@@ -29,9 +27,6 @@ namespace PlayFab
 		InsufficientFunds = 1059,
 		NoRemainingUses = 1062,
 		JavascriptException = 1099,
-		UnableToConnectToDatabase = 1101,
-		InternalServerError = 1110,
-		ServiceUnavailable = 1123,
 	}
 
 	public class PlayFabError
@@ -40,15 +35,6 @@ namespace PlayFab
 		public PlayFabErrorCode Error;
 		public string ErrorMessage;
 		public Dictionary<string, List<string>> ErrorDetails;
-
-		public string GenerateErrorReport()
-		{
-			StringBuilder report = new StringBuilder(ErrorMessage);
-			if (ErrorDetails != null)
-				foreach (KeyValuePair<string, List<string>> detail in ErrorDetails)
-					report.Append("\n" + detail.Key + ": " + string.Join(", ", detail.Value));
-			return report.ToString();
-		}
 	}
 
 	/// <summary>Stand-in only: how the title refuses a call; PlayFabClientAPI turns it into a PlayFabError for the error callback.</summary>

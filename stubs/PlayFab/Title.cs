@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using PlayFab.ClientModels;
@@ -15,12 +13,7 @@ namespace PlayFab.Internal
 	internal class Account
 	{
 		public string PlayFabId;
-		public DateTime Created;
-		public bool Banned;
 		public List<string> Logins = new List<string>();   // "CustomId:<id>", "AndroidDeviceId:<id>"
-		public string Username;
-		public string Email;
-		public string PasswordHash;
 		public string DisplayName;
 		public string FacebookId;
 		public string PhotonToken;
@@ -59,7 +52,6 @@ namespace PlayFab.Internal
 		internal static readonly JsonSerializerOptions Json = new JsonSerializerOptions { IncludeFields = true, WriteIndented = true, ReadCommentHandling = JsonCommentHandling.Skip, Converters = { new JsonStringEnumConverter() } };
 		static TitleFile config;
 		static SavedState state;
-		static string loadedFolder;
 		static Account player;   // the account this client is logged in to
 
 		internal static TitleFile Config
@@ -78,49 +70,35 @@ namespace PlayFab.Internal
 
 		static string StateFile { get { return Path.Combine(Application.persistentDataPath, "playfab.json"); } }
 
-		/// <summary>The saved state of the current data folder; loaded again (and the log-in dropped) when the folder changes.</summary>
+		/// <summary>The saved state of the data folder, read on first use (again after Forget).</summary>
 		internal static SavedState State
 		{
 			get
 			{
-				if (state == null || loadedFolder != Application.persistentDataPath)
-				{
-					loadedFolder = Application.persistentDataPath;
+				if (state == null)
 					state = File.Exists(StateFile) ? JsonSerializer.Deserialize<SavedState>(File.ReadAllText(StateFile), Json) : new SavedState();
-					player = null;
-				}
 				return state;
 			}
 		}
 
-		internal static void Forget() { state = null; config = null; loadedFolder = null; player = null; }
+		internal static void Forget() { state = null; config = null; player = null; }
 
 		internal static void Save()
 		{
-			Directory.CreateDirectory(Application.persistentDataPath);
-			string temp = StateFile + ".tmp";
-			File.WriteAllText(temp, JsonSerializer.Serialize(State, Json));
-			File.Move(temp, StateFile, true);
+			File.WriteAllText(StateFile, JsonSerializer.Serialize(State, Json));
 		}
-
-		internal static bool LoggedIn { get { return State != null && player != null; } }
 
 		/// <summary>The logged-in account; the old SDK throws when a call needs a log-in and there is none.</summary>
 		internal static Account Me
 		{
 			get
 			{
-				if (!LoggedIn) throw new InvalidOperationException("Must be logged in to call this method");
+				if (player == null) throw new InvalidOperationException("Must be logged in to call this method");
 				return player;
 			}
 		}
 
 		internal static string NewId() { return Guid.NewGuid().ToString("N").Substring(0, 16).ToUpperInvariant(); }
-
-		internal static string Hash(Account a, string password)
-		{
-			return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(a.PlayFabId + ":" + password)));
-		}
 
 		internal static void Require(string value, string field)
 		{
@@ -142,26 +120,25 @@ namespace PlayFab.Internal
 
 		internal static Account Create()
 		{
-			Account a = new Account { PlayFabId = NewId(), Created = DateTime.UtcNow };
+			Account a = new Account { PlayFabId = NewId() };
 			foreach (KeyValuePair<string, int> vc in Config.VirtualCurrencies) a.VirtualCurrency[vc.Key] = vc.Value;
 			State.Accounts[a.PlayFabId] = a;
 			return a;
 		}
 
-		internal static LoginResult SignIn(Account a, bool created)
+		internal static LoginResult SignIn(Account a)
 		{
-			if (a.Banned) throw new PlayFabException(PlayFabErrorCode.AccountBanned, "The account making this request is currently banned");
 			player = a;
-			return new LoginResult { PlayFabId = a.PlayFabId, SessionTicket = a.PlayFabId + "-" + NewId(), NewlyCreated = created };
+			return new LoginResult { PlayFabId = a.PlayFabId };
 		}
 
 		internal static UserAccountInfo Info(Account a)
 		{
 			return new UserAccountInfo
 			{
-				PlayFabId = a.PlayFabId, Username = a.Username,
+				PlayFabId = a.PlayFabId,
 				TitleInfo = new UserTitleInfo { DisplayName = a.DisplayName },
-				FacebookInfo = a.FacebookId == null ? null : new UserFacebookInfo { FacebookId = a.FacebookId },
+				FacebookInfo = a.FacebookId == null ? null : new UserFacebookInfo(),
 			};
 		}
 
@@ -173,7 +150,7 @@ namespace PlayFab.Internal
 				.ToDictionary(d => d.Key, d => Copy(d.Value));
 		}
 
-		internal static UserDataRecord Copy(UserDataRecord r) { return new UserDataRecord { Value = r.Value, LastUpdated = r.LastUpdated, Permission = r.Permission }; }
+		internal static UserDataRecord Copy(UserDataRecord r) { return new UserDataRecord { Value = r.Value, Permission = r.Permission }; }
 
 		internal static Dictionary<string, int> Balances(Account a)
 		{

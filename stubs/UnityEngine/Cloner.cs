@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	internal static class Cloner
 	{
-		internal static Object Clone(Object original, Transform parent, bool worldPositionStays, Vector3? position)
+		internal static Object Clone(Object original, Vector3? position)
 		{
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
@@ -25,7 +25,6 @@ namespace UnityEngine
 					if (pair.Key is Component from && !(from is Transform)) CopyFields(from, pair.Value, map, from.GetType());
 				CopyTransform(source.transform, copy.transform);
 				copy.name = source.name + "(Clone)";
-				if (parent != null) copy.transform.SetParent(parent, worldPositionStays);
 				if (position.HasValue) copy.transform.position = position.Value;
 			}
 			finally { PlayerLoop.SuspendAwake(was); }
@@ -36,7 +35,6 @@ namespace UnityEngine
 		static GameObject MakeObjects(GameObject source, Transform parent, Dictionary<object, object> map)
 		{
 			var go = new GameObject(source.name);
-			go.tag = source.tag;
 			go.layer = source.layer;
 			map[source] = go;
 			map[source.transform] = go.transform;
@@ -61,16 +59,8 @@ namespace UnityEngine
 		static void CopyTransform(Transform from, Transform to)
 		{
 			to.localPosition = from.localPosition;
-			to.localRotation = from.localRotation;
 			to.localScale = from.localScale;
-			if (from is RectTransform a && to is RectTransform b)
-			{
-				b.anchoredPosition = a.anchoredPosition;
-				b.sizeDelta = a.sizeDelta;
-				b.anchorMin = a.anchorMin;
-				b.anchorMax = a.anchorMax;
-				b.pivot = a.pivot;
-			}
+			to.localEulerAngles = from.localEulerAngles;
 		}
 
 		static Object CloneAsset(Object original)
@@ -100,12 +90,12 @@ namespace UnityEngine
 
 		static bool Serializable(Type t)
 		{
-			if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal)) return true;
+			if (t.IsPrimitive || t.IsEnum || t == typeof(string)) return true;
 			if (typeof(Delegate).IsAssignableFrom(t)) return false;
 			if (typeof(Object).IsAssignableFrom(t)) return true;
 			if (t.IsArray) return t.GetArrayRank() == 1 && Serializable(t.GetElementType());
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
-			if (t.IsValueType) return t.IsDefined(typeof(SerializableAttribute)) || IsEngineType(t) || t.Namespace == "CodeStage.AntiCheat.ObscuredTypes";
+			if (t.IsValueType) return t.IsDefined(typeof(SerializableAttribute)) || IsEngineType(t);
 			return t.IsClass && !t.IsAbstract && (t.IsDefined(typeof(SerializableAttribute), false) || IsEngineType(t)) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
 		}
 

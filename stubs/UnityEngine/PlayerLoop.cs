@@ -175,10 +175,6 @@ namespace UnityEngine
 		{
 			invokes.RemoveAll(i => ReferenceEquals(i.target, target) && (method == null || i.method == method));
 		}
-		internal static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			return invokes.Any(i => ReferenceEquals(i.target, target) && (method == null || i.method == method));
-		}
 
 		/// <summary>Loads the scene at the end of this frame, as SceneManager.LoadScene does.</summary>
 		internal static void RequestScene(string name) { pendingScene = name; }
@@ -190,7 +186,6 @@ namespace UnityEngine
 			foreach (GameObject go in LiveObjects().Where(g => g.transform.parent == null && g.sceneName != SceneManagement.SceneManager.DontDestroyOnLoadScene).ToArray())
 				DestroyNow(go);
 			SceneManagement.SceneManager.activeSceneName = name;
-			Time.LevelLoaded();
 			Debug.Log("Loaded scene " + name);
 			int first = objects.Count;
 			bool was = SuspendAwake(true);
@@ -200,10 +195,9 @@ namespace UnityEngine
 			AwakeAll(made);
 			foreach (MonoBehaviour mb in awaitingAwake.ToArray()) if (!mb.awoken && mb.gameObject.activeInHierarchy) Activate(mb);
 			awaitingAwake.Clear();
-			SceneManagement.SceneManager.RaiseLoaded(name);
 		}
 
-		/// <summary>One frame: answers, Start, Update, coroutines, Invoke, LateUpdate, end of frame, destroys, scene load.</summary>
+		/// <summary>One frame: answers, Start, Update, coroutines, Invoke, destroys, scene load.</summary>
 		public static void Frame(float deltaTime)
 		{
 			Time.Advance(deltaTime);
@@ -222,11 +216,10 @@ namespace UnityEngine
 				mb.started = true;
 				Messages.Call(mb, "Start", null);
 			}
-			foreach (MonoBehaviour mb in behaviours) if (mb.started && Runs(mb)) Messages.Call(mb, "FixedUpdate", null);
 			foreach (MonoBehaviour mb in behaviours) if (mb.started && Runs(mb)) Messages.Call(mb, "Update", null);
 
 			foreach (Coroutine co in behaviours.SelectMany(b => b.coroutines).ToArray())
-				if (!co.done && !co.WaitsForEndOfFrame && co.Ready) co.Step();
+				if (!co.done && co.Ready) co.Step();
 
 			foreach (Invocation inv in invokes.ToArray())
 			{
@@ -240,10 +233,6 @@ namespace UnityEngine
 						Debug.LogError("Trying to Invoke method: " + inv.target.GetType().Name + "." + inv.method + " couldn't be called.");
 				}
 			}
-
-			foreach (MonoBehaviour mb in behaviours) if (mb.started && Runs(mb)) Messages.Call(mb, "LateUpdate", null);
-			foreach (Coroutine co in behaviours.SelectMany(b => b.coroutines).ToArray())
-				if (!co.done && co.WaitsForEndOfFrame) co.Step();
 
 			for (int guard = 0; guard < 100; guard++)
 			{

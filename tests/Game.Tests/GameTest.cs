@@ -31,6 +31,7 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose()
 	{
+		Environment.SetEnvironmentVariable("GAME_DEVICE_ID", null);
 		PlayerLoop.Reset();
 		try { Directory.Delete(DataFolder, true); } catch (IOException) { }
 	}

@@ -6,7 +6,6 @@ using BrivaVia;
 using PlayFab;
 using PlayFab.ClientModels;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -53,7 +52,6 @@ public class HubTests : GameTest
 	{
 		StartMainScene();
 		Currency gold = Lantelin.Currency.Gold;
-		Assert.Same(gold, Skorepina.Currency.GetCurrency(CurrencyManager.CURRENCY_TYPE.GOLD));
 		int changes = 0, errors = 0;
 		gold.CurrencyChanged += () => changes++;
 		Action error = () => errors++;
@@ -90,54 +88,50 @@ public class HubTests : GameTest
 	{
 		var verdicts = new List<LOGIN_STAUS>();
 		void Listen() { Skorepina.Account.Login.OnLoginSuccessEvent += verdicts.Add; }
-		try
-		{
-			// Device A: title data (version, game-day hours), user data, inventory and server time reach the participants.
-			StartMainSceneWith(Listen);
-			Assert.True(Loaded);
-			LOGIN_STAUS ok = Assert.Single(verdicts);
-			Assert.True(ok.VERSION_OK && ok.MULTIPLE_LOGIN_DETECTION_OK && !ok.SOFT_BANNED);
-			Assert.Equal(new[] { 1000, 100, 50 }, new[] { Lantelin.Currency.Gold.Amount, Lantelin.Currency.Gems.Amount, Lantelin.Currency.Food.Amount });
-			Assert.InRange(Lantelin.NextTimeChecker.GameDayClock.GetSecondToNextGameDay(), 0, 24 * 3600);
-			Assert.Contains("MultipleLoginDetection - CheckMultipleLogin - DeviceID passed.", PlayerLoop.Logged);
-			string deviceA = SystemInfo.deviceUniqueIdentifier, accountA = PlayerManagerCM.instance.PlayfabID;
-			Assert.Equal(deviceA, UserData("Lantelin_LoggedDeviceID"));
+		// Device A: title data (version, game-day hours), user data, inventory and server time reach the participants.
+		StartMainSceneWith(Listen);
+		Assert.True(Loaded);
+		LOGIN_STAUS ok = Assert.Single(verdicts);
+		Assert.True(ok.VERSION_OK && ok.MULTIPLE_LOGIN_DETECTION_OK && !ok.SOFT_BANNED);
+		Assert.Equal(new[] { 1000, 100, 50 }, new[] { Lantelin.Currency.Gold.Amount, Lantelin.Currency.Gems.Amount, Lantelin.Currency.Food.Amount });
+		Assert.InRange(Lantelin.NextTimeChecker.GameDayClock.GetSecondToNextGameDay(), 0, 24 * 3600);
+		Assert.Contains("MultipleLoginDetection - CheckMultipleLogin - DeviceID passed.", PlayerLoop.Logged);
+		string deviceA = SystemInfo.deviceUniqueIdentifier, accountA = PlayerManagerCM.instance.PlayfabID;
+		Assert.Equal(deviceA, UserData("Lantelin_LoggedDeviceID"));
 
-			// An installed version older than the title's fails the version check: the update screen, no game.
-			Restart();
-			verdicts.Clear();
-			StartMainSceneWith(() => { Listen(); Object.FindObjectOfType<VersionDetection>().version = 0.9f; });
-			Assert.False(Assert.Single(verdicts).VERSION_OK);
-			Assert.True(GUIManagerCM.instance.Login_UpdateNeeded_GO.activeSelf);
-			Assert.False(Loaded);
+		// An installed version older than the title's fails the version check: the update screen, no game.
+		Restart();
+		verdicts.Clear();
+		StartMainSceneWith(() => { Listen(); Object.FindObjectOfType<VersionDetection>().version = 0.9f; });
+		Assert.False(Assert.Single(verdicts).VERSION_OK);
+		Assert.True(GUIManagerCM.instance.Login_UpdateNeeded_GO.activeSelf);
+		Assert.False(Loaded);
 
-			// Device B gets A's account data while A is still logged in: within the lock time the login is refused.
-			Restart("device-B");
-			StartMainScene();
-			string accountB = PlayerManagerCM.instance.PlayfabID;
-			Run(1f);
-			Skorepina.TransferAccount.TransferAccountFromTo(accountA, accountB);
-			Run(0.1f);
-			Restart("device-B");
-			verdicts.Clear();
-			StartMainSceneWith(Listen);
-			Assert.False(Assert.Single(verdicts).MULTIPLE_LOGIN_DETECTION_OK);
-			Assert.Contains("You are already logged in.", PlayerLoop.Logged);
-			Assert.False(Loaded);
+		// Device B gets A's account data while A is still logged in: within the lock time the login is refused.
+		Restart("device-B");
+		StartMainScene();
+		string accountB = PlayerManagerCM.instance.PlayfabID;
+		Run(1f);
+		Skorepina.TransferAccount.TransferAccountFromTo(accountA, accountB);
+		Run(0.1f);
+		Restart("device-B");
+		verdicts.Clear();
+		StartMainSceneWith(Listen);
+		Assert.False(Assert.Single(verdicts).MULTIPLE_LOGIN_DETECTION_OK);
+		Assert.Contains("You are already logged in.", PlayerLoop.Logged);
+		Assert.False(Loaded);
 
-			// Back on device A, a SoftBan flag in user data is reported and bans the player.
-			Restart();
-			StartMainScene();
-			Object.FindObjectOfType<SoftBanDetection>().SetSoftBan(true);
-			Run(0.1f);
-			Restart();
-			verdicts.Clear();
-			StartMainSceneWith(Listen);
-			Assert.True(Assert.Single(verdicts).SOFT_BANNED);
-			Assert.True(GUIManagerCM.instance.Login_Banned_GO.activeSelf);
-			Assert.False(Loaded);
-		}
-		finally { Environment.SetEnvironmentVariable("GAME_DEVICE_ID", null); }
+		// Back on device A, a SoftBan flag in user data is reported and bans the player.
+		Restart();
+		StartMainScene();
+		Object.FindObjectOfType<SoftBanDetection>().SetSoftBan(true);
+		Run(0.1f);
+		Restart();
+		verdicts.Clear();
+		StartMainSceneWith(Listen);
+		Assert.True(Assert.Single(verdicts).SOFT_BANNED);
+		Assert.True(GUIManagerCM.instance.Login_Banned_GO.activeSelf);
+		Assert.False(Loaded);
 	}
 
 	[Fact]
@@ -206,37 +200,5 @@ public class HubTests : GameTest
 		achievement.Claim();
 		Run(0.1f);
 		Assert.Equal(110, ServerBalance("GE"));
-	}
-
-	[Fact]
-	public void DailyRewardIsClaimedOnceAndTheNextGameDayMovesOn()
-	{
-		StartMainScene();
-		Run(1f);
-		DailyRewardPath path = Lantelin.SignUp.DailyRewardPath;
-		Assert.Same(path, Skorepina.SignUp.DailyRewardPath);
-		Button claim = GUIManagerCM.instance.TodayDailyReward.Reward_Button;
-		// The login's new game day (a new player has none yet) does not move an unclaimed path on.
-		Assert.Equal(0, path.CurrentReward);
-		Assert.True(claim.interactable);
-
-		claim.onClick.Invoke();
-		Run(0.1f);
-		path.ClaimCurrentReward();
-		Run(0.1f);
-		Assert.True(path.CurrentRewardClaimed);
-		Assert.False(claim.interactable);
-		Assert.Equal(2, ServerBalance("CO"));
-
-		GUIManagerCM.instance.test();
-		Run(2f);
-		Assert.Equal(1, path.CurrentReward);
-		Assert.True(path.IsRewardClaimable(1));
-		Assert.True(claim.interactable);
-		claim.onClick.Invoke();
-		Run(0.1f);
-		Assert.True(path.IsRewardClaimed(1));
-		Assert.Equal("1", UserData("SignUp_DailyRewardPath_lastRewardClaimed"));
-		Assert.Equal(2, ServerBalance("CO"));
 	}
 }

@@ -132,9 +132,10 @@ public class ManagerTests : GameTest
 		foreach (string key in new[] { "SpellBook_Warrior", "Recipes_Warrior", "TreasureChests_Warrior" })
 			Assert.Equal(Held()[key], saved[key]);
 
-		// The queued effects play one after another once shown.
+		// The queued effects show one at a time, in order, once shown.
 		int mark = PlayerLoop.Logged.Count;
 		GUIManagerCM.instance.ShowRewardsEffect();
+		Assert.Equal(new[] { "Reward: 250 Gold, 0 Exp" }, PlayerLoop.Logged.Skip(mark).Where(l => l.StartsWith("Reward:")));
 		Run(1f);
 		Assert.Equal(new[] { "Reward: 250 Gold, 0 Exp", "Reward: 3 PUNCH spell", "Reward: " + recipe.EquipName + " recipe", "Reward: Wooden Chest" },
 			PlayerLoop.Logged.Skip(mark).Where(l => l.StartsWith("Reward:")));

@@ -9,7 +9,7 @@ using PlayFab.ClientModels;
 using UnityEngine;
 using Xunit;
 
-public class SocialTests : GameTest, IDisposable
+public class SocialTests : GameTest
 {
 	static void Click(string name) { Assert.True(Program.Command(new[] { "click", name }), name); }
 
@@ -25,12 +25,6 @@ public class SocialTests : GameTest, IDisposable
 		StartMainScene();
 		Run(0.5f);
 		if (PlayerManagerCM.instance.TutorialProgress == 0) Click("SkipTutorial_Button");
-	}
-
-	public new void Dispose()
-	{
-		Environment.SetEnvironmentVariable("GAME_DEVICE_ID", null);
-		base.Dispose();
 	}
 
 	static string[] Bodies(ChatPanel panel) { return panel.ChatBox.GetComponentsInChildren<Chat_Entry>(true).Select(e => e.Body.text).ToArray(); }

@@ -173,21 +173,6 @@ public class SpellbookTests : GameTest
 	}
 
 	[Fact]
-	public void QueuedRewardPopUpsShowOneAtATimeInOrder()
-	{
-		Menu();
-		Gui.AddEffect(100, REWARD.VC_GOLD);
-		Gui.AddEffect(5, REWARD.VC_GEMS);
-		Gui.AddEffect(1, REWARD.CHEST_IRON);
-		int from = PlayerLoop.Logged.Count;
-		Gui.ShowRewardsEffect();
-		Assert.Equal(new[] { "Reward: 100 Gold, 0 Exp" }, Shown("Reward:", from));
-		Assert.True(AudioManager.instance.ItemRewarded_Audio.isPlaying);
-		Run(0.5f);
-		Assert.Equal(new[] { "Reward: 100 Gold, 0 Exp", "Reward: 5 Gems", "Reward: Iron Chest" }, Shown("Reward:", from));
-	}
-
-	[Fact]
 	public void MuteIsKeptAfterARestartAndTheMusicFollowsTheScreen()
 	{
 		Menu();

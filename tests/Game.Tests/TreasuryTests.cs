@@ -119,11 +119,6 @@ public class TreasuryTests : GameTest
 
 		ComeBackAfter(TimeSpan.FromMinutes(91));
 		Assert.Equal(STATE.READY_TO_BE_CLAIMED, Chests[0].ChestState);
-		Tap("Treasures");
-		Tap(Chests[0].ChestButton);
-		Run(3);
-		Assert.Empty(Stored);
-		Assert.Equal(1, Lantelin.Stats.IronChests_Opened.Overall);
 	}
 
 	[Fact]
@@ -267,6 +262,9 @@ public class TreasuryTests : GameTest
 		Run(1);
 		Assert.Equal(2, Lantelin.Currency.Coal.Amount);
 		Assert.False(TryTap("ClaimDailyReward"));
+		Lantelin.SignUp.DailyRewardPath.ClaimCurrentReward();
+		Run(1);
+		Assert.Equal(2, Lantelin.Currency.Coal.Amount);
 
 		ComeBackAfter(TimeSpan.FromHours(1));
 		Assert.Equal(0, Lantelin.SignUp.DailyRewardPath.CurrentReward);

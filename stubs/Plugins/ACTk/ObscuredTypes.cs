@@ -4,7 +4,7 @@ using System;
 namespace CodeStage.AntiCheat.ObscuredTypes
 {
 	[Serializable]
-	public struct ObscuredInt : IEquatable<ObscuredInt>
+	public struct ObscuredInt
 	{
 		private int value;
 
@@ -13,52 +13,40 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		public static ObscuredInt operator ++(ObscuredInt o) { return o.value + 1; }
 		public static ObscuredInt operator --(ObscuredInt o) { return o.value - 1; }
 
-		public bool Equals(ObscuredInt other) { return value == other.value; }
-		public override bool Equals(object obj) { return obj is ObscuredInt o && Equals(o); }
-		public override int GetHashCode() { return value.GetHashCode(); }
 		public override string ToString() { return value.ToString(); }
 		public string ToString(string format) { return value.ToString(format); }
 	}
 
 	[Serializable]
-	public struct ObscuredLong : IEquatable<ObscuredLong>
+	public struct ObscuredLong
 	{
 		private long value;
 
 		public static implicit operator ObscuredLong(long v) { return new ObscuredLong { value = v }; }
 		public static implicit operator long(ObscuredLong o) { return o.value; }
 
-		public bool Equals(ObscuredLong other) { return value == other.value; }
-		public override bool Equals(object obj) { return obj is ObscuredLong o && Equals(o); }
-		public override int GetHashCode() { return value.GetHashCode(); }
 		public override string ToString() { return value.ToString(); }
 	}
 
 	[Serializable]
-	public struct ObscuredFloat : IEquatable<ObscuredFloat>
+	public struct ObscuredFloat
 	{
 		private float value;
 
 		public static implicit operator ObscuredFloat(float v) { return new ObscuredFloat { value = v }; }
 		public static implicit operator float(ObscuredFloat o) { return o.value; }
 
-		public bool Equals(ObscuredFloat other) { return value.Equals(other.value); }
-		public override bool Equals(object obj) { return obj is ObscuredFloat o && Equals(o); }
-		public override int GetHashCode() { return value.GetHashCode(); }
 		public override string ToString() { return value.ToString(); }
 	}
 
 	[Serializable]
-	public struct ObscuredBool : IEquatable<ObscuredBool>
+	public struct ObscuredBool
 	{
 		private bool value;
 
 		public static implicit operator ObscuredBool(bool v) { return new ObscuredBool { value = v }; }
 		public static implicit operator bool(ObscuredBool o) { return o.value; }
 
-		public bool Equals(ObscuredBool other) { return value == other.value; }
-		public override bool Equals(object obj) { return obj is ObscuredBool o && Equals(o); }
-		public override int GetHashCode() { return value.GetHashCode(); }
 		public override string ToString() { return value.ToString(); }
 	}
 }

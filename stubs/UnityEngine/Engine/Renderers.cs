@@ -1,6 +1,4 @@
 // Stand-in for Renderer, SpriteRenderer, Camera, Animation/AnimationClip and ParticleSystem: state and timing, nothing drawn.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
 	public class Renderer : Component
@@ -34,21 +32,13 @@ namespace UnityEngine
 	public sealed class Animation : Behaviour
 	{
 		public AnimationClip clip;
-		[SerializeField] List<AnimationClip> m_Clips = new List<AnimationClip>();
-		[SerializeField] List<string> m_Names = new List<string>();
 		float endsAt = -1f;
-
-		public void AddClip(AnimationClip clip, string newName) { m_Clips.Add(clip); m_Names.Add(newName); }
 
 		/// <summary>Plays the default clip for its length; without a clip nothing plays, as in Unity.</summary>
 		public bool Play() { return Start(clip); }
 
-		/// <summary>Plays the clip added under that name (or the default clip of that name).</summary>
-		public bool Play(string animation)
-		{
-			int i = m_Names.IndexOf(animation);
-			return Start(i >= 0 ? m_Clips[i] : clip != null && clip.name == animation ? clip : null);
-		}
+		/// <summary>Plays the default clip if it has that name (no other clips are added here).</summary>
+		public bool Play(string animation) { return Start(clip != null && clip.name == animation ? clip : null); }
 
 		bool Start(AnimationClip c)
 		{
@@ -60,17 +50,15 @@ namespace UnityEngine
 		public bool isPlaying { get { return Time.time < endsAt; } }
 	}
 
-	/// <summary>A system plays for duration seconds (forever when loop is set), from activation when playOnAwake is set.</summary>
+	/// <summary>A system plays for duration seconds, from activation.</summary>
 	public sealed class ParticleSystem : MonoBehaviour
 	{
 		public float duration = 5f;
-		public bool loop;
-		public bool playOnAwake = true;
 		public bool enableEmission { get; set; } = true;
 		bool playing;
 		float startedAt;
 
-		void OnEnable() { if (playOnAwake) Play(false); }
+		void OnEnable() { Play(false); }
 
 		public void Play(bool withChildren)
 		{
@@ -84,10 +72,10 @@ namespace UnityEngine
 		public bool IsAlive(bool withChildren)
 		{
 			foreach (ParticleSystem ps in Systems(withChildren))
-				if (ps.playing && (ps.loop || Time.time < ps.startedAt + ps.duration)) return true;
+				if (ps.playing && Time.time < ps.startedAt + ps.duration) return true;
 			return false;
 		}
 
-		ParticleSystem[] Systems(bool withChildren) { return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }
+		ParticleSystem[] Systems(bool withChildren) { return withChildren ? gameObject.GetComponentsInChildren<ParticleSystem>(true) : new[] { this }; }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for Texture, Texture2D and Sprite: blank images that know their size (read from PNG/JPEG headers when loaded).
+// Stand-in for Texture, Texture2D and Sprite: blank images; a loaded texture knows its size (read from PNG/JPEG headers).
 namespace UnityEngine
 {
 	public class Texture : Object
@@ -11,7 +11,7 @@ namespace UnityEngine
 
 	public sealed class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { w = width; h = height; }
+		Texture2D(int width, int height) { w = width; h = height; }
 
 		/// <summary>The size of a PNG or JPEG image; other data gives Unity's 8x8 error texture.</summary>
 		internal static Texture2D FromImage(byte[] d)
@@ -43,14 +43,7 @@ namespace UnityEngine
 
 	public sealed class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
-
-		/// <summary>pivot is given relative to the rect (0.5, 0.5 = centre) and kept in pixels, as Unity reports it.</summary>
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-		{
-			return new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height) };
-		}
+		/// <summary>A blank sprite: nothing is drawn, so nothing of the texture is kept.</summary>
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite(); }
 	}
 }

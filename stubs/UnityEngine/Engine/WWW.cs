@@ -12,43 +12,38 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient();
 		readonly Task<byte[]> request;
 		byte[] data;
-		string failure;
 		bool done;
 
 		public WWW(string url)
 		{
 			if (url != null && url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
 			{
+				// A file that can't be read gives no bytes, as a failed download does.
 				try { data = File.ReadAllBytes(new Uri(url).LocalPath); }
-				catch (Exception e) { failure = "Couldn't open file " + url + ": " + e.Message; }
+				catch (Exception) { }
 				done = true;
 			}
 			else if (url != null && (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)))
 				request = Fetch(url);
 			else
-			{
-				failure = "<url> malformed";
 				done = true;
-			}
 		}
 
 		static async Task<byte[]> Fetch(string url)
 		{
 			using (HttpResponseMessage response = await client.GetAsync(url).ConfigureAwait(false))
 			{
-				if (!response.IsSuccessStatusCode) throw new HttpRequestException((int)response.StatusCode + " " + response.ReasonPhrase);
-				return await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+				return response.IsSuccessStatusCode ? await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false) : null;
 			}
 		}
 
-		public bool isDone
+		bool isDone
 		{
 			get
 			{
 				if (!done && request.IsCompleted)
 				{
 					if (request.IsCompletedSuccessfully) data = request.Result;
-					else failure = request.Exception?.GetBaseException().Message ?? "Request canceled";
 					done = true;
 				}
 				return done;
@@ -57,10 +52,7 @@ namespace UnityEngine
 
 		public override bool keepWaiting { get { return !isDone; } }
 
-		/// <summary>null while loading and after success.</summary>
-		public string error { get { return isDone ? failure : null; } }
-
-		public byte[] bytes { get { return isDone && data != null ? data : new byte[0]; } }
+		byte[] bytes { get { return isDone && data != null ? data : new byte[0]; } }
 
 		/// <summary>The bytes as UTF-8, without a byte-order mark.</summary>
 		public string text

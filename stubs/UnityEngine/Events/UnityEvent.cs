@@ -82,8 +82,5 @@ namespace UnityEngine.Events
 	}
 
 	[Serializable]
-	public class UnityEvent<T0, T1> : UnityEventBase
-	{
-		public void Invoke(T0 arg0, T1 arg1) { Fire(new object[] { arg0, arg1 }); }
-	}
+	public class UnityEvent<T0, T1> : UnityEventBase { }
 }

@@ -17,9 +17,9 @@ namespace UnityEngine.Networking
 		NetworkIdentity Identity { get { return gameObject == null ? null : gameObject.GetComponent<NetworkIdentity>(); } }
 
 		/// <summary>Spawned on the server and the server still running.</summary>
-		public bool isServer { get { NetworkIdentity id = Identity; return id != null && id.isServer; } }
-		public bool isClient { get { NetworkIdentity id = Identity; return id != null && id.isClient; } }
-		public bool isLocalPlayer { get { NetworkIdentity id = Identity; return id != null && id.isLocalPlayer; } }
+		public bool isServer { get { NetworkIdentity id = Identity; return id != null && id.m_IsServer && NetworkServer.active; } }
+		public bool isClient { get { NetworkIdentity id = Identity; return id != null && id.m_IsClient; } }
+		public bool isLocalPlayer { get { NetworkIdentity id = Identity; return id != null && id.m_IsLocalPlayer; } }
 		public bool hasAuthority { get { NetworkIdentity id = Identity; return id != null && id.hasAuthority; } }
 		public NetworkInstanceId netId { get { NetworkIdentity id = Identity; return id == null ? new NetworkInstanceId(0) : id.netId; } }
 
@@ -30,15 +30,12 @@ namespace UnityEngine.Networking
 		protected void SetSyncVar<T>(T value, ref T fieldValue, uint dirtyBit)
 		{
 			if (EqualityComparer<T>.Default.Equals(value, fieldValue)) return;
-			SetDirtyBit(dirtyBit);
+			m_SyncVarDirtyBits |= dirtyBit;
 			fieldValue = value;
 		}
 
-		public void SetDirtyBit(uint dirtyBit) { m_SyncVarDirtyBits |= dirtyBit; }
-
 		public virtual void OnStartServer() { }
 		public virtual void OnStartClient() { }
-		public virtual void OnStartLocalPlayer() { }
 		public virtual void OnStartAuthority() { }
 		public virtual void OnNetworkDestroy() { }
 

@@ -12,15 +12,10 @@ namespace UnityEngine.Networking
 		[NonSerialized] internal NetworkInstanceId m_NetId;
 		[NonSerialized] internal bool m_Spawned, m_NetworkDestroyed, m_IsServer, m_IsClient, m_HasAuthority, m_IsLocalPlayer;
 		[NonSerialized] internal NetworkConnection m_ConnectionToClient;
-		[NonSerialized] internal short m_PlayerControllerId = -1;
 
 		public NetworkInstanceId netId { get { return m_NetId; } }
-		public bool isServer { get { return m_IsServer && NetworkServer.active; } }
-		public bool isClient { get { return m_IsClient; } }
 		public bool hasAuthority { get { return m_HasAuthority; } }
-		public bool isLocalPlayer { get { return m_IsLocalPlayer; } }
 		public NetworkConnection connectionToClient { get { return m_ConnectionToClient; } }
-		public short playerControllerId { get { return m_PlayerControllerId; } }
 
 		void OnDestroy() { NetworkServer.NetworkDestroyed(this); }
 	}
@@ -42,16 +37,5 @@ namespace UnityEngine.Networking
 	}
 
 	/// <summary>A link between the server and a client; here only the host's own local client.</summary>
-	public class NetworkConnection
-	{
-		public int connectionId;
-		public string address;
-		public bool isReady;
-
-		internal NetworkConnection(int connectionId, string address)
-		{
-			this.connectionId = connectionId;
-			this.address = address;
-		}
-	}
+	public class NetworkConnection { }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UNet's NetworkServer, ClientScene and NetworkClient: a host (server and its local client) in this process.
+// Stand-in for UNet's NetworkServer and ClientScene: a host (server and its local client) in this process.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -26,7 +26,7 @@ namespace UnityEngine.Networking
 		{
 			s_Active = true;
 			s_LocalClientActive = true;
-			var local = new NetworkConnection(0, "localClient");
+			var local = new NetworkConnection();
 			s_Connections.Clear();
 			s_Connections.Add(local);
 			ClientScene.objects.Clear();
@@ -99,13 +99,11 @@ namespace UnityEngine.Networking
 				return false;
 			}
 			id.m_ConnectionToClient = conn;
-			id.m_PlayerControllerId = playerControllerId;
 			Spawn(player);
 			if (!id.m_Spawned) return false;
 			id.m_HasAuthority = true;
 			id.m_IsLocalPlayer = true;
 			foreach (NetworkBehaviour nb in player.GetComponents<NetworkBehaviour>()) nb.OnStartAuthority();
-			foreach (NetworkBehaviour nb in player.GetComponents<NetworkBehaviour>()) nb.OnStartLocalPlayer();
 			return true;
 		}
 
@@ -113,14 +111,6 @@ namespace UnityEngine.Networking
 		{
 			NetworkIdentity id;
 			return s_Objects.TryGetValue(netId, out id) && id != null ? id.gameObject : null;
-		}
-
-		/// <summary>Unspawns the object now (OnNetworkDestroy) and destroys it at the end of the frame.</summary>
-		public static void Destroy(GameObject obj)
-		{
-			NetworkIdentity id = obj.GetComponent<NetworkIdentity>();
-			if (id != null) NetworkDestroyed(id);
-			Object.Destroy(obj);
 		}
 
 		/// <summary>Once per spawned object: forget it here, leave its key in ClientScene.objects with no object, tell its scripts.</summary>
@@ -144,9 +134,6 @@ namespace UnityEngine.Networking
 			s_Objects.Clear();
 			s_Connections.Clear();
 			ClientScene.objects.Clear();
-			NetworkClient.active = false;
-			NetworkManager.singleton = null;
-			NetworkManager.host = null;
 		}
 	}
 
@@ -162,34 +149,5 @@ namespace UnityEngine.Networking
 			NetworkIdentity id;
 			return s_Objects.TryGetValue(netId, out id) && id != null ? id.gameObject : null;
 		}
-
-		public static bool Ready(NetworkConnection conn)
-		{
-			if (conn == null) return false;
-			conn.isReady = true;
-			return true;
-		}
-
-		/// <summary>Asks the server (the host's NetworkManager) to add this client's player.</summary>
-		public static bool AddPlayer(NetworkConnection readyConn, short playerControllerId)
-		{
-			if (readyConn == null || !readyConn.isReady || NetworkManager.host == null)
-			{
-				Debug.LogError("AddPlayer: the connection is not ready or no host is running.");
-				return false;
-			}
-			NetworkManager.host.OnServerAddPlayer(readyConn, playerControllerId);
-			return true;
-		}
-	}
-
-	/// <summary>The host's local client.</summary>
-	public class NetworkClient
-	{
-		public static bool active { get; internal set; }
-		public NetworkConnection connection { get; private set; }
-		public bool isConnected { get { return connection != null && active; } }
-
-		internal NetworkClient(NetworkConnection connection) { this.connection = connection; }
 	}
 }

@@ -24,22 +24,15 @@ namespace UnityEngine.Purchasing
 			return receiptJson != null && issued.TryGetValue(receiptJson, out kept) && kept == signature;
 		}
 
-		// A Google-Play-shaped receipt: {"Store","TransactionID","Payload"} with Payload holding {"json","signature"}.
+		// A Google-Play-shaped receipt: {"Payload"} holding {"json","signature"}; the json names the product, its token makes it unique.
 		private static string Issue(Product product)
 		{
 			string token = Convert.ToHexString(RandomNumberGenerator.GetBytes(16)).ToLowerInvariant();
-			string json = JsonSerializer.Serialize(new Dictionary<string, object>
-			{
-				{ "orderId", "GPA." + RandomNumberGenerator.GetInt32(1000, 10000) + "-" + RandomNumberGenerator.GetInt32(1000, 10000) + "-" + RandomNumberGenerator.GetInt32(1000, 10000) },
-				{ "productId", product.definition.id },
-				{ "purchaseTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() },
-				{ "purchaseState", 0 },
-				{ "purchaseToken", token }
-			}, plain);
+			string json = JsonSerializer.Serialize(new Dictionary<string, string> { { "productId", product.definition.id }, { "purchaseToken", token } }, plain);
 			string signature = Convert.ToBase64String(RandomNumberGenerator.GetBytes(64));
 			issued[json] = signature;
 			string payload = JsonSerializer.Serialize(new Dictionary<string, string> { { "json", json }, { "signature", signature } }, plain);
-			return JsonSerializer.Serialize(new Dictionary<string, string> { { "Store", "GooglePlay" }, { "TransactionID", token }, { "Payload", payload } }, plain);
+			return JsonSerializer.Serialize(new Dictionary<string, string> { { "Payload", payload } }, plain);
 		}
 
 		internal sealed class Controller : IStoreController, IExtensionProvider, IAppleExtensions
