@@ -1271,7 +1271,7 @@ public class HeroBuff : NetworkBehaviour
         set
         {
             uint newValue = value;
-            ref uint @field = ref Owner_netID;
+            ref uint field = ref Owner_netID;
             uint dirtyBit = 1u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1279,7 +1279,7 @@ public class HeroBuff : NetworkBehaviour
                 OnOwnerChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<uint>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<uint>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1290,7 +1290,7 @@ public class HeroBuff : NetworkBehaviour
         set
         {
             int newValue = value;
-            ref int @field = ref BuffType;
+            ref int field = ref BuffType;
             uint dirtyBit = 2u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1298,7 +1298,7 @@ public class HeroBuff : NetworkBehaviour
                 OnBuffTypeChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1309,7 +1309,7 @@ public class HeroBuff : NetworkBehaviour
         set
         {
             int newValue = value;
-            ref int @field = ref BuffDuration_Max;
+            ref int field = ref BuffDuration_Max;
             uint dirtyBit = 4u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1317,7 +1317,7 @@ public class HeroBuff : NetworkBehaviour
                 OnBuffDurationChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1328,7 +1328,7 @@ public class HeroBuff : NetworkBehaviour
         set
         {
             int newValue = value;
-            ref int @field = ref BuffPower_Total;
+            ref int field = ref BuffPower_Total;
             uint dirtyBit = 8u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1336,7 +1336,7 @@ public class HeroBuff : NetworkBehaviour
                 OnBuffPowerChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
     

@@ -1583,7 +1583,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             string newValue = value;
-            ref string @field = ref PlayfabID;
+            ref string field = ref PlayfabID;
             uint dirtyBit = 1u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1591,7 +1591,7 @@ public class HeroCard : NetworkBehaviour {
                 OnPlayfabIDChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<string>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<string>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1602,7 +1602,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             int newValue = value;
-            ref int @field = ref HeroType;
+            ref int field = ref HeroType;
             uint dirtyBit = 2u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1610,7 +1610,7 @@ public class HeroCard : NetworkBehaviour {
                 OnHeroTypeChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1621,7 +1621,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             int newValue = value;
-            ref int @field = ref ManaMax;
+            ref int field = ref ManaMax;
             uint dirtyBit = 4u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1629,7 +1629,7 @@ public class HeroCard : NetworkBehaviour {
                 OnMaxManaChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1640,7 +1640,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             int newValue = value;
-            ref int @field = ref HealthMax;
+            ref int field = ref HealthMax;
             uint dirtyBit = 8u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1648,7 +1648,7 @@ public class HeroCard : NetworkBehaviour {
                 OnHealthMaxChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1659,7 +1659,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             int newValue = value;
-            ref int @field = ref Health;
+            ref int field = ref Health;
             uint dirtyBit = 16u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1667,7 +1667,7 @@ public class HeroCard : NetworkBehaviour {
                 OnHealthChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1678,7 +1678,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             int newValue = value;
-            ref int @field = ref SpellPower;
+            ref int field = ref SpellPower;
             uint dirtyBit = 32u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1686,7 +1686,7 @@ public class HeroCard : NetworkBehaviour {
                 OnSpellPowerChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1697,7 +1697,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             float newValue = value;
-            ref float @field = ref Luck;
+            ref float field = ref Luck;
             uint dirtyBit = 64u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1705,7 +1705,7 @@ public class HeroCard : NetworkBehaviour {
                 OnLuckChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<float>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<float>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1716,7 +1716,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             int newValue = value;
-            ref int @field = ref Defense;
+            ref int field = ref Defense;
             uint dirtyBit = 128u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1724,7 +1724,7 @@ public class HeroCard : NetworkBehaviour {
                 OnDefenseChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1735,7 +1735,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             float newValue = value;
-            ref float @field = ref Speed;
+            ref float field = ref Speed;
             uint dirtyBit = 256u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1743,7 +1743,7 @@ public class HeroCard : NetworkBehaviour {
                 OnSpeedChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<float>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<float>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1754,7 +1754,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             string newValue = value;
-            ref string @field = ref Hero_Name;
+            ref string field = ref Hero_Name;
             uint dirtyBit = 512u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1762,7 +1762,7 @@ public class HeroCard : NetworkBehaviour {
                 OnNameChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<string>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<string>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -1773,7 +1773,7 @@ public class HeroCard : NetworkBehaviour {
         set
         {
             int newValue = value;
-            ref int @field = ref Owner;
+            ref int field = ref Owner;
             uint dirtyBit = 1024u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -1781,7 +1781,7 @@ public class HeroCard : NetworkBehaviour {
                 OnOwnerChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 

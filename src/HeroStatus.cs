@@ -549,7 +549,7 @@ public class HeroStatus : NetworkBehaviour
         set
         {
             int newValue = value;
-            ref int @field = ref heroType_INT;
+            ref int field = ref heroType_INT;
             uint dirtyBit = 1u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -557,7 +557,7 @@ public class HeroStatus : NetworkBehaviour
                 OnHeroTypeChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -568,7 +568,7 @@ public class HeroStatus : NetworkBehaviour
         set
         {
             string newValue = value;
-            ref string @field = ref playfabID;
+            ref string field = ref playfabID;
             uint dirtyBit = 4u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -576,7 +576,7 @@ public class HeroStatus : NetworkBehaviour
                 OnPlayfabIDChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<string>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<string>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -587,7 +587,7 @@ public class HeroStatus : NetworkBehaviour
         set
         {
             int newValue = value;
-            ref int @field = ref equipedWeapon;
+            ref int field = ref equipedWeapon;
             uint dirtyBit = 8u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -595,7 +595,7 @@ public class HeroStatus : NetworkBehaviour
                 OnEquipedWeapon(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -606,7 +606,7 @@ public class HeroStatus : NetworkBehaviour
         set
         {
             int newValue = value;
-            ref int @field = ref equipedBody;
+            ref int field = ref equipedBody;
             uint dirtyBit = 16u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -614,7 +614,7 @@ public class HeroStatus : NetworkBehaviour
                 OnEquipedBody(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -625,7 +625,7 @@ public class HeroStatus : NetworkBehaviour
         set
         {
             int newValue = value;
-            ref int @field = ref equipedHead;
+            ref int field = ref equipedHead;
             uint dirtyBit = 32u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -633,7 +633,7 @@ public class HeroStatus : NetworkBehaviour
                 OnEquipedHead(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -644,7 +644,7 @@ public class HeroStatus : NetworkBehaviour
         set
         {
             int newValue = value;
-            ref int @field = ref equipedBoots;
+            ref int field = ref equipedBoots;
             uint dirtyBit = 64u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -652,7 +652,7 @@ public class HeroStatus : NetworkBehaviour
                 OnEquipedBoots(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<int>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<int>(newValue, ref field, dirtyBit);
         }
     }
 
@@ -663,7 +663,7 @@ public class HeroStatus : NetworkBehaviour
         set
         {
             string newValue = value;
-            ref string @field = ref playerName;
+            ref string field = ref playerName;
             uint dirtyBit = 128u;
             if (NetworkServer.localClientActive && !base.syncVarHookGuard)
             {
@@ -671,7 +671,7 @@ public class HeroStatus : NetworkBehaviour
                 OnPlayerNameChanged(value);
                 base.syncVarHookGuard = false;
             }
-            base.SetSyncVar<string>(newValue, ref @field, dirtyBit);
+            base.SetSyncVar<string>(newValue, ref field, dirtyBit);
         }
     }
 

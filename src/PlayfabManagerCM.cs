@@ -292,17 +292,17 @@ public class PlayfabManagerCM : MonoBehaviour, IPlayFabLoginParticipantUser
     }
 
     /// <summary>
-    /// Runs after every Mythril chest. Nothing in the code records what these rules check, so
-    /// they only log.
+    /// Runs after every Mythril chest: each rule is checked on the server, by the cloud script of
+    /// its name.
     /// </summary>
     public void CheckIfPlayerIsCheaterBySpecialRules_1()
     {
-        Debug.Log("CheckIfPlayerIsCheaterBySpecialRules_1: no rule to check.");
+        PlayFabClientAPI.RunCloudScript(new RunCloudScriptRequest { ActionId = "CheckIfPlayerIsCheaterBySpecialRules_1" }, result => { }, OnPlayFabError);
     }
 
     public void CheckIfPlayerIsCheaterBySpecialRules_2()
     {
-        Debug.Log("CheckIfPlayerIsCheaterBySpecialRules_2: no rule to check.");
+        PlayFabClientAPI.RunCloudScript(new RunCloudScriptRequest { ActionId = "CheckIfPlayerIsCheaterBySpecialRules_2" }, result => { }, OnPlayFabError);
     }
 
     void OnPlayFabError(PlayFabError error)

@@ -28,7 +28,7 @@ namespace BrivaVia
 
 		private void CodeFailed(string message)
 		{
-			Debug.Log("CodeRedeemerPanel - Code not redeemed: " + message);
+			GUIManagerCM.instance.ShowGameMessage(false, message);
 		}
 	}
 }

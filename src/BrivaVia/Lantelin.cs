@@ -8,8 +8,6 @@ namespace BrivaVia
 	/// </summary>
 	public static class Lantelin
 	{
-		public static event Action PlayFabError { add { Hub.PlayFabError += value; } remove { Hub.PlayFabError -= value; } }
-
 		public static void TriggerIsBusy(bool busy) { Hub.TriggerIsBusy(busy); }
 		public static void TriggerPlayFabError() { Hub.TriggerPlayFabError(); }
 
@@ -73,7 +71,6 @@ namespace BrivaVia
 
 		public static class LimitedOffers
 		{
-			public static TimeLimitedOffer GetMostUrgentOffer() { return Hub.Root.GetMostUrgentOffer(); }
 			public static void SaveOffers() { Hub.Root.SaveOffers(); }
 		}
 

@@ -19,8 +19,6 @@ namespace BrivaVia
 		{
 			public static BrivaVia.Currency Gems { get { return Hub.Currencies.Gems; } }
 			public static BrivaVia.Currency Food { get { return Hub.Currencies.Food; } }
-
-			public static BrivaVia.Currency GetCurrency(CurrencyManager.CURRENCY_TYPE type) { return Hub.Currencies.GetCurrency(type); }
 		}
 
 		public static class Utils

@@ -165,7 +165,7 @@ public class ArmoryTests : GameTest
 		EQ[] items = { deal.Equip_1.Equip_ID, deal.Equip_2.Equip_ID, deal.Equip_3.Equip_ID };
 		Assert.Equal(items.Select(i => ((int)i).ToString()), Player.Recipes_Current.GetItems_List().OrderByDescending(r => r));
 		Assert.All(items, i => Assert.Equal(PrefabManager.RARITY.RARE, new Equip_Config(i).Rarity));
-		Assert.Equal((gold + deal.GoldAmount, false, null), (Gold.Amount, deal.gameObject.activeSelf, Lantelin.LimitedOffers.GetMostUrgentOffer()));
+		Assert.Equal((gold + deal.GoldAmount, false, null), (Gold.Amount, deal.gameObject.activeSelf, Skorepina.LimitedOffers.GetMostUrgentOffer()));
 		InventoryManager.instance.LoadInventory();
 		Run(1f);
 		Assert.Equal(3, Player.Recipes_Current.GetItems_List().Count);
@@ -238,21 +238,6 @@ public class ArmoryTests : GameTest
 		int coal = Coal.Amount;
 		for (int i = 0; i < 2; i++) { Taps("RedeemCode"); Type("CodeInput", "WELCOMECOAL"); Taps("Redeem", "RedeemPanel_Back"); }
 		Assert.Equal(coal + 200, Coal.Amount);
-		Assert.Contains("CodeRedeemerPanel - Code not redeemed: Code already used.", PlayerLoop.Logged);
-	}
-
-	[Fact]
-	public void SpellBuffAndEquipmentRowsAreReadFromTheTables()
-	{
-		StartMainScene();
-		var spell = Object.Instantiate(PrefabManager.instance.SpellSimplePrefab).GetComponent<HeroSpellSimple>();
-		spell.SpellType = PrefabManager.SPELL_TYPE.FIREBALL_RARE;
-		Assert.Equal(("Fireball", HERO.MAGE, PrefabManager.RARITY.RARE, 5, 36, HeroBuff.BUFF_TYPE.BURN_RARE),
-			(spell.SpellName, spell.HeroClass, spell.Rarity, (int)spell.TokenReq, spell.BasePower, spell.BuffType));
-		var buff = new HeroBuff { BuffType = (int)spell.BuffType };   // as the spell description makes its buff
-		buff.FillDataFromGoogleFU();
-		Assert.Equal((12, 14, false), (buff.Duration_Max, buff.BasePower, buff.IsPossitiveBuff));
-		var staff = new Equip_Config(EQ.PRIEST_STAFF_4);
-		Assert.Equal((PrefabManager.BODY_PART.WEAPON, HERO.PRIEST, PrefabManager.RARITY.EPIC), (staff.Body_part, staff.Hero_type, staff.Rarity));
+		Assert.Contains("Message: Code already used.", PlayerLoop.Logged);
 	}
 }

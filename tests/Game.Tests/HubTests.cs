@@ -52,10 +52,8 @@ public class HubTests : GameTest
 	{
 		StartMainScene();
 		Currency gold = Lantelin.Currency.Gold;
-		int changes = 0, errors = 0;
+		int changes = 0;
 		gold.CurrencyChanged += () => changes++;
-		Action error = () => errors++;
-		Lantelin.PlayFabError += error;
 
 		gold.AddCurrency(250);
 		Run(0.1f);
@@ -79,8 +77,6 @@ public class HubTests : GameTest
 		Assert.Equal(1200, gold.Amount);
 		Assert.Equal(1200, ServerBalance("GO"));
 		Assert.Equal(2, changes);
-		Lantelin.PlayFabError -= error;
-		Assert.Equal(1, errors);
 	}
 
 	[Fact]

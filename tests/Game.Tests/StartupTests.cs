@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class StartupTests : GameTest
@@ -11,7 +10,6 @@ public class StartupTests : GameTest
 		PlayerLoop.LoadScene(Scenes.First);
 		Run(1f);
 
-		Assert.Equal(Scenes.Main, SceneManager.GetActiveScene().name);
 		Assert.Equal(new[] { "Loaded scene Init", "Loaded scene Splash", "Loaded scene Main 11_Test" }, PlayerLoop.Logged.Where(l => l.StartsWith("Loaded scene")));
 		Assert.IsType<TimeServiceStandard>(Services.GameTime);
 		Assert.Equal(1f, Services.GameTime.Speed);

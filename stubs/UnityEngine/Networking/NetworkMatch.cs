@@ -24,7 +24,6 @@ namespace UnityEngine.Networking.Match
 		public NetworkID networkId { get; internal set; }
 		public string name { get; internal set; }
 		public int currentSize { get; internal set; }
-		public bool isPrivate { get; internal set; }
 	}
 
 	/// <summary>
@@ -48,7 +47,7 @@ namespace UnityEngine.Networking.Match
 		public Coroutine CreateMatch(string matchName, uint matchSize, bool matchAdvertise, string matchPassword, string publicClientAddress, string privateClientAddress, int eloScoreForMatch, int requestDomain, DataResponseDelegate<MatchInfo> callback)
 		{
 			var m = new OpenMatch { advertise = matchAdvertise, domain = requestDomain };
-			m.info = new MatchInfoSnapshot { networkId = (NetworkID)s_NextId++, name = matchName, currentSize = 1, isPrivate = !string.IsNullOrEmpty(matchPassword) };
+			m.info = new MatchInfoSnapshot { networkId = (NetworkID)s_NextId++, name = matchName, currentSize = 1 };
 			s_Matches.Add(m);
 			var info = new MatchInfo(m.info.networkId);
 			PlayerLoop.RunNextFrame(() => callback(true, "", info));
@@ -62,7 +61,6 @@ namespace UnityEngine.Networking.Match
 			{
 				List<MatchInfoSnapshot> found = s_Matches
 					.Where(m => m.advertise && m.domain == requestDomain && (string.IsNullOrEmpty(matchNameFilter) || m.info.name.Contains(matchNameFilter)))
-					.Where(m => !(filterOutPrivateMatchesFromResults && m.info.isPrivate))
 					.Skip(startPageNumber * resultPageSize).Take(resultPageSize)
 					.Select(m => m.info).ToList();
 				callback(true, "", found);

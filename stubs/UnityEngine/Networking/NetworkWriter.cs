@@ -7,8 +7,6 @@ namespace UnityEngine.Networking
 	{
 		readonly List<byte> buffer = new List<byte>();
 
-		public byte[] ToArray() { return buffer.ToArray(); }
-
 		/// <summary>1 byte up to 240, 2 up to 2287, 3 up to 67823, else a marker byte and 3 or 4 little-endian bytes.</summary>
 		public void WritePackedUInt32(uint value)
 		{
@@ -40,8 +38,6 @@ namespace UnityEngine.Networking
 	{
 		readonly byte[] buffer;
 		int position;
-
-		public NetworkReader(byte[] buffer) { this.buffer = buffer; }
 
 		byte ReadByte() { return buffer[position++]; }
 

@@ -15,6 +15,5 @@ namespace UnityEngine.SceneManagement
 		internal static string activeSceneName = "";
 
 		public static void LoadScene(string sceneName) { PlayerLoop.RequestScene(sceneName); }
-		public static Scene GetActiveScene() { return new Scene(activeSceneName); }
 	}
 }
