@@ -1,6 +1,7 @@
-// Stand-in for the old Photon Chat client API (ExitGames.Client.Photon.Chat), talking to the in-process ChatServer.
+// Stand-in for the old Photon Chat client API (ExitGames.Client.Photon.Chat), talking to the ChatServer stand-in.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ExitGames.Client.Photon.Chat
 {
@@ -64,13 +65,14 @@ namespace ExitGames.Client.Photon.Chat
 	}
 
 	/// <summary>
-	/// Requests go to the server at once; everything the server sends back (state changes, results,
-	/// messages) waits in a queue that only Service() delivers, one round per call.
+	/// Requests go to the server at once; everything the server sends back (state changes, results)
+	/// waits in a queue that only Service() delivers, one round per call, followed by the channels' new messages.
 	/// </summary>
 	public class ChatClient
 	{
 		private readonly IChatClientListener listener;
 		private readonly Queue<Action> incoming = new Queue<Action>();
+		private readonly Dictionary<string, int> read = new Dictionary<string, int>();   // per subscribed channel, the messages already delivered
 		private ChatServer server;
 		private ChatState state = ChatState.Uninitialized;
 
@@ -124,6 +126,15 @@ namespace ExitGames.Client.Photon.Chat
 			{
 				incoming.Dequeue()();
 			}
+			foreach (string channel in server == null ? new string[0] : read.Keys.ToArray())
+			{
+				string[][] news = server.History(channel).Skip(read[channel]).ToArray();
+				read[channel] += news.Length;
+				if (news.Length > 0)
+				{
+					Deliver(channel, news.Select(m => m[0]).ToArray(), news.Select(m => (object)m[1]).ToArray());
+				}
+			}
 		}
 
 		public bool Subscribe(string[] channels, int messagesFromHistory)
@@ -133,12 +144,7 @@ namespace ExitGames.Client.Photon.Chat
 				listener.DebugReturn(DebugLevel.ERROR, "Subscribe called while not connected to front end server.");
 				return false;
 			}
-			string[][] senders = new string[channels.Length][];
-			object[][] messages = new object[channels.Length][];
-			for (int i = 0; i < channels.Length; i++)
-			{
-				server.Subscribe(channels[i], this, messagesFromHistory, out senders[i], out messages[i]);
-			}
+			ChatServer target = server;
 			incoming.Enqueue(() =>
 			{
 				bool[] results = new bool[channels.Length];
@@ -149,15 +155,9 @@ namespace ExitGames.Client.Photon.Chat
 						PublicChannels[channels[i]] = new ChatChannel();
 					}
 					results[i] = true;
+					read[channels[i]] = Math.Max(target.History(channels[i]).Length - Math.Max(messagesFromHistory, 0), 0);
 				}
 				listener.OnSubscribed(channels, results);
-				for (int i = 0; i < channels.Length; i++)
-				{
-					if (messages[i].Length > 0)
-					{
-						Deliver(channels[i], senders[i], messages[i]);
-					}
-				}
 			});
 			return true;
 		}
@@ -181,12 +181,6 @@ namespace ExitGames.Client.Photon.Chat
 			}
 			server.Publish(channelName, UserId, message);
 			return true;
-		}
-
-		// Called by the server: queues a channel's messages for the next Service().
-		internal void Receive(string channel, string sender, object message)
-		{
-			incoming.Enqueue(() => Deliver(channel, new[] { sender }, new[] { message }));
 		}
 
 		// Called by the server when it closes this connection.

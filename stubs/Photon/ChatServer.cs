@@ -1,33 +1,33 @@
-// Stand-in for the Photon Chat cloud: an in-process chat server per app id and region, keeping each channel's recent messages.
-using System;
+// Stand-in for the Photon Chat cloud: a chat server per app id and region, keeping each channel's messages in a file in the data folder (one JSON line each), so that players in other processes on that folder chat too.
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 using ExitGames.Client.Photon.Chat;
+using UnityEngine;
 
 namespace ExitGames.Client.Photon
 {
 	internal sealed class ChatServer
 	{
-		private const int HistoryKept = 100;
-
 		private static readonly Dictionary<string, ChatServer> servers = new Dictionary<string, ChatServer>();
 
 		private readonly List<ChatClient> clients = new List<ChatClient>();
-		private readonly Dictionary<string, List<ChatClient>> subscribers = new Dictionary<string, List<ChatClient>>();
-		private readonly Dictionary<string, List<KeyValuePair<string, object>>> history = new Dictionary<string, List<KeyValuePair<string, object>>>();
+		private string key;
 
 		internal static ChatServer For(string appId, string region)
 		{
-			string key = appId + "/" + region;
+			string key = appId + "_" + region;
 			ChatServer server;
 			if (!servers.TryGetValue(key, out server))
 			{
-				server = new ChatServer();
+				server = new ChatServer { key = key };
 				servers[key] = server;
 			}
 			return server;
 		}
 
-		/// <summary>Forgets every server, its users and its history (for tests).</summary>
+		/// <summary>Forgets every server and its users (for tests); the history stays in its data folder.</summary>
 		internal static void Reset()
 		{
 			servers.Clear();
@@ -58,70 +58,25 @@ namespace ExitGames.Client.Photon
 			{
 				if (other.UserId == client.UserId)
 				{
-					Leave(other);
+					clients.Remove(other);
 					other.Disconnect("Disconnected by the server: the same user connected again.");
 				}
 			}
 			clients.Add(client);
 		}
 
-		internal void Leave(ChatClient client)
+		/// <summary>The channel's messages, oldest first, as every process on this data folder published them.</summary>
+		internal string[][] History(string channel)
 		{
-			clients.Remove(client);
-			foreach (List<ChatClient> list in subscribers.Values)
-			{
-				list.Remove(client);
-			}
+			return File.Exists(FileOf(channel)) ? File.ReadLines(FileOf(channel)).Select(l => JsonSerializer.Deserialize<string[]>(l)).ToArray() : new string[0][];
 		}
 
-		/// <summary>Subscribes the client and hands back up to <paramref name="count"/> of the channel's latest messages.</summary>
-		internal void Subscribe(string channel, ChatClient client, int count, out string[] senders, out object[] messages)
-		{
-			List<ChatClient> list;
-			if (!subscribers.TryGetValue(channel, out list))
-			{
-				list = new List<ChatClient>();
-				subscribers[channel] = list;
-			}
-			if (!list.Contains(client))
-			{
-				list.Add(client);
-			}
-			List<KeyValuePair<string, object>> kept;
-			history.TryGetValue(channel, out kept);
-			int total = kept == null ? 0 : kept.Count;
-			int take = Math.Min(Math.Max(count, 0), total);
-			senders = new string[take];
-			messages = new object[take];
-			for (int i = 0; i < take; i++)
-			{
-				senders[i] = kept[total - take + i].Key;
-				messages[i] = kept[total - take + i].Value;
-			}
-		}
-
-		/// <summary>Keeps the message and sends it to every subscriber of the channel, the sender included.</summary>
+		/// <summary>Appends the message to the channel's file; every subscriber, the sender included, reads it in its next Service().</summary>
 		internal void Publish(string channel, string sender, object message)
 		{
-			List<KeyValuePair<string, object>> kept;
-			if (!history.TryGetValue(channel, out kept))
-			{
-				kept = new List<KeyValuePair<string, object>>();
-				history[channel] = kept;
-			}
-			kept.Add(new KeyValuePair<string, object>(sender, message));
-			if (kept.Count > HistoryKept)
-			{
-				kept.RemoveAt(0);
-			}
-			List<ChatClient> list;
-			if (subscribers.TryGetValue(channel, out list))
-			{
-				foreach (ChatClient client in list)
-				{
-					client.Receive(channel, sender, message);
-				}
-			}
+			File.AppendAllText(FileOf(channel), JsonSerializer.Serialize(new[] { sender, message.ToString() }) + "\n");
 		}
+
+		private string FileOf(string channel) { return Path.Combine(Application.persistentDataPath, "chat_" + key + "_" + channel + ".jsonl"); }
 	}
 }

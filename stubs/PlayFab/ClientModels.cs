@@ -41,7 +41,6 @@ namespace PlayFab.ClientModels
 	}
 
 	// Log-in and accounts
-	public class LoginWithCustomIDRequest { public string CustomId; public bool? CreateAccount; }
 	public class LoginWithAndroidDeviceIDRequest { public string AndroidDeviceId; public bool? CreateAccount; }
 	public class LoginResult { public string PlayFabId; }
 	public class GetAccountInfoRequest { }

@@ -50,11 +50,6 @@ namespace PlayFab
 			return Title.SignIn(a);
 		}
 
-		public static void LoginWithCustomID(LoginWithCustomIDRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback)
-		{
-			Answer(resultCallback, errorCallback, () => LogInWith("CustomId", request.CustomId, request.CreateAccount));
-		}
-
 		public static void LoginWithAndroidDeviceID(LoginWithAndroidDeviceIDRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback)
 		{
 			Answer(resultCallback, errorCallback, () => LogInWith("AndroidDeviceId", request.AndroidDeviceId, request.CreateAccount));

@@ -13,7 +13,7 @@ namespace PlayFab.Internal
 	internal class Account
 	{
 		public string PlayFabId;
-		public List<string> Logins = new List<string>();   // "CustomId:<id>", "AndroidDeviceId:<id>"
+		public List<string> Logins = new List<string>();   // "AndroidDeviceId:<id>"
 		public string DisplayName;
 		public string FacebookId;
 		public string PhotonToken;
@@ -52,6 +52,7 @@ namespace PlayFab.Internal
 		internal static readonly JsonSerializerOptions Json = new JsonSerializerOptions { IncludeFields = true, WriteIndented = true, ReadCommentHandling = JsonCommentHandling.Skip, Converters = { new JsonStringEnumConverter() } };
 		static TitleFile config;
 		static SavedState state;
+		static Dictionary<string, string> saved;   // each account as this process last read or wrote it (JSON)
 		static Account player;   // the account this client is logged in to
 
 		internal static TitleFile Config
@@ -70,22 +71,39 @@ namespace PlayFab.Internal
 
 		static string StateFile { get { return Path.Combine(Application.persistentDataPath, "playfab.json"); } }
 
-		/// <summary>The saved state of the data folder, read on first use (again after Forget).</summary>
+		/// <summary>The saved state of the data folder, read on first use (again after Forget) and after each Save.</summary>
 		internal static SavedState State
 		{
 			get
 			{
 				if (state == null)
+				{
 					state = File.Exists(StateFile) ? JsonSerializer.Deserialize<SavedState>(File.ReadAllText(StateFile), Json) : new SavedState();
+					saved = state.Accounts.ToDictionary(a => a.Key, a => JsonSerializer.Serialize(a.Value, Json));
+				}
 				return state;
 			}
 		}
 
 		internal static void Forget() { state = null; config = null; player = null; }
 
+		/// <summary>Reads the file again and writes back only the accounts and receipts this process changed: other processes on the data folder keep theirs.</summary>
 		internal static void Save()
 		{
-			File.WriteAllText(StateFile, JsonSerializer.Serialize(State, Json));
+			SavedState mine = State;
+			List<Account> changed = mine.Accounts.Values.Where(a => !saved.TryGetValue(a.PlayFabId, out string was) || was != JsonSerializer.Serialize(a, Json)).ToList();
+			state = null;
+			foreach (Account a in changed)
+			{
+				State.Accounts[a.PlayFabId] = a;
+				saved[a.PlayFabId] = JsonSerializer.Serialize(a, Json);
+			}
+			State.UsedReceipts = State.UsedReceipts.Union(mine.UsedReceipts).ToList();
+			if (player != null) player = State.Accounts[player.PlayFabId];
+			if (changed.Count == 0) return;
+			string written = StateFile + "." + Environment.ProcessId;   // written whole, then renamed: another process never reads half a file
+			File.WriteAllText(written, JsonSerializer.Serialize(State, Json));
+			File.Move(written, StateFile, true);
 		}
 
 		/// <summary>The logged-in account; the old SDK throws when a call needs a log-in and there is none.</summary>

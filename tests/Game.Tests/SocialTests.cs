@@ -47,14 +47,11 @@ public class SocialTests : GameTest
 	[Fact]
 	public void ChatListsTheCensoredMessageForSenderAndOtherClientAndPopsUpIncomingOnes()
 	{
+		StartOn("second-device");
+		string otherId = PlayerManagerCM.instance.PlayfabID, otherToken = PlayfabManagerCM.instance.PhotonAuthToken;
 		StartOn(null);
 		Click("Chat");
 		Run(0.5f);
-		string otherId = null, otherToken = null;
-		PlayFabClientAPI.LoginWithCustomID(new LoginWithCustomIDRequest { CustomId = "other-player", CreateAccount = true }, r => otherId = r.PlayFabId, null);
-		Run(0.1f);
-		PlayFabClientAPI.GetPhotonAuthenticationToken(new GetPhotonAuthenticationTokenRequest(), r => otherToken = r.PhotonCustomAuthenticationToken, null);
-		Run(0.1f);
 		ChatClientPhotonManager other = OtherChat(otherId, otherToken);
 
 		// Listed words are starred whole, in any case; "bitch***" also takes longer words; parts of other words stay.
