@@ -213,7 +213,7 @@ public static class MainScene
 		BuildEffects(gui, utils);
 
 		GameObject party = gui.PartyPanelStatuses_GO = Hidden(Go(screens, "PartyPanelStatuses"));
-		gui.PartyPanel_JoinDungeonButtons_GO = Go(gui.MultiplayerWindow.gameObject, "PartyPanel_JoinDungeonButtons");
+		gui.PartyPanel_JoinDungeonButtons_GO = gui.MultiplayerWindow.transform.Find("PartyPanel_JoinDungeonButtons").gameObject;
 		gui.PartyPanel_WaitingForParty_GO = Hidden(Go(gui.MultiplayerWindow.gameObject, "PartyPanel_WaitingForParty"));
 		Tap(gui.PartyPanel_WaitingForParty_GO, "LeaveParty", multiplayer.DisconnectSelfFromServer);
 		gui.ReadyCheck_Panel = Hidden(Go(canvas, "ReadyCheck_Panel"));
@@ -351,9 +351,11 @@ public static class MainScene
 			("Boss_1_Medium_Banner", EncounterGenerator.ENCOUNER_TYPE.DUNGEONmEDIUMbOSS1, 100, 100000),
 			("Boss_1_Hard_Banner", EncounterGenerator.ENCOUNER_TYPE.DUNGEONhARDbOSS1, 300, 100000),
 		};
+		// The banners sit in the join panel, which the game hides while a party is looked for.
+		GameObject joinButtons = Go(window.gameObject, "PartyPanel_JoinDungeonButtons");
 		foreach (var b in banners)
 		{
-			var banner = Add<JoinDungeonBanner>(window.gameObject, b.field);
+			var banner = Add<JoinDungeonBanner>(joinButtons, b.field);
 			banner.DungeonType = b.type;
 			banner.MinPower = b.min;
 			banner.MaxPower = b.max;

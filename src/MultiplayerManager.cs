@@ -6,7 +6,7 @@ using UnityEngine.Networking.Match;
 
 /// <summary>
 /// The game's network session. A single-player battle runs on a local host; a dungeon party is
-/// opened through the match maker, one match per dungeon type (the match name is the dungeon
+/// joined or opened through the match maker, one match per dungeon type (the match name is the dungeon
 /// type's name). Every player object is the player status from PrefabManager.
 /// </summary>
 public class MultiplayerManager : NetworkManager
@@ -50,8 +50,8 @@ public class MultiplayerManager : NetworkManager
     }
 
     /// <summary>
-    /// Opens a party for that dungeon type and waits for its players as the host; the status
-    /// object turns the party panel on.
+    /// Joins an open party of that dungeon type as a client, or opens one and waits for its
+    /// players as the host; the status object turns the party panel on.
     /// </summary>
     public void StartLookingForDungeonParty(EncounterGenerator.ENCOUNER_TYPE dungeonType)
     {
@@ -63,7 +63,21 @@ public class MultiplayerManager : NetworkManager
         {
             StartMatchMaker();
         }
-        matchMaker.CreateMatch(dungeonType.ToString(), MaxPartySize, true, "", "", "", 0, 0, PartyCreated);
+        matchMaker.ListMatches(0, 20, dungeonType.ToString(), true, 0, 0, PartiesListed);
+    }
+
+    void PartiesListed(bool success, string extendedInfo, List<MatchInfoSnapshot> matches)
+    {
+        string dungeonType = DungeonGenerator.Joined_DungeonType.ToString();
+        MatchInfoSnapshot party = success ? matches.Find(match => match.name == dungeonType && match.currentSize < match.maxSize) : null;
+        if (party != null)
+        {
+            matchMaker.JoinMatch(party.networkId, "", "", "", 0, 0, OnMatchJoined);
+        }
+        else
+        {
+            matchMaker.CreateMatch(dungeonType, MaxPartySize, true, "", "", "", 0, 0, PartyCreated);
+        }
     }
 
     void PartyCreated(bool success, string extendedInfo, MatchInfo matchInfo)
@@ -105,12 +119,28 @@ public class MultiplayerManager : NetworkManager
     }
 
     /// <summary>
-    /// Stops the host at once, so nothing runs as server afterwards, then resets the party and
-    /// battle state.
+    /// Stops the host at once, so nothing runs as server afterwards, or the client of a joined
+    /// party, then resets the party and battle state.
     /// </summary>
     public void DisconnectSelfFromServer()
     {
-        StopHost();
+        if (NetworkServer.active)
+        {
+            StopHost();
+        }
+        else
+        {
+            StopClient();
+        }
+        GUIManagerCM.instance.PlayerDisconnected();
+    }
+
+    /// <summary>
+    /// The party's host has gone: the client stops and the party is reset.
+    /// </summary>
+    public override void OnClientDisconnect(NetworkConnection conn)
+    {
+        base.OnClientDisconnect(conn);
         GUIManagerCM.instance.PlayerDisconnected();
     }
 

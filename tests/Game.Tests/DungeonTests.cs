@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using BrivaVia;
 using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.Networking.Match;
 using Xunit;
 using DUNGEON = EncounterGenerator.ENCOUNER_TYPE;
 using REWARD = EncounterReward.REWARD_TYPE;
@@ -97,7 +99,7 @@ public class DungeonTests : GameTest
 		Run(1f);
 		Assert.True(MultiplayerManager.instance.IsLookingForDungeon);
 		Assert.True(Gui.PartyPanel_WaitingForParty_GO.activeSelf);
-		Assert.False(Gui.PartyPanel_JoinDungeonButtons_GO.activeSelf);
+		Assert.False(Tap("Join_DUNGEONnORMAL"));
 		HeroStatus me = PrefabManager.instance.MyHeroStatus;
 		Assert.Equal("Delver", me.playerName);
 		Assert.Same(PrefabManager.instance.PlayerStatuses_GO.transform, me.transform.parent);
@@ -117,6 +119,56 @@ public class DungeonTests : GameTest
 		Assert.True(me == null);
 		ReopenScreen();
 		Assert.False(Screen.NumberOfParties_Normal_GO.activeSelf);
+	}
+
+	static string OpenParties() { return PlayerLoop.Logged.Last(l => l.StartsWith("MultiplayerManager - players in open parties: ")).Substring(46); }
+
+	[Fact]
+	public void LookingForAPartyJoinsTheOpenOneOfThatTypeAndIsResetWhenItsHostGoesAway()
+	{
+		StartAt(NewYear);
+		// Another device hosts a normal dungeon party, with room for two more.
+		MatchInfo hosted = null;
+		new GameObject("OtherDevice").AddComponent<NetworkMatch>().CreateMatch("DUNGEONnORMAL", 3, true, "", "", "", 0, 0, (success, extendedInfo, matchInfo) => hosted = matchInfo);
+		ReopenScreen();
+		Assert.Equal("1, 0, 0, 0, 0, 0", OpenParties());
+
+		TapOrFail("Join_DUNGEONnORMAL");
+		Run(1f);
+		Assert.True(MultiplayerManager.instance.IsLookingForDungeon);
+		ReopenScreen();
+		Assert.Equal("2, 0, 0, 0, 0, 0", OpenParties());
+
+		NetworkMatch.HostStopped(hosted);
+		Run(0.5f);
+		Assert.False(MultiplayerManager.instance.IsLookingForDungeon);
+		// No party of his own was opened.
+		ReopenScreen();
+		Assert.Equal("0, 0, 0, 0, 0, 0", OpenParties());
+	}
+
+	[Fact]
+	public void ASecondPlayerFillsThePartyAndIsReadiedWhenAwaySoTheFloorsAreForTwo()
+	{
+		StartAt(NewYear);
+		TapOrFail("Join_DUNGEONnORMAL");
+		Run(1f);
+		// The other device connects; its player, not the host's local one, says it has joined.
+		MultiplayerManager.instance.OnServerAddPlayer(NetworkServer.Connect(), 0);
+		Run(0.5f);
+		HeroStatus other = CombatManager.instance.ListOfAllHeroStatuses[1];
+		Assert.False(other.StatusReady_Button.interactable);
+		other.CmdPlayerJoined(other.netId);
+		Assert.True(Gui.ReadyCheck_Panel.activeSelf);
+		Assert.Equal(2, Gui.ReadyCheckPlayerStatuses_Group.GetComponentsInChildren<UnityEngine.UI.Button>().Length);
+
+		TapOrFail("StatusReady");
+		Run(9f);
+		Assert.False(Gui.Battle_Screen.activeSelf);
+		Run(2f);
+		Assert.True(Gui.Battle_Screen.activeSelf);
+		Assert.Equal(2, MultiplayerManager.instance.DungeonGenerator.PartySize);
+		Assert.Equal(10, CombatManager.instance.LevelProgress.MaxStages);
 	}
 
 	[Fact]
@@ -161,14 +213,12 @@ public class DungeonTests : GameTest
 	/// <summary>Wooden, iron and silver chests opened so far.</summary>
 	static int[] Opened() { return new[] { Lantelin.Stats.WoodenChests_Opened.Overall, Lantelin.Stats.IronChests_Opened.Overall, Lantelin.Stats.SilverChests_Opened.Overall }; }
 
-	/// <summary>A party of one (the only player this process has) on the normal boss: ready, three floors, the boss, the end.</summary>
-	static void BeatNormalBoss(bool tapReady)
+	/// <summary>A party of one on the normal boss: ready, three floors, the boss, the end.</summary>
+	static void BeatNormalBoss()
 	{
 		TapOrFail("Join_DUNGEONnORMALbOSS1");
 		Run(1f);
-		Assert.True(Gui.ReadyCheck_Panel.activeSelf);
-		if (tapReady) TapOrFail("StatusReady");
-		else Run(10f);
+		TapOrFail("StatusReady");
 		Run(2f);
 		Assert.True(Gui.Battle_Screen.activeSelf);
 		Assert.Equal(3, CombatManager.instance.LevelProgress.MaxStages);
@@ -188,18 +238,18 @@ public class DungeonTests : GameTest
 	{
 		StartAt(NewYear);
 		MultiplayerManager.instance.PartySize = 1;
-		BeatNormalBoss(tapReady: false);
+		BeatNormalBoss();
 		Assert.Equal(new[] { 1, 1, 1 }, Opened());
 		Assert.True(Screen.Boss_1_Normal_Banner.Claimed_GO.activeSelf);
 
-		BeatNormalBoss(tapReady: true);
+		BeatNormalBoss();
 		Assert.Equal(new[] { 1, 1, 1 }, Opened());
 
 		// 2 January, 19:00: the normal boss is open 18..22 and can be claimed again.
 		SetServerTime(NewYear.Date.AddDays(1).AddHours(19));
 		ReopenScreen();
 		Assert.False(Screen.Boss_1_Normal_Banner.Claimed_GO.activeSelf);
-		BeatNormalBoss(tapReady: true);
+		BeatNormalBoss();
 		Assert.Equal(new[] { 2, 2, 2 }, Opened());
 	}
 

@@ -36,6 +36,6 @@ namespace UnityEngine.Networking
 		public override string ToString() { return m_Value.ToString(); }
 	}
 
-	/// <summary>A link between the server and a client; here only the host's own local client.</summary>
+	/// <summary>A link between the server and a client: the host's own local client, or another device's.</summary>
 	public class NetworkConnection { }
 }

@@ -23,13 +23,14 @@ namespace UnityEngine.Networking.Match
 	{
 		public NetworkID networkId { get; internal set; }
 		public string name { get; internal set; }
+		public int maxSize { get; internal set; }
 		public int currentSize { get; internal set; }
 		public bool isPrivate { get; internal set; }
 	}
 
 	/// <summary>
-	/// The matchmaker of this process: it lists the matches created here (none from other players) and creates them,
-	/// and answers on a later frame as the service did. Nobody else can join, so a match holds its host alone.
+	/// The matchmaker of this process: it lists the matches created here (none from other players), creates them and
+	/// joins them while they have room, and answers on a later frame as the service did.
 	/// </summary>
 	public class NetworkMatch : MonoBehaviour
 	{
@@ -50,6 +51,7 @@ namespace UnityEngine.Networking.Match
 			var m = new OpenMatch { advertise = matchAdvertise, domain = requestDomain };
 			m.info = new MatchInfoSnapshot { networkId = (NetworkID)s_NextId++, name = matchName, currentSize = 1, isPrivate = !string.IsNullOrEmpty(matchPassword) };
 			s_Matches.Add(m);
+			m.info.maxSize = (int)matchSize;
 			var info = new MatchInfo(m.info.networkId);
 			PlayerLoop.RunNextFrame(() => callback(true, "", info));
 			return null;
@@ -69,6 +71,28 @@ namespace UnityEngine.Networking.Match
 			});
 			return null;
 		}
+
+		/// <summary>One more player in the match, if it is still open and has room.</summary>
+		public Coroutine JoinMatch(NetworkID netId, string matchPassword, string publicClientAddress, string privateClientAddress, int eloScoreForClient, int requestDomain, DataResponseDelegate<MatchInfo> callback)
+		{
+			PlayerLoop.RunNextFrame(() =>
+			{
+				MatchInfoSnapshot match = s_Matches.Select(m => m.info).FirstOrDefault(m => m.networkId == netId && m.currentSize < m.maxSize);
+				if (match == null)
+				{
+					callback(false, "Match not found or full", null);
+					return;
+				}
+				match.currentSize++;
+				callback(true, "", new MatchInfo(netId));
+			});
+			return null;
+		}
+
+		internal static bool IsOpen(MatchInfo info) { return s_Matches.Any(m => m.info.networkId == info.networkId); }
+
+		/// <summary>A client has left: one player fewer while the match lasts.</summary>
+		internal static void ClientLeft(MatchInfo info) { foreach (OpenMatch m in s_Matches.Where(m => m.info.networkId == info.networkId)) m.info.currentSize--; }
 
 		/// <summary>The host has stopped: its match ends.</summary>
 		internal static void HostStopped(MatchInfo info) { s_Matches.RemoveAll(m => m.info.networkId == info.networkId); }

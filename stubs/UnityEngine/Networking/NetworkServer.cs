@@ -7,7 +7,7 @@ namespace UnityEngine.Networking
 {
 	/// <summary>
 	/// The server side of the host. Spawning runs OnStartServer and then, as the host's own client, OnStartClient at
-	/// once; the only connection is the local client's.
+	/// once. The first connection is the local client's; another device's client (a test's) may connect after it.
 	/// </summary>
 	public static class NetworkServer
 	{
@@ -31,6 +31,14 @@ namespace UnityEngine.Networking
 			s_Connections.Add(local);
 			ClientScene.objects.Clear();
 			return local;
+		}
+
+		/// <summary>Another device's client connects to the host.</summary>
+		internal static NetworkConnection Connect()
+		{
+			var conn = new NetworkConnection();
+			s_Connections.Add(conn);
+			return conn;
 		}
 
 		/// <summary>
@@ -72,7 +80,7 @@ namespace UnityEngine.Networking
 			foreach (NetworkBehaviour nb in obj.GetComponents<NetworkBehaviour>()) nb.OnStartClient();
 		}
 
-		/// <summary>Spawns the object and gives the connection's client (the host's own) authority over it.</summary>
+		/// <summary>Spawns the object for the connection's client; only the host's own gets authority here.</summary>
 		public static bool SpawnWithClientAuthority(GameObject obj, NetworkConnection conn)
 		{
 			if (conn == null || !s_Connections.Contains(conn))
@@ -84,12 +92,13 @@ namespace UnityEngine.Networking
 			NetworkIdentity id = obj.GetComponent<NetworkIdentity>();
 			if (id == null || !id.m_Spawned) return false;
 			id.m_ConnectionToClient = conn;
+			if (conn != s_Connections[0]) return true;
 			id.m_HasAuthority = true;
 			foreach (NetworkBehaviour nb in obj.GetComponents<NetworkBehaviour>()) nb.OnStartAuthority();
 			return true;
 		}
 
-		/// <summary>Spawns the connection's player object: the host's local player, with authority.</summary>
+		/// <summary>Spawns the connection's player object: the host's own is its local player, with authority.</summary>
 		public static bool AddPlayerForConnection(NetworkConnection conn, GameObject player, short playerControllerId)
 		{
 			NetworkIdentity id = player.GetComponent<NetworkIdentity>();
@@ -101,6 +110,7 @@ namespace UnityEngine.Networking
 			id.m_ConnectionToClient = conn;
 			Spawn(player);
 			if (!id.m_Spawned) return false;
+			if (conn != s_Connections[0]) return true;
 			id.m_HasAuthority = true;
 			id.m_IsLocalPlayer = true;
 			foreach (NetworkBehaviour nb in player.GetComponents<NetworkBehaviour>()) nb.OnStartAuthority();
