@@ -48,9 +48,8 @@ namespace UnityEngine.Networking.Match
 		public Coroutine CreateMatch(string matchName, uint matchSize, bool matchAdvertise, string matchPassword, string publicClientAddress, string privateClientAddress, int eloScoreForMatch, int requestDomain, DataResponseDelegate<MatchInfo> callback)
 		{
 			var m = new OpenMatch { advertise = matchAdvertise, domain = requestDomain };
-			m.info = new MatchInfoSnapshot { networkId = (NetworkID)s_NextId++, name = matchName, currentSize = 1 };
+			m.info = new MatchInfoSnapshot { networkId = (NetworkID)s_NextId++, name = matchName, maxSize = (int)matchSize, currentSize = 1 };
 			s_Matches.Add(m);
-			m.info.maxSize = (int)matchSize;
 			var info = new MatchInfo(m.info.networkId);
 			PlayerLoop.RunNextFrame(() => callback(true, "", info));
 			return null;
