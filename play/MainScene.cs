@@ -273,12 +273,12 @@ public static class MainScene
 		prefabs.DollPlace_MM_GO = Go(gui.MM_Doll_GO, "DollPlace_MM");
 		gui.PlayerName_MM_Text = Add<Text>(menu, "PlayerName_MM");
 		gui.PlayerClass_MM_Text = Add<Text>(menu, "PlayerClass_MM");
-		foreach (string balance in new[] { "Gold", "Gems" })
+		foreach (string balance in new[] { "Gold", "Gems", "Food", "Coal", "Iron", "Silver", "Ruby" })
 		{
 			var label = Add<CurrencyLabel>(menu, balance + "_MM");
 			label.text = label.gameObject.AddComponent<Text>();
-			label.gold = balance == "Gold";
-			label.gems = balance == "Gems";
+			label.gems = false;
+			typeof(CurrencyLabel).GetField(balance.ToLower()).SetValue(label, true);
 		}
 		foreach (string marker in new[] { "Important_Armory", "Important_Forge", "Important_Spellbook", "Important_TreasureChests", "Important_Goodies" })
 			typeof(GUIManagerCM).GetField(marker).SetValue(gui, Hidden(Go(menu, marker)));
@@ -400,7 +400,8 @@ public static class MainScene
 		var lucky = Add<LuckyPick>(goodies, "LuckyPickWindow");
 		Own(lucky, nameof(LuckyPick.RewardSpecialIcon));
 		lucky.Rewards_GO = Go(lucky.gameObject, "Rewards");
-		lucky.HiddenPlaces_GO = Go(lucky.gameObject, "HiddenPlaces");
+		// The places show only once SpinClicked shuffles the rewards under them.
+		lucky.HiddenPlaces_GO = Hidden(Go(lucky.gameObject, "HiddenPlaces"));
 		// ShuffleRewards swaps among the first eight places, so the board has eight.
 		for (int i = 0; i < 8; i++)
 		{
@@ -419,7 +420,7 @@ public static class MainScene
 		var social = Hidden(Go(screens, "SocialWindow", typeof(SocialPanel))).GetComponent<SocialPanel>();
 		GameObject root = social.gameObject;
 		social.gamePanel = Hidden(Go(root, "NewGamePanel"));
-		Tap(social.gamePanel, "NewGameLink", social.NewGameLinkTapped);
+		GameObject gameLink = Tap(social.gamePanel, "NewGameLink", social.NewGameLinkTapped).gameObject;
 		Tap(social.gamePanel, "NewGameCancel", social.NewGameCancelTapped);
 		social.messagePanel = Hidden(Go(root, "MessagePanel"));
 		social.messageLinkButton = Tap(social.messagePanel, "MessageLink", social.MessageLinkTapped).gameObject;
@@ -428,6 +429,10 @@ public static class MainScene
 		// The panels' labels sit on the panels, so they show only while their panel does.
 		social.gameName = Add<Text>(social.gamePanel, "NewGameName");
 		social.gameDescription = Add<Text>(social.gamePanel, "NewGameDescription");
+		social.gameIcon = Add<Image>(social.gamePanel, "NewGameIcon");
+		social.gameLinkButtonText = Add<Text>(gameLink, "NewGameLinkText");
+		social.gameLinkRewardGO = Go(gameLink, "NewGameLinkReward");
+		social.gameLinkRewardText = Add<Text>(social.gameLinkRewardGO, "NewGameLinkRewardPrice");
 		social.messageSubject = Add<Text>(social.messagePanel, "MessageSubject");
 		social.messageBody = Add<Text>(social.messagePanel, "MessageBody");
 		social.messageGotItButtonReward = Go(social.messageGotItButton, "MessageGotItReward");
@@ -529,6 +534,7 @@ public static class MainScene
 		combat.HeroesPanel_Player_GO = Go(battle, "HeroesPanel_Player");
 		combat.HeroesPanel_Enemy_GO = Go(battle, "HeroesPanel_Enemy");
 		combat.SpellPanel_GO = Go(battle, "SpellPanel");
+		combat.TokenAmount_Text = Add<Text>(battle, "TokenAmount_Text");
 	}
 
 	static void BuildEffects(GUIManagerCM gui, UtilsManager utils)
@@ -633,6 +639,10 @@ public static class MainScene
 		Tap(picklock.gameObject, picklock.ButtonClicked);
 		var chest = PrefabOf<RewardChest>("RewardChest");
 		chest.ChestButton = Tap(chest.gameObject, chest.ButtonClicked);
+		// The clock, the gem price and the hours sit on the panels ChestState shows and hides.
+		chest.ClockTime_Text = Add<Text>(chest.Clock_GO = Go(chest.gameObject, "Clock_GO"), "ClockTime_Text");
+		chest.OpenForGemsAmount_Text = Add<Text>(chest.OpenForGems_GO = Go(chest.gameObject, "OpenForGems_GO"), "OpenForGemsAmount_Text");
+		chest.HoursToUnlock_Text = Add<Text>(chest.TimeToUnlock = Go(chest.gameObject, "TimeToUnlock"), "HoursToUnlock_Text");
 		prefabs.RewardChest_Prefab = chest.gameObject;
 		prefabs.PriceEntry_Prefab = Prefab("PriceEntry", typeof(PriceEntry));
 		prefabs.StatsEntry_Prefab = Prefab("StatEntry", typeof(StatEntry));
@@ -648,7 +658,9 @@ public static class MainScene
 		prefabs.ForgeSetEntryPrefab = forgeSet.gameObject;
 		prefabs.InspectPanel_Prefab = InspectPanel();
 		prefabs.MonsterHuntEntry_Prefab = Prefab("MonsterHuntEntry", typeof(MonsterHuntEntry));
-		prefabs.EncounterReward_Prefab = Prefab("EncounterReward", typeof(EncounterRewardIcon));
+		var rewardIcon = PrefabOf<EncounterRewardIcon>("EncounterReward");
+		Tap(rewardIcon.gameObject, rewardIcon.ButtonClicked);
+		prefabs.EncounterReward_Prefab = rewardIcon.gameObject;
 		prefabs.ObjectivePrefab = Prefab("Objective", typeof(Objective));
 
 		// Screens made on first use.
@@ -683,30 +695,29 @@ public static class MainScene
 		spell.TokenReq_Text = Add<Text>(Go(spell.gameObject, "TokenReqPanel"), "TokenReq_Text");
 	}
 
-	/// <summary>The inspect window: PlayerInspect on a child, with its own item pieces.</summary>
+	/// <summary>The inspect window: PlayerInspect on its root (DestroySelf ends the whole window), with its own item pieces.</summary>
 	static GameObject InspectPanel()
 	{
-		GameObject panel = Prefab("InspectPanel");
-		var inspect = Add<PlayerInspect>(panel, "PlayerInspect");
+		var inspect = PrefabOf<PlayerInspect>("InspectPanel");
 		foreach (string slot in new[] { "Head", "Body", "Weapon", "Boots", "Amulet", "Ring" })
 			typeof(PlayerInspect).GetField("Equip_" + slot).SetValue(inspect, EquipPiece(inspect.gameObject, "Equip_" + slot));
 		GameObject next = Go(inspect.gameObject, "InspectNextHero"), previous = Go(inspect.gameObject, "InspectPreviousHero");
 		Tap(next, Call(next, inspect, nameof(PlayerInspect.NextHero), true));
 		Tap(previous, Call(previous, inspect, nameof(PlayerInspect.NextHero), false));
 		Tap(inspect.gameObject, "InspectClose", inspect.DestroySelf);
-		return panel;
+		return inspect.gameObject;
 	}
 
 	static GameObject MonsterHuntScreen(GameObject menu)
 	{
-		GameObject screen = Prefab("MonsterHuntScreen");
-		var hunt = Add<MonsterHunt>(screen, "MonsterHunt");
+		var hunt = PrefabOf<MonsterHunt>("MonsterHuntScreen");
 		hunt.Perk = Add<HuntPerk>(hunt.gameObject, "Perk");
 		hunt.Perk.ParentMonsterHunt = hunt;
 		hunt.Perk.Claim_Button = Tap(hunt.Perk.gameObject, "ClaimPerk", hunt.Perk.ClaimPerk);
 		hunt.MyPosition_MonsterHunt = Add<MonsterHuntEntry>(hunt.gameObject, "MyPosition");
-		Shows(hunt.gameObject, "MonsterHunt_Back", menu, hunt.gameObject);
-		return screen;
+		// Each tap spawns a window: its back button destroys it, as the game's other spawned windows end.
+		Shows(hunt.gameObject, "MonsterHunt_Back", menu, null, Call(hunt.gameObject, hunt.gameObject, "Destroy", hunt.gameObject));
+		return hunt.gameObject;
 	}
 
 	static GameObject ForgeScreen()
@@ -720,7 +731,9 @@ public static class MainScene
 	static GameObject ShopScreen()
 	{
 		var shop = PrefabOf<ShopItemInfoPanel>("ShopScreen");
-		shop.Purchase_Button = Tap(shop.gameObject, "Purchase", shop.PurchaseButtonClicked);
+		// Purchase sits on the item panel that ShowItemInfo shows and a purchase hides.
+		shop.DisplayPanel = Hidden(Go(shop.gameObject, "DisplayPanel"));
+		shop.Purchase_Button = Tap(shop.DisplayPanel, "Purchase", shop.PurchaseButtonClicked);
 		Tap(shop.gameObject, "Shop_Back", shop.BackButtonClicked);
 		foreach (ShopItem.SHOP_ITEM_ID id in Enum.GetValues(typeof(ShopItem.SHOP_ITEM_ID)))
 		{
@@ -779,6 +792,7 @@ public static class MainScene
 			var encounter = button.AddComponent<EncounterGenerator>();
 			encounter.EncounterButtonID = i;
 			encounter.Encounter_Button = Tap(button, encounter.EncounterButtonClicked);
+			encounter.Alternation_Text = Add<Text>(encounter.Alternation_GO = Go(button, "Alternation_GO"), "Alternation_Text");
 			// The tutorial's fight (encounter 1) is against skeletons: its kill opens the first spell family to learn (tutorial step 13).
 			encounter.PossibleEnemies = i == 1 ? new List<HERO> { HERO.SKELETON } : enemies;
 			encounter.MinEnemiesAllowed = 1;
@@ -847,7 +861,7 @@ public static class MainScene
 }
 
 /// <summary>
-/// An inspector listener with a fixed argument (GameObject.SetActive(true), LuckyPick.HiddenPlaceClicked(3)...): Unity keeps
+/// An inspector listener with a fixed argument (GameObject.SetActive(true), LuckyPick.HiddenPlaceClicked(3), Object.Destroy(window)...): Unity keeps
 /// these in the scene; the stand-in's UnityEventTools adds argument-less calls, which call this.
 /// </summary>
 public class PersistentCall : MonoBehaviour
@@ -859,7 +873,7 @@ public class PersistentCall : MonoBehaviour
 	public void Invoke()
 	{
 		if (target == null) return;
-		try { target.GetType().GetMethod(method, new[] { argument.GetType() }).Invoke(target, new[] { argument }); }
+		try { target.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy, null, new[] { argument.GetType() }, null).Invoke(target, new[] { argument }); }
 		catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 	}
 }

@@ -1,5 +1,5 @@
 // The player: does Unity's part for the game's scripts. It loads the first scene, runs frames in real time and
-// reads typed commands in place of taps (<object> is a name, a path, or name#n for the n-th of that name): call <object> <method> [arg], click <object>, type <object> <text>, show <object>, wait <seconds>,
+// reads typed commands in place of taps (<object> is a name, a path, or name#n for the n-th of that name): call <object> <method> [arg], click <object>, type <object> [text], show <object>, wait <seconds>,
 // scene <name>, quit.
 using System;
 using System.Collections.Concurrent;
@@ -67,7 +67,7 @@ public static class Program
 				try { button.onClick.Invoke(); }
 				catch (Exception e) { UnityEngine.Debug.LogException(e); }
 				return true;
-			case "type" when words.Length >= 3:
+			case "type" when words.Length >= 2:
 				InputField field = Find(words[1])?.GetComponent<InputField>();
 				if (field == null) return NotFound(words[1]);
 				field.text = string.Join(" ", words.Skip(2));
@@ -80,9 +80,10 @@ public static class Program
 				if (shown == null) return NotFound(words[1]);
 				foreach (Text text in shown.GetComponentsInChildren<Text>().Where(t => t.text != "")) Console.WriteLine(text.name + ": " + text.text);
 				foreach (Toggle t in shown.GetComponentsInChildren<Toggle>()) Console.WriteLine(t.name + ": " + (t.isOn ? "on" : "off"));
+				foreach (AudioSource a in shown.GetComponentsInChildren<AudioSource>().Where(s => s.isPlaying)) Console.WriteLine(a.name + ": playing");
 				return true;
 		}
-		Console.WriteLine("Commands: call <object> <method> [arg] | click <object> | type <object> <text> | show <object> | wait <seconds> | scene <name> | quit");
+		Console.WriteLine("Commands: call <object> <method> [arg] | click <object> | type <object> [text] | show <object> | wait <seconds> | scene <name> | quit");
 		return false;
 	}
 

@@ -119,6 +119,7 @@ public class ArmoryTests : GameTest
 		int price = GUIManagerCM.instance.ShopInfoPanel.ShopItemDisplayed.Price;
 		Assert.Equal(gems - price, Gems.Amount);
 		Assert.Contains(PlayerLoop.Logged, l => l.StartsWith("Reward: "));
+		Assert.False(Tap("Purchase"));
 		Taps("ShopItem_CHEST_SILVER", "Purchase");
 		Assert.True(Said("Not enough Gems!"));
 		Assert.Equal(gems - price, Gems.Amount);

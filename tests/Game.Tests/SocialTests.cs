@@ -148,19 +148,29 @@ public class SocialTests : GameTest
 	}
 
 	[Fact]
-	public void StudioMessageShowsOncePerVersionAndPaysItsRewardOnce()
+	public void StudioPromotionAndThenMessageShowOncePerVersionAndPayTheirRewardsOnce()
 	{
 		StartOn(null);
 		int gems = Gems;
 		Click("Social");
 		Run(1);
 		SocialPanel window = GUIManagerCM.instance.SocialWindow;
-		Assert.True(window.messagePanel.activeSelf);
-		Assert.Equal("Welcome, hero!", window.messageSubject.text);
+		Assert.Equal((true, false, "New Game"), (window.gamePanel.activeSelf, window.messagePanel.activeSelf, window.gameName.text));
+		Click("NewGameLink");
+		Run(0.5f);
+		Assert.Contains("OpenURL: " + Skorepina.Social.Server.NewGame.Data.link_GooglePlay, PlayerLoop.Logged);
+		Assert.Equal(gems + 30, Gems);
+
+		// The next session has seen the promotion: the message shows.
+		StartOn(null);
+		Click("Social");
+		Run(1);
+		window = GUIManagerCM.instance.SocialWindow;
+		Assert.Equal((false, true, "Welcome, hero!"), (window.gamePanel.activeSelf, window.messagePanel.activeSelf, window.messageSubject.text));
 		Click("MessageGotIt");
 		Run(0.5f);
 		Assert.False(window.messagePanel.activeSelf);
-		Assert.Equal(gems + 30, Gems);
+		Assert.Equal(gems + 60, Gems);
 
 		// The next session has seen this version.
 		StartOn(null);
@@ -168,7 +178,7 @@ public class SocialTests : GameTest
 		Run(1);
 		Assert.Contains("Messanger: Filtered by version", PlayerLoop.Logged);
 		Assert.False(GUIManagerCM.instance.SocialWindow.messagePanel.activeSelf);
-		Assert.Equal(gems + 30, Gems);
+		Assert.Equal(gems + 60, Gems);
 	}
 
 	[Fact]

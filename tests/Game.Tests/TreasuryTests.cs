@@ -134,6 +134,7 @@ public class TreasuryTests : GameTest
 		Tap("ClaimPerk");
 		Assert.False(Shown("ClaimPerk"));
 		Tap("MonsterHunt_Back");
+		Assert.Empty(GUIManagerCM.instance.UI_Screens.GetComponentsInChildren<MonsterHunt>(true));
 		WinChestsAndOpenTreasury(CHEST.CHEST_WOODEN);
 		StartUnlocking(Chests[0]);
 		Assert.InRange(Chests[0].TimeLeft.TotalMinutes, 29, 30);
@@ -248,6 +249,7 @@ public class TreasuryTests : GameTest
 		ComeBackAfter(TimeSpan.FromHours(1));
 		Tap("Goodies");
 		Assert.False(Shown("LuckySpin"));
+		Assert.False(Shown("LuckyPlace_3"));
 		ComeBackAfter(TimeSpan.FromDays(1));
 		Tap("Goodies");
 		Tap("LuckySpin");
@@ -293,6 +295,7 @@ public class TreasuryTests : GameTest
 		Assert.False(LoyaltyCard.IsLoyaltyCardActive(ShopItem.SHOP_ITEM_ID.LOYALTY_MONTH));
 
 		UnityEngine.Purchasing.StandInStore.PayNextPurchase = true;
+		Tap("ShopItem_LOYALTY_MONTH");
 		Tap("Purchase");
 		Run(3);
 		Assert.True(LoyaltyCard.IsLoyaltyCardActive(ShopItem.SHOP_ITEM_ID.LOYALTY_MONTH));
