@@ -87,8 +87,23 @@ namespace PlayFab.Internal
 
 		internal static void Forget() { state = null; config = null; player = null; }
 
-		/// <summary>Reads the file again and writes back only the accounts and receipts this process changed: other processes on the data folder keep theirs.</summary>
+		/// <summary>Reads the file again and writes back only the accounts and receipts this process changed, while no other process on the data folder saves: they keep theirs.</summary>
 		internal static void Save()
+		{
+			using (FileStream _ = Lock()) Merge();
+		}
+
+		/// <summary>The data folder's save lock: a file that only one process at a time may hold open.</summary>
+		static FileStream Lock()
+		{
+			while (true)
+			{
+				try { return new FileStream(StateFile + ".lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None); }
+				catch (IOException) { System.Threading.Thread.Sleep(5); }
+			}
+		}
+
+		static void Merge()
 		{
 			SavedState mine = State;
 			List<Account> changed = mine.Accounts.Values.Where(a => !saved.TryGetValue(a.PlayFabId, out string was) || was != JsonSerializer.Serialize(a, Json)).ToList();
