@@ -176,13 +176,25 @@ namespace BrivaVia
 			}
 		}
 
+		private bool statisticsRetried = false;
+
 		private void UpdateStatisticsSuccess(UpdateUserStatisticsResult result) {
+			Lantelin.TriggerIsBusy(false);
+			statisticsRetried = false;
 			Debug.Log ("Currency - UpdateStatisticsSuccess()");
 		}
 		private void UpdateStatisticsFail(PlayFabError error) {
+			Lantelin.TriggerIsBusy(false);
 			Debug.LogWarning ("Currency - UpdateStatisticsFail() - Error: " + error.Error.ToString() + " ErrorMessage: " + error.ErrorMessage + " HttpCode: " + error.HttpCode);
 
-			// Try again
+			if (statisticsRetried)
+			{
+				statisticsRetried = false;
+				return;
+			}
+
+			// Try again once
+			statisticsRetried = true;
 			UpdateStatistics();
 		}
 	}
