@@ -95,6 +95,13 @@ namespace BrivaVia {
       if (result.Data.ContainsKey("SignUp_DailyRewardPath_lastRewardClaimed")) {
         lastRewardClaimed = int.Parse(result.Data["SignUp_DailyRewardPath_lastRewardClaimed"].Value);
       }
+
+      if (CurrentRewardChangedEvent != null) {
+        CurrentRewardChangedEvent();
+      }
+      if (DailyRewardPathLoaded != null) {
+        DailyRewardPathLoaded();
+      }
     }
   }
 }
