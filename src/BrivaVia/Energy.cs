@@ -118,6 +118,14 @@ namespace BrivaVia
             this.Initialize();
         }
 
+        private void OnDestroy()
+        {
+            if (this.initialized)
+            {
+                this.replenishAction.ActionReady -= this.EnergyReplenished;
+            }
+        }
+
         private void EnergyReplenished(int readyCount)
         {
             // Several ticks may be ready at once, for example after time away; the gain is capped
