@@ -322,6 +322,7 @@ namespace BrivaVia
 		private void UserDataFailed(PlayFabError error)
 		{
 			Debug.Log("Skorepina_Messenger_" + gameObject.name + " - UserData failed. Error: " + error.ErrorMessage);
+			initialized = false;
 
 			if(NoMessageDetected != null)
 				NoMessageDetected();
