@@ -262,6 +262,11 @@ namespace BrivaVia
 			{
 				yield return new WaitForSeconds(timestampingInterval);
 
+				if (!timestamping)
+				{
+					yield break;
+				}
+
 				Debug.Log("MultipleLoginDetection - TimestampingCoroutine - Making timestamp NOW");
 
 				MarkPlayerAsLoggedIn();
