@@ -127,6 +127,8 @@ namespace BrivaVia
 		public void StartCountDown()
 		{
 			nextActionDateTime = DateTime.Now.Add(actionTimeSpan);
+			if (isRunning)
+				Save();
 			IsRunning = true;
 		}
 
