@@ -349,6 +349,7 @@ public class EquipManager : MonoBehaviour
                 default:
                     break;
             }
+            GO.gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
 
         //create doll
