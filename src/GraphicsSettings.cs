@@ -39,7 +39,11 @@ public class GraphicsSettings : MonoBehaviour {
 			}
 		}
 		
-		// Widest 4:3 mode, capped per axis; stays -1 when no mode matched.
+		if (maxSquareW < 0) {
+			maxSquareW = Screen.currentResolution.width;
+			maxSquareH = Screen.currentResolution.height;
+		}
+		// Widest 4:3 mode, capped per axis; falls back to the desktop size when no mode matched.
 		actualSquareW = Mathf.Min( maxSquareW , limitSquareW );
 		actualSquareH = Mathf.Min( maxSquareH , limitSquareH );
 
