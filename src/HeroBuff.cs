@@ -406,12 +406,26 @@ public class HeroBuff : NetworkBehaviour
     {
         NetworkOwner_netID = ownerNetID;
 
-        // If the owner object is not yet spawned on this peer, OwnerHeroCard stays unset, while
-        // OwnerLoaded is still set to true.
+        // If the owner object is not yet spawned on this peer, the owner is marked as received
+        // only once it has been found.
         var player = ClientScene.FindLocalObject(new NetworkInstanceId(Owner_netID));
-        if (player != null)
-            OwnerHeroCard = ClientScene.FindLocalObject(new NetworkInstanceId(Owner_netID)).GetComponent<HeroCard>();
+        if (player == null)
+        {
+            StartCoroutine(WaitForOwner());
+            return;
+        }
+        OwnerHeroCard = ClientScene.FindLocalObject(new NetworkInstanceId(Owner_netID)).GetComponent<HeroCard>();
 
+        OwnerLoaded = true;
+        EverythingLoaded();
+    }
+
+    private IEnumerator WaitForOwner()
+    {
+        GameObject player = null;
+        while ((player = ClientScene.FindLocalObject(new NetworkInstanceId(Owner_netID))) == null)
+            yield return null;
+        OwnerHeroCard = player.GetComponent<HeroCard>();
         OwnerLoaded = true;
         EverythingLoaded();
     }
