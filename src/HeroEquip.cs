@@ -124,8 +124,12 @@ using UnityEngine;
 						{
 								// The sum adds the six slot powers, for example 10+25+5+0+3+7
 								// gives 50.
-								power=Equip_Body.GetTotalPower()+Equip_Weapon.GetTotalPower()+Equip_Head.GetTotalPower()+Equip_Boots.GetTotalPower()+Equip_Amulet.GetTotalPower()+Equip_Ring.GetTotalPower();
+								power=SlotPower(Equip_Body)+SlotPower(Equip_Weapon)+SlotPower(Equip_Head)+SlotPower(Equip_Boots)+SlotPower(Equip_Amulet)+SlotPower(Equip_Ring);
 						}
 						return power;
+				}
+				private static int SlotPower(Equip_Config equip)
+				{
+						return equip==null ? 0 : equip.GetTotalPower();
 				}
 		};
