@@ -354,12 +354,15 @@ public class HeroStatus : NetworkBehaviour
         }
         AudioManager.instance.PlayAudio(AudioManager.AUDIO_TYPE.PARTY_FOUND);
         GUIManagerCM.instance.ReadyCheck_Panel.SetActive(true);
-        InvokeRepeating("AFKGuardian", 10, 10);
+        Invoke("AFKGuardian", 10);
     }
 
     void AFKGuardian()
     {
-        ReadyButtonClicked();
+        if (!StatusReady)
+        {
+            ReadyButtonClicked();
+        }
     }
 
     [ClientRpc]

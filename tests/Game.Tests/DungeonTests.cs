@@ -147,8 +147,8 @@ public class DungeonTests : GameTest
 		Assert.Equal("0, 0, 0, 0, 0, 0", OpenParties());
 	}
 
-	[Fact]
-	public void ASecondPlayerFillsThePartyAndIsReadiedWhenAwaySoTheFloorsAreForTwo()
+	/// <summary>The player opens a normal dungeon party and another device connects to it; that device's player is returned.</summary>
+	static HeroStatus JoinAndLetAnotherDeviceConnect()
 	{
 		StartAt(NewYear);
 		TapOrFail("Join_DUNGEONnORMAL");
@@ -156,7 +156,13 @@ public class DungeonTests : GameTest
 		// The other device connects; its player, not the host's local one, says it has joined.
 		MultiplayerManager.instance.OnServerAddPlayer(NetworkServer.Connect(), 0);
 		Run(0.5f);
-		HeroStatus other = CombatManager.instance.ListOfAllHeroStatuses[1];
+		return CombatManager.instance.ListOfAllHeroStatuses[1];
+	}
+
+	[Fact]
+	public void ASecondPlayerFillsThePartyAndIsReadiedWhenAwaySoTheFloorsAreForTwo()
+	{
+		HeroStatus other = JoinAndLetAnotherDeviceConnect();
 		Assert.False(other.StatusReady_Button.interactable);
 		other.CmdPlayerJoined(other.netId);
 		Assert.True(Gui.ReadyCheck_Panel.activeSelf);
@@ -169,6 +175,21 @@ public class DungeonTests : GameTest
 		Assert.True(Gui.Battle_Screen.activeSelf);
 		Assert.Equal(2, MultiplayerManager.instance.DungeonGenerator.PartySize);
 		Assert.Equal(10, CombatManager.instance.LevelProgress.MaxStages);
+	}
+
+	[Fact]
+	public void APlayerWhoIsReadyIsCountedOnceSoThePartyWaitsForTheOthers()
+	{
+		HeroStatus other = JoinAndLetAnotherDeviceConnect();
+		other.CmdPlayerJoined(other.netId);
+		other.ReadyButtonClicked();
+
+		// Its away-guard does not ready it again: the host, not ready, holds the start.
+		Run(25f);
+		Assert.False(Gui.Battle_Screen.activeSelf);
+		TapOrFail("StatusReady");
+		Run(0.5f);
+		Assert.True(Gui.Battle_Screen.activeSelf);
 	}
 
 	[Fact]
