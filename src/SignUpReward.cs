@@ -245,5 +245,10 @@ public class SignUpReward : MonoBehaviour {
 		this.SignUpRewards_Amounts.Add (1);
 	}
 
+	void OnDestroy () {
+		BrivaVia.Lantelin.SignUp.DailyRewardPath.CurrentRewardClaimedEvent -= RewardClaimed;
+		BrivaVia.Lantelin.SignUp.DailyRewardPath.CurrentRewardChangedEvent -= CurrentRewardChangedEvent;
+	}
+
 	void Update () {}
 }
