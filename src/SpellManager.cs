@@ -197,8 +197,8 @@ public class SpellManager : MonoBehaviour
         }
         if (SpellManager.instance.IsSpellInPlayersSpellbook(PrefabManager.SPELL_TYPE.MIND_BLAST))
         {
-            PriestSpells_Uncommon.Add(PrefabManager.SPELL_TYPE.MIND_BLAST);
-            PriestSpells_Common.Add(PrefabManager.SPELL_TYPE.MIND_BLAST_UNCOMMON);
+            PriestSpells_Uncommon.Add(PrefabManager.SPELL_TYPE.MIND_BLAST_UNCOMMON);
+            PriestSpells_Common.Add(PrefabManager.SPELL_TYPE.MIND_BLAST);
             PriestSpells_Rare.Add(PrefabManager.SPELL_TYPE.MIND_BLAST_RARE);
             PriestSpells_Epic.Add(PrefabManager.SPELL_TYPE.MIND_BLAST_EPIC);
             PriestSpells_Legendary.Add(PrefabManager.SPELL_TYPE.MIND_BLAST_LEGENDARY);
@@ -442,8 +442,11 @@ public class SpellManager : MonoBehaviour
                         spell.Quantity += quantity;
                         spellToRemove.Quantity -= quantity;
                         DeckSizeActual -= quantity;
-                        // List.Remove drops only the first matching entry from the combat deck.
-                        CombatManager.instance.AllPlayerSpellsInDeck.Remove(spellToRemove.SpellType);
+                        // List.Remove drops only the first matching entry, so it runs once per copy.
+                        for (int i = 0; i < quantity; i++)
+                        {
+                            CombatManager.instance.AllPlayerSpellsInDeck.Remove(spellToRemove.SpellType);
+                        }
 
                         //Update Spellbook in PlayerManagerCM
                         List<ObscuredInt> tempSpellsActive = PlayerManagerCM.instance.SpellsActive_Current.GetPropsForItem((int)spellToRemove.SpellType);
@@ -532,6 +535,7 @@ public class SpellManager : MonoBehaviour
         {
             List<List<ObscuredInt>> listTemp = PlayerManagerCM.instance.SpellsActive_Current.GetItems_List();
             List<ObscuredInt> intListTemp = listTemp[i];
+            spellBookSpellTemp = null;
 
             foreach (HeroSpellSimple spell in SpellBookSpells)
             {
