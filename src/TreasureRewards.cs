@@ -150,9 +150,15 @@ public class TreasureRewards : MonoBehaviour
         }
         else//if treasury is full, replace new with worst
         {
-            // May be null if every chest is unlocking or ready to claim; the prompt then reads its
-            // type and throws.
+            // May be null if every chest is unlocking or ready to claim; the new chest is then
+            // discarded.
             RewardChest worstChest = GetWorstChestInTreasury();
+
+            if (worstChest == null)
+            {
+                DicardNewChest();
+                return;
+            }
 
             GUIManagerCM.instance.PromptWindow.ShowPromptWindow("Replace Chest", "You gained a new chest but your treasury is full! Do you want to replace your worst chest, <color=\"orange\">" + PrefabManager.instance.GetChestName(worstChest.ChestType) + "</color> with your new <color=\"orange\">" + PrefabManager.instance.GetChestName(chestType) + "</color>?", () => { this.TrashWorstChestAndAddNew(chestType); }, () => { this.DicardNewChest(); });
         }

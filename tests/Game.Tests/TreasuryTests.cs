@@ -193,6 +193,17 @@ public class TreasuryTests : GameTest
 		Tap("PromptCancel");
 		Assert.Equal(6, Stored.Count);
 		Assert.Equal(1, Stored.Count(c => c[0] == (long)CHEST.CHEST_GOLD));
+
+		// Once every chest is unlocking or unlocked, none can be replaced: a new chest is lost without a question.
+		for (int i = 0; i < TreasureRewards.MAX_CHEST_AMOUNT; i++)
+		{
+			if (i > 0) { ComeBackAfter(TimeSpan.FromDays(1)); Tap("Treasures"); }
+			StartUnlocking(Chests.First(c => c.ChestState == STATE.TAP_TO_UNLOCK));
+		}
+		int shown = PlayerLoop.Logged.Count;
+		PlayerManagerCM.instance.GiveReward(CHEST.CHEST_WOODEN, 1);
+		Assert.Contains(PlayerLoop.Logged.Skip(shown), l => l.EndsWith("Chest lost! Treasury is full!"));
+		Assert.Equal(TreasureRewards.MAX_CHEST_AMOUNT, Stored.Count);
 	}
 
 	[Fact]
