@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using PlayFab;
 using PlayFab.ClientModels;
 using BrivaVia;
@@ -29,7 +30,7 @@ public class VersionDetection : MonoBehaviour, IPlayFabLoginParticipantTitle
     {
         float serverVersion = 0;
 
-        serverVersion = float.Parse(result.Data[ServerVersionKey_Android]);
+        serverVersion = float.Parse(result.Data[ServerVersionKey_Android], CultureInfo.InvariantCulture);
        
         if(version >= serverVersion)
         {

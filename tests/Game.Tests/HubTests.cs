@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using BrivaVia;
@@ -102,6 +103,18 @@ public class HubTests : GameTest
 		Assert.False(Assert.Single(verdicts).VERSION_OK);
 		Assert.True(GUIManagerCM.instance.Login_UpdateNeeded_GO.activeSelf);
 		Assert.False(Loaded);
+
+		// On a device whose language writes a decimal comma, the title's "1.0" is still version one: the check passes.
+		Restart();
+		verdicts.Clear();
+		var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo before = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = comma;
+		try { StartMainSceneWith(Listen); }
+		finally { CultureInfo.CurrentCulture = before; }
+		Assert.True(Assert.Single(verdicts).VERSION_OK);
 
 		// Device B gets A's account data while A is still logged in: within the lock time the login is refused.
 		Restart("device-B");
