@@ -40,21 +40,17 @@ public class SimpleProfiler : MonoBehaviour
 	{
 		float realtimeSinceStartup = Time.realtimeSinceStartup;
 		// Throws KeyNotFoundException if MarkStart was never called for this name.
-		float num = startTimes[name];
+		float startTime = startTimes[name];
 		if (!times.ContainsKey(name))
 		{
 			times.Add(name, 0f);
 		}
-		float num2 = times[name];
-		num2 += realtimeSinceStartup - num;
-		times[name] = num2;
+		times[name] += realtimeSinceStartup - startTime;
 		if (!callTimes.ContainsKey(name))
 		{
 			callTimes.Add(name, 0);
 		}
-		int num3 = callTimes[name];
-		num3++;
-		callTimes[name] = num3;
+		callTimes[name]++;
 	}
 
 	public void Print()
@@ -63,11 +59,11 @@ public class SimpleProfiler : MonoBehaviour
 		// below cannot miss.
 		foreach (string key in times.Keys)
 		{
-			float num = times[key];
-			int num2 = callTimes[key];
+			float time = times[key];
+			int calls = callTimes[key];
 			// Times are seconds, shown as ms: 0.5 s over 4 calls prints 500ms overall and 125ms
 			// average.
-			Debug.Log(key + " - OverallTime: " + 1000f * num + "ms, Calls: " + num2 + ", Average: " + 1000f * (num / (float)num2) + "ms");
+			Debug.Log(key + " - OverallTime: " + 1000f * time + "ms, Calls: " + calls + ", Average: " + 1000f * (time / calls) + "ms");
 		}
 	}
 }
