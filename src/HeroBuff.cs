@@ -1430,20 +1430,20 @@ public class HeroBuff : NetworkBehaviour
             BuffPower_Total = (int)reader.ReadPackedUInt32();
             return;
         }
-        int num = (int)reader.ReadPackedUInt32();
-        if ((num & 1) != 0)
+        int dirtyBits = (int)reader.ReadPackedUInt32();
+        if ((dirtyBits & 1) != 0)
         {
             OnOwnerChanged(reader.ReadPackedUInt32());
         }
-        if ((num & 2) != 0)
+        if ((dirtyBits & 2) != 0)
         {
             OnBuffTypeChanged((int)reader.ReadPackedUInt32());
         }
-        if ((num & 4) != 0)
+        if ((dirtyBits & 4) != 0)
         {
             OnBuffDurationChanged((int)reader.ReadPackedUInt32());
         }
-        if ((num & 8) != 0)
+        if ((dirtyBits & 8) != 0)
         {
             OnBuffPowerChanged((int)reader.ReadPackedUInt32());
         }
