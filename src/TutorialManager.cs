@@ -639,19 +639,14 @@ public class TutorialManager : MonoBehaviour
             spell.SpellButton.onClick.RemoveAllListeners();
         }
 
-        if (CombatManager.instance != null && ButtonAction != null)
+        foreach (HeroCard hero in CombatManager.instance.HeroCards_TeamTop_Script)
         {
-            foreach (HeroCard hero in CombatManager.instance.HeroCards_TeamTop_Script)
-            {
-                if (hero != null)
-                    hero.Select_Button.onClick.RemoveListener(ButtonAction);
-            }
+            hero.Select_Button.onClick.RemoveListener(ButtonAction);
+        }
 
-            foreach (HeroSpell handSpell in CombatManager.instance.PlayerSpellsOnHand)
-            {
-                if (handSpell != null)
-                    handSpell.Spell_Button.onClick.RemoveListener(ButtonAction);
-            }
+        foreach (HeroSpell handSpell in CombatManager.instance.PlayerSpellsOnHand)
+        {
+            handSpell.Spell_Button.onClick.RemoveListener(ButtonAction);
         }
     }
 
