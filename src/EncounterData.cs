@@ -103,11 +103,11 @@ public class EncounterData {
     {
 
         // Writes into the lists returned by GetPropsForItem in place, clearing them first so old
-        // entries don't remain.
+        // entries don't remain. An ID with no stored entry yet gets a new one.
         if (EncounterID != -1)
         {
             //INFO
-            List<ObscuredInt> info = PlayerManagerCM.instance.Singleplayer_Encounters_Info.GetPropsForItem(EncounterID, 0);
+            List<ObscuredInt> info = GetOrAddPropsForItem(PlayerManagerCM.instance.Singleplayer_Encounters_Info);
             info.Clear();
             info.Add((ObscuredInt)EncounterID);
             info.Add((ObscuredInt)(int)EncounterType);
@@ -122,7 +122,7 @@ public class EncounterData {
             //ENEMIES
             if (ListOfEnemies.Count > 0)
             {
-                List<ObscuredInt> enemies = PlayerManagerCM.instance.Singleplayer_Encounters_Enemies.GetPropsForItem(EncounterID, 0); //imagine this  0 1 1 2 3 4    /  2 2 12 13 14         
+                List<ObscuredInt> enemies = GetOrAddPropsForItem(PlayerManagerCM.instance.Singleplayer_Encounters_Enemies); //imagine this  0 1 1 2 3 4    /  2 2 12 13 14         
                 enemies.Clear();
                 enemies.Add((ObscuredInt)EncounterID);
 
@@ -142,7 +142,7 @@ public class EncounterData {
             //REWARDS
             if (ListOfRewards.Count > 0)
             {
-                List<ObscuredInt> rewards = PlayerManagerCM.instance.Singleplayer_Encounters_Rewards.GetPropsForItem(EncounterID, 0); //imagine this  0 1 1 2 3  / 2 1 4 2 6 1
+                List<ObscuredInt> rewards = GetOrAddPropsForItem(PlayerManagerCM.instance.Singleplayer_Encounters_Rewards); //imagine this  0 1 1 2 3  / 2 1 4 2 6 1
                 rewards.Clear();
                 rewards.Add((ObscuredInt)EncounterID);
 
@@ -167,6 +167,17 @@ public class EncounterData {
         {
             Debug.LogWarning("NEUKLADAM NEEXISTUJE ENCOUNTER INFO V PF!");
         }
+    }
+
+    List<ObscuredInt> GetOrAddPropsForItem(PF_ListWithProps list)
+    {
+        List<ObscuredInt> props = list.GetPropsForItem(EncounterID, 0);
+        if (props == null)
+        {
+            props = new List<ObscuredInt>();
+            list.GetItems_List().Add(props);
+        }
+        return props;
     }
 
     /// <summary>

@@ -65,15 +65,19 @@ public class LuckyPick : MonoBehaviour
 
     /// <summary>
     /// This overwrites one random slot with the current special prize, then draws a new special
-    /// prize for the next cycle and restarts the countdown.
+    /// prize for the next cycle and restarts the countdown. The slot is saved as
+    /// PossibleRewards.Count plus the special prize's index, so a reload keeps the prize.
     /// </summary>
     void AddSpecialRewardToRewards()
     {
         int rand = UnityEngine.Random.Range(0, Rewards.Count);
         Rewards[rand].RewardType = RewardSpecialIcon.RewardType;
         Rewards[rand].RewardAmount = RewardSpecialIcon.RewardAmount;
+        PlayerManagerCM.instance.LuckyPick_Rewards.GetItems_List()[rand] = (PossibleRewards.Count + PlayerManagerCM.instance.LuckyPick_SpecialReward).ToString();
+        PlayfabManagerCM.instance.SaveDataToPlayfab("LuckyPick_Rewards", PlayerManagerCM.instance.LuckyPick_Rewards.Items_string, false);
         RandomizeSpecialRewards();
         PicksLeftForSpecialReward = SPECIAL_REWARD_PICKS_AMOUNT;
+        PlayfabManagerCM.instance.SaveDataToPlayfab("LuckyPick_PicksLeft", PicksLeftForSpecialReward.ToString(), false);
     }
 
     /// <summary>
@@ -198,7 +202,8 @@ public class LuckyPick : MonoBehaviour
 
     /// <summary>
     /// Both reward tables are rebuilt before the saved indexes are applied. The saved reward list
-    /// needs at least Rewards.Count entries, each a number that is a valid PossibleRewards index.
+    /// needs at least Rewards.Count entries, each a number that is a valid PossibleRewards index,
+    /// or, for the special prize's slot, PossibleRewards.Count plus its PossibleRewardsSpecial index.
     /// The saved special index must be valid for PossibleRewardsSpecial.
     /// </summary>
     public void SetupLuckySpin()
@@ -259,10 +264,12 @@ public class LuckyPick : MonoBehaviour
         PossibleRewardsSpecial.Add(new EncounterReward(EncounterReward.REWARD_TYPE.SPELL_LEGENDARY, 1));
 
         ChoosenRewardEffect_GO.SetActive(false);
+        List<EncounterReward> savedRewards = new List<EncounterReward>(PossibleRewards);
+        savedRewards.AddRange(PossibleRewardsSpecial);
         for (int i = 0; i < Rewards.Count; i++)
         {
-            Rewards[i].RewardType = PossibleRewards[int.Parse(PlayerManagerCM.instance.LuckyPick_Rewards.GetItems_List()[i])].RewardType;
-            Rewards[i].RewardAmount = (int)PossibleRewards[int.Parse(PlayerManagerCM.instance.LuckyPick_Rewards.GetItems_List()[i])].Amount;
+            Rewards[i].RewardType = savedRewards[int.Parse(PlayerManagerCM.instance.LuckyPick_Rewards.GetItems_List()[i])].RewardType;
+            Rewards[i].RewardAmount = (int)savedRewards[int.Parse(PlayerManagerCM.instance.LuckyPick_Rewards.GetItems_List()[i])].Amount;
         }
         PicksLeftForSpecialReward = PlayerManagerCM.instance.LuckyPick_PicksLeft;
         RewardSpecialIcon.RewardType = PossibleRewardsSpecial[PlayerManagerCM.instance.LuckyPick_SpecialReward].RewardType;

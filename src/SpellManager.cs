@@ -347,7 +347,7 @@ public class SpellManager : MonoBehaviour
             WarriorSpells_Uncommon.Add(PrefabManager.SPELL_TYPE.TAUNT_UNCOMMON);
             WarriorSpells_Rare.Add(PrefabManager.SPELL_TYPE.TAUNT_RARE);
             WarriorSpells_Epic.Add(PrefabManager.SPELL_TYPE.TAUNT_EPIC);
-            WarriorSpells_Legendary.Add(PrefabManager.SPELL_TYPE.TAUNT_EPIC);
+            WarriorSpells_Legendary.Add(PrefabManager.SPELL_TYPE.TAUNT_LEGENDARY);
         }
 	}
 

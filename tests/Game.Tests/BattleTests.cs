@@ -76,6 +76,12 @@ public class BattleTests : GameTest
 		Tap("Explore");
 		Run(0.5f);
 		Assert.Equal(rolled, Map.Encounters_All.Select(e => Describe(e.EncounterData)));
+
+		// An encounter with no stored entries yet is saved under its own ID.
+		EncounterData added = new EncounterData(999);
+		(added.EncounterType, added.ListOfEnemies, added.ListOfRewards) = (shown.EncounterType, shown.ListOfEnemies, shown.ListOfRewards);
+		added.SaveEncounterDataToPlayerManagerStrings();
+		Assert.Equal(Describe(added), Describe(new EncounterData(999)));
 	}
 
 	[Fact]

@@ -150,6 +150,20 @@ public class SpellbookTests : GameTest
 	}
 
 	[Fact]
+	public void ALegendarySpellRewardIsTheLegendaryTierOfAFamilyTheHeroKnows()
+	{
+		Menu();
+		Player.AddSpellToPlayer(SPELL.TAUNT, 1, true);
+		Taps("Spellbook");
+		int from = PlayerLoop.Logged.Count;
+		Player.GiveReward(REWARD.SPELL_LEGENDARY, 1);
+		Gui.ShowRewardsEffect();
+		Run(0.5f);
+		Assert.Equal(new[] { "Reward: 1 TAUNT_LEGENDARY spell" }, Shown("Reward:", from));
+		Assert.Equal(PrefabManager.RARITY.LEGENDARY, Book.GetSpellRarity(SPELL.TAUNT_LEGENDARY));
+	}
+
+	[Fact]
 	public void AStatTooltipShowsItsBlessingAndCurseLinesAndATapClosesIt()
 	{
 		Menu();

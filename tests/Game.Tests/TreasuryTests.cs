@@ -250,9 +250,18 @@ public class TreasuryTests : GameTest
 		Assert.Single(RewardsSince(shown));
 		Assert.False(Shown("LuckySpin"));
 
+		// Its picks used up, the paid refresh puts the special prize on the board, and a restart keeps it there.
+		LuckyPick lucky = GUIManagerCM.instance.LuckyPickWindow;
+		lucky.PicksLeftForSpecialReward = 0;
+		(CHEST, int) special = (lucky.RewardSpecialIcon.RewardType, lucky.RewardSpecialIcon.RewardAmount);
 		Tap("LuckyRefresh");
 		Run(1);
 		Assert.Equal(100 - 50, Gems);
+		ComeBackAfter(TimeSpan.Zero);
+		lucky = GUIManagerCM.instance.LuckyPickWindow;
+		Assert.Contains(lucky.Rewards, r => (r.RewardType, r.RewardAmount) == special);
+		Assert.Equal(lucky.SPECIAL_REWARD_PICKS_AMOUNT, lucky.PicksLeftForSpecialReward);
+		Tap("Goodies");
 		Tap("LuckySpin");
 		Tap("LuckyPlace_5");
 		Assert.False(Shown("LuckySpin"));
