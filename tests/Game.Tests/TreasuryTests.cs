@@ -28,9 +28,10 @@ public class TreasuryTests : GameTest
 	static string[] RewardsSince(int shown) { return PlayerLoop.Logged.Where(l => l.StartsWith("Reward: ")).Skip(shown).ToArray(); }
 	static int GoldIn(string[] rewards) { return rewards.Where(r => r.EndsWith(" Gold, 0 Exp")).Sum(r => int.Parse(r.Split(' ')[1])); }
 
-	/// <summary>A new player starts the game and skips the tutorial.</summary>
+	/// <summary>A new player starts the game at noon on the server's day, so that an hour or two later is the same day, and skips the tutorial.</summary>
 	static void NewPlayer()
 	{
+		PlayFabClientAPI.ServerClockAhead += TimeSpan.FromHours(12) - DateTime.UtcNow.Add(PlayFabClientAPI.ServerClockAhead).TimeOfDay;
 		StartMainScene();
 		Run(1);
 		Tap("SkipTutorial_Button");
