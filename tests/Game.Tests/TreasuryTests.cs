@@ -254,7 +254,7 @@ public class TreasuryTests : GameTest
 		// Its picks used up, the paid refresh puts the special prize on the board, and a restart keeps it there.
 		LuckyPick lucky = GUIManagerCM.instance.LuckyPickWindow;
 		lucky.PicksLeftForSpecialReward = 0;
-		(CHEST, int) special = (lucky.RewardSpecialIcon.RewardType, lucky.RewardSpecialIcon.RewardAmount);
+		var special = (lucky.RewardSpecialIcon.RewardType, lucky.RewardSpecialIcon.RewardAmount);
 		Tap("LuckyRefresh");
 		Run(1);
 		Assert.Equal(100 - 50, Gems);
